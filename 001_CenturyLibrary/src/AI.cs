@@ -1,0 +1,145 @@
+using RalraZo.Buildings;
+using RalraZo.Countries;
+using RalraZo.Countries.Specifics;
+using RalraZo.Equipments;
+using Century.Library.Enums;
+using System;
+using System.Linq;
+
+namespace Century.Library
+{
+/// <summary>
+/// Daily choices for a computer-run nation: default investments, then building or scaling back
+/// military schools and factories.
+/// </summary>
+public static class AI
+{
+    public static void AdvanceDay(ICountry country, DateTime date)
+    {
+        if (country.Money > 0)
+        {
+            Invest(country);
+            // The percentage is multiplied by 100 here but compared raw against 10 in ArmedForces,
+            // so the two checks read the same value on different scales.
+            if (country.WarLevel > 0 || country.Population.EmploymentRatio.GetTotalMilitaryPercentage() * 100 < 10)
+            {
+                ArmedForces(country, date);
+            }
+        }
+    }
+    private static void Invest(ICountry country)
+    {
+        // Compared with a tolerance rather than exact zero because the amounts are doubles;
+        // defaults are applied only while nothing is invested.
+        if (Math.Abs(country.Investments.InvestmentAmounts.Sum()) < 0.0000000001)
+        {
+            country.Investments.AdjustInvestments((RalraZo.Investments.InvestmentType)IDNumber.WORLD_CURRENCY_IMPROVEMENTS, 0.1);
+            country.Investments.AdjustInvestments((RalraZo.Investments.InvestmentType)IDNumber.POPULATION_POSITIVE_IMPROVEMENTS, 0.1);
+            country.Investments.AdjustInvestments((RalraZo.Investments.InvestmentType)IDNumber.POPULATION_NEGATIVE_IMPROVEMENTS, 0.1);
+            country.Investments.AdjustInvestments((RalraZo.Investments.InvestmentType)IDNumber.TECHNOLOGY_INVESTMENTS, 0.1);
+        }
+    }
+    private static void ArmedForces(ICountry country, DateTime date)
+    {
+        if (country.Money > 0 && country.GetExpectedMoneyChange() > 0)
+        {
+            if (country.Population.EmploymentRatio.GetTotalMilitaryPercentage() < 10)
+            {
+                // Thresholds scale with population, e.g. 25,000,000 people gives 25,000,000 /
+                // 10,000,000 = 2 infantry schools. At most one school is started per day because
+                // of the else-if chain.
+                if (country.MilitarySchools.Amount[0] == 0 || country.MilitarySchools.Amount[0] < country.Population.Amount / 10000000)
+                {
+                    country.Money -= country.MilitarySchools.Build(SchoolType.Infantry, 1);
+                }
+                else if (country.MilitarySchools.Amount[1] == 0 || country.MilitarySchools.Amount[1] < country.Population.Amount / 100000000)
+                {
+                    country.Money -= country.MilitarySchools.Build(SchoolType.Tanks, 1);
+                }
+                else if (Constants.Constants.World.Date.Year >= 1911 && (country.MilitarySchools.Amount[2] == 0 || country.MilitarySchools.Amount[2] < country.Population.Amount / 1000000000))
+                {
+                    country.Money -= country.MilitarySchools.Build(SchoolType.Air, 1);
+                }
+            }
+            double[] ManpowerToEquimentRatio = country.ArmedForces.ManpowerToEquipmentRatio(country.Population);
+            // A zero ratio is excluded, so an infantry factory is only added on a low ratio when
+            // some equipment exists, or when there is no factory at all.
+            if ((country.Factories.Amount[0] == 0 || (ManpowerToEquimentRatio[0] < 0.5 && ManpowerToEquimentRatio[0] > 0))
+                && !HasMoreThan1Gun1Person(country) && country.Factories.Amount[0] < country.Population.Amount / 10000000)
+            {
+                country.Money -= country.Factories.Build(EquipmentType.Infantry, 1);
+            }
+            else if (date.Year >= 1915 && country.Population.Amount > 1000000 && !HasMoreThan1TankPerXSoldiers(country, 100))
+            {
+                if (country.Factories.Amount[1] == 0 || country.Factories.Amount[1] < country.Population.Amount / 100000000)
+                    country.Money -= country.Factories.Build(EquipmentType.Tanks, 1);
+            }
+            // The aircraft chain runs independently of the infantry/tank branch, so one day can
+            // start up to four factories.
+            if (country.Factories.Amount[(int)EquipmentType.Aircraft_Fighter1] == 0 || country.Factories.Amount[(int)EquipmentType.Aircraft_Fighter1] < country.Population.Amount / 10000000)
+            {
+                country.Money -= country.Factories.Build(EquipmentType.Aircraft_Fighter1, 1);
+            }
+            else if (country.Factories.Amount[(int)EquipmentType.Helicopter_Attack] == 0 || country.Factories.Amount[(int)EquipmentType.Helicopter_Attack] < country.Population.Amount / 100000000)
+            {
+                country.Money -= country.Factories.Build(EquipmentType.Helicopter_Attack, 1);
+            }
+            else if (country.Factories.Amount[(int)EquipmentType.Aircraft_Bomber1] == 0 || country.Factories.Amount[(int)EquipmentType.Aircraft_Bomber1] < country.Population.Amount / 1000000000)
+            {
+                country.Money -= country.Factories.Build(EquipmentType.Aircraft_Bomber1, 1);
+            }
+            if (date.Year >= 1911)
+            {
+
+                // Field artillery needs over 1,000,000 people; with 3,000,000 or fewer the second
+                // type is never reached.
+                if (country.Population.Amount > 1000000 && (country.Factories.Amount[2] == 0 || country.Factories.Amount[2] < country.Population.Amount / 10000000))
+                {
+                    country.Money -= country.Factories.Build(EquipmentType.Artillery_Field1, 1);
+                }
+                else if (country.Population.Amount > 3000000)
+                {
+                    if (country.Factories.Amount[3] == 0 || country.Factories.Amount[3] < country.Population.Amount / 100000000)
+                    {
+                        country.Money -= country.Factories.Build(EquipmentType.Artillery_Field2, 1);
+                    }
+                }
+            }
+        }
+        // Scale-back runs even when money is zero or falling, removing at most one school per day.
+        if (country.Population.EmploymentRatio.GetTotalMilitaryPercentage() > 50)
+        {
+            // The "> 10" makes any count above ten removable even when population would allow
+            // more.
+            if (country.MilitarySchools.Amount[0] > 10 || country.MilitarySchools.Amount[0] > country.Population.Amount / 1000000)
+            {
+                country.MilitarySchools.Amount[0]--;
+            }
+            else if (country.MilitarySchools.Amount[1] > 10 || country.MilitarySchools.Amount[1] > country.Population.Amount / 10000000)
+            {
+                country.MilitarySchools.Amount[1]--;
+            }
+            else if (country.MilitarySchools.Amount[2] > 10 || country.MilitarySchools.Amount[2] > country.Population.Amount / 100000000)
+            {
+                country.MilitarySchools.Amount[2]--;
+            }
+        }
+        // The tank and infantry floors of 1 and 2 factories keep production from being removed
+        // entirely.
+        if (HasMoreThan1TankPerXSoldiers(country, 100) && country.Factories.Amount[1] > 1)
+            country.Factories.Amount[1]--;
+        if (HasMoreThan1Gun1Person(country) && country.Factories.Amount[0] > 2)
+            country.Factories.Amount[0]--;
+    }
+    private static bool HasMoreThan1Gun1Person(ICountry country)
+    {
+        return country.ArmedForces.InfantryEquipment.GetTotal() > country.Population.Amount;
+    }
+    private static bool HasMoreThan1TankPerXSoldiers(ICountry country, ulong x)
+    {
+        // Percentages[2] is taken as the soldier share of the population; x = 100 means more than
+        // one tank per 100 such people.
+        return country.ArmedForces.Tanks.GetTotal() * x > country.Population.EmploymentRatio.Percentages[2] * country.Population.Amount;
+    }
+}
+}

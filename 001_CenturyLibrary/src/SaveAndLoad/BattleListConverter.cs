@@ -1,0 +1,82 @@
+using RalraZo.Battles;
+using RalraZo.Countries;
+using RalraZo.SaveAndLoad;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using Century.Library.Implementations;
+
+namespace Century.Library.SaveAndLoad
+{
+	/// <summary>
+	/// Reads and writes a mixed list of battle subclasses, dispatching each element on its "Type"
+	/// property.
+	/// </summary>
+	public class BattleListConverter : JsonConverter<List<Battle>>
+	{
+		public override List<Battle> Read(
+		ref Utf8JsonReader reader,
+		Type typeToConvert,
+		JsonSerializerOptions options)
+		{
+			List<Battle> battles = [];
+
+			using var doc = JsonDocument.ParseValue(ref reader);
+			var root = doc.RootElement;
+
+			foreach (var item in root.EnumerateArray())
+			{
+				// proceed battles
+				if (!item.TryGetProperty("Type", out var typeProp))
+				{
+					throw new JsonException("Missing property 'Type'");
+				}
+
+				// Here "Type" must be a JSON number; GetInt32 throws on the string form used by
+				// BattleConverter.
+				var type = (BattleType)typeProp.GetInt32();
+
+				Battle b;
+
+				switch (type)
+				{
+					case BattleType.AirBattle:
+						b = JsonSerializer.Deserialize<AirBattle>(item.GetRawText(), options);
+						battles.Add(b);
+						break;
+					case BattleType.SeaBattle:
+						b = JsonSerializer.Deserialize<SeaBattle>(item.GetRawText(), options);
+						battles.Add(b);
+						break;
+					case BattleType.LandBattle:
+						b = JsonSerializer.Deserialize<LandBattle>(item.GetRawText(), options);
+						battles.Add(b);
+						break;
+					case BattleType.Battle:
+						b = JsonSerializer.Deserialize<Battle>(item.GetRawText(), options);
+						battles.Add(b);
+						break;
+					default:
+						throw new NotSupportedException($"BattleType '{type}' is not supported");
+				}
+			}
+
+			return battles;
+		}
+
+		public override void Write(
+			Utf8JsonWriter writer,
+			List<Battle> value,
+			JsonSerializerOptions options)
+		{
+			writer.WriteStartArray();
+
+			foreach (var b in value)
+			{
+				// Each element uses its runtime type so subclass fields survive the round trip.
+				JsonSerializer.Serialize(writer, b, b.GetType(), options);
+			}
+
+			writer.WriteEndArray();
+		}
+	}
+}

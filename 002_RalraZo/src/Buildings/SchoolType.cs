@@ -1,0 +1,12 @@
+namespace RalraZo.Buildings
+{
+    public enum SchoolType
+    {
+        /// <summary>
+        /// Default(SchoolType) is Army.
+        /// </summary>
+        Army, Navy, Airforce
+    }
+
+    
+}

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+namespace RalraZo.Equipments.EquipmentTypes;
+
+/// <summary>
+/// Represents the Fighters type of equipment.
+/// Inherits from the <see cref="Equipment"/> class.
+/// </summary>
+public class Fighters : Equipment
+{
+    /// <summary>
+    /// Represents the Fighters class.
+    /// </summary>
+    public Fighters() : base(1)
+    {
+    }
+
+    /// <summary>
+    /// Represents a fighters equipment type with initial values.
+    /// </summary>
+    public Fighters(IEnumerable<ulong> initialValues) : base(1, initialValues)
+    {
+    }
+}

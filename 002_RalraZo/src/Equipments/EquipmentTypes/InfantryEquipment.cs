@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+
+namespace RalraZo.Equipments.EquipmentTypes;
+
+/// <summary>
+/// Represents the Infantry equipment type in the game.
+/// </summary>
+public class InfantryEquipment : Equipment
+{
+    /// <summary>
+    /// Represents a class for managing infantry equipment.
+    /// </summary>
+    public InfantryEquipment() : base(1)
+    {
+
+    }
+
+    /// <summary>
+    /// Represents a class for managing infantry equipment.
+    /// </summary>
+    /// <param name="initialValues">The initial equipment.</param>
+    public InfantryEquipment(IEnumerable<ulong> initialValues) : base(1, initialValues)
+    {
+
+    }
+}

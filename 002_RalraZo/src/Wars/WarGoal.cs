@@ -1,0 +1,21 @@
+namespace RalraZo.Wars
+{
+    /// <summary>
+    /// Represents the war goal of a declaring country.
+    /// </summary>
+    public enum WarGoal
+    {
+        /// <summary>
+        /// Default goal of war.
+        /// </summary>
+        Default,
+        /// <summary>
+        /// Complete annexation of the opponent.
+        /// </summary>
+        TotalConquest,
+        /// <summary>
+        /// Economic domination over the opponent.
+        /// </summary>
+        Economic
+    }
+}
