@@ -1,6 +1,5 @@
 using RalraZo.Buildings;
 using RalraZo.Countries;
-using RalraZo.Countries.Specifics;
 using RalraZo.Equipments;
 using Century.Library.Enums;
 using System;
@@ -50,15 +49,15 @@ public static class AI
                 // of the else-if chain.
                 if (country.MilitarySchools.Amount[0] == 0 || country.MilitarySchools.Amount[0] < country.Population.Amount / 10000000)
                 {
-                    country.Money -= country.MilitarySchools.Build(SchoolType.Infantry, 1);
+                    country.Money -= country.MilitarySchools.Build(SchoolType.Army, 1);
                 }
                 else if (country.MilitarySchools.Amount[1] == 0 || country.MilitarySchools.Amount[1] < country.Population.Amount / 100000000)
                 {
-                    country.Money -= country.MilitarySchools.Build(SchoolType.Tanks, 1);
+                    country.Money -= country.MilitarySchools.Build(SchoolType.Navy, 1);
                 }
                 else if (Constants.Constants.World.Date.Year >= 1911 && (country.MilitarySchools.Amount[2] == 0 || country.MilitarySchools.Amount[2] < country.Population.Amount / 1000000000))
                 {
-                    country.Money -= country.MilitarySchools.Build(SchoolType.Air, 1);
+                    country.Money -= country.MilitarySchools.Build(SchoolType.Airforce, 1);
                 }
             }
             double[] ManpowerToEquimentRatio = country.ArmedForces.ManpowerToEquipmentRatio(country.Population);
@@ -67,7 +66,7 @@ public static class AI
             if ((country.Factories.Amount[0] == 0 || (ManpowerToEquimentRatio[0] < 0.5 && ManpowerToEquimentRatio[0] > 0))
                 && !HasMoreThan1Gun1Person(country) && country.Factories.Amount[0] < country.Population.Amount / 10000000)
             {
-                country.Money -= country.Factories.Build(EquipmentType.Infantry, 1);
+                country.Money -= country.Factories.Build(EquipmentType.InfantryEquipment, 1);
             }
             else if (date.Year >= 1915 && country.Population.Amount > 1000000 && !HasMoreThan1TankPerXSoldiers(country, 100))
             {
@@ -76,17 +75,17 @@ public static class AI
             }
             // The aircraft chain runs independently of the infantry/tank branch, so one day can
             // start up to four factories.
-            if (country.Factories.Amount[(int)EquipmentType.Aircraft_Fighter1] == 0 || country.Factories.Amount[(int)EquipmentType.Aircraft_Fighter1] < country.Population.Amount / 10000000)
+            if (country.Factories.Amount[(int)EquipmentType.Fighters] == 0 || country.Factories.Amount[(int)EquipmentType.Fighters] < country.Population.Amount / 10000000)
             {
-                country.Money -= country.Factories.Build(EquipmentType.Aircraft_Fighter1, 1);
+                country.Money -= country.Factories.Build(EquipmentType.Fighters, 1);
             }
-            else if (country.Factories.Amount[(int)EquipmentType.Helicopter_Attack] == 0 || country.Factories.Amount[(int)EquipmentType.Helicopter_Attack] < country.Population.Amount / 100000000)
+            else if (country.Factories.Amount[(int)EquipmentType.Bombers] == 0 || country.Factories.Amount[(int)EquipmentType.Bombers] < country.Population.Amount / 100000000)
             {
-                country.Money -= country.Factories.Build(EquipmentType.Helicopter_Attack, 1);
+                country.Money -= country.Factories.Build(EquipmentType.Bombers, 1);
             }
-            else if (country.Factories.Amount[(int)EquipmentType.Aircraft_Bomber1] == 0 || country.Factories.Amount[(int)EquipmentType.Aircraft_Bomber1] < country.Population.Amount / 1000000000)
+            else if (country.Factories.Amount[(int)EquipmentType.Bombers] == 0 || country.Factories.Amount[(int)EquipmentType.Bombers] < country.Population.Amount / 1000000000)
             {
-                country.Money -= country.Factories.Build(EquipmentType.Aircraft_Bomber1, 1);
+                country.Money -= country.Factories.Build(EquipmentType.Bombers, 1);
             }
             if (date.Year >= 1911)
             {
@@ -95,13 +94,13 @@ public static class AI
                 // type is never reached.
                 if (country.Population.Amount > 1000000 && (country.Factories.Amount[2] == 0 || country.Factories.Amount[2] < country.Population.Amount / 10000000))
                 {
-                    country.Money -= country.Factories.Build(EquipmentType.Artillery_Field1, 1);
+                    country.Money -= country.Factories.Build(EquipmentType.Fighters, 1);
                 }
                 else if (country.Population.Amount > 3000000)
                 {
                     if (country.Factories.Amount[3] == 0 || country.Factories.Amount[3] < country.Population.Amount / 100000000)
                     {
-                        country.Money -= country.Factories.Build(EquipmentType.Artillery_Field2, 1);
+                        country.Money -= country.Factories.Build(EquipmentType.Bombers, 1);
                     }
                 }
             }

@@ -12,7 +12,7 @@ using RalraZo.Battles;
 using RalraZo.Countries;
 using RalraZo.Equipments;
 using RalraZo.Events;
-using RalraZo.Globals;
+using static RalraZo.Globals;
 using RalraZo.Players;
 using RalraZo.Policies;
 using RalraZo.Populations;

@@ -4,7 +4,7 @@ using RalraZo.Countries;
 using RalraZo.Investments;
 using RalraZo.Tools;
 using Century.Library.Constants;
-using RalraZo.Globals;
+using static RalraZo.Globals;
 
 namespace Century.Library.Actions;
 

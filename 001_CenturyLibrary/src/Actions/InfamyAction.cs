@@ -2,7 +2,7 @@ using System.Text.Json.Serialization;
 using RalraZo.Actions;
 using RalraZo.Countries;
 using Century.Library.Constants;
-using RalraZo.Globals;
+using static RalraZo.Globals;
 
 namespace Century.Library.Actions;
 

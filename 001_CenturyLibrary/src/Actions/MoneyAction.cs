@@ -3,7 +3,7 @@ using RalraZo.Actions;
 using RalraZo.Countries;
 using RalraZo.Tools;
 using Century.Library.Constants;
-using RalraZo.Globals;
+using static RalraZo.Globals;
 
 namespace Century.Library.Actions;
 

@@ -1,7 +1,7 @@
 using System.Text.Json.Serialization;
 using RalraZo.Actions;
 using Century.Library.Constants;
-using RalraZo.Globals;
+using static RalraZo.Globals;
 
 namespace Century.Library.Actions;
 

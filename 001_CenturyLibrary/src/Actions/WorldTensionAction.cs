@@ -2,7 +2,7 @@ using System.Text.Json.Serialization;
 using RalraZo.Actions;
 using Century.Library.Constants;
 using Century.Library.Events;
-using RalraZo.Globals;
+using static RalraZo.Globals;
 
 namespace Century.Library.Actions;
 

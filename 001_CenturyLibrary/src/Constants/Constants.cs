@@ -1,6 +1,5 @@
 using RalraZo.Actions;
 using RalraZo.Countries;
-using RalraZo.Economy.Income;
 
 namespace Century.Library.Constants;
 

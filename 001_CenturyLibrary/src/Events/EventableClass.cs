@@ -1,5 +1,5 @@
 using RalraZo.Events;
-using RalraZo.Globals;
+using static RalraZo.Globals;
 using RalraZo.Logging;
 using System.Text.Json.Serialization;
 

@@ -43,9 +43,23 @@ public class GameEventArgs : EventArgs
         string title, string message,
         string imageName, IEnumerable<int> countryIDs,
         List<EventOption>? options = null,
-        Action? eventAction = null,
-        List<EventAction>? eventActions = null) : this(Interlocked.Increment(ref globalEventID),
-        eventType, date, title, message, imageName, countryIDs, options, eventAction, eventActions)
+        Action? action = null,
+        List<EventAction>? actions = null) : this(Interlocked.Increment(ref globalEventID),
+        eventType, date, title, message, imageName, countryIDs, options, action, actions)
+    {
+    }
+
+    /// <summary> GameEventArgs Constructor with actions and no options, which auto generates Id</summary>
+    public GameEventArgs(EventType type, DateTime? date, string title, string message, string imageName,
+        IEnumerable<int> countryIDs, List<EventAction> eventActions)
+        : this(type, date, title, message, imageName, countryIDs, actions: eventActions)
+    {
+    }
+
+    /// <summary> GameEventArgs Constructor for a country joining a war, which auto generates Id</summary>
+    public GameEventArgs(DateTime? date, string title, string description, string imageUrl,
+        List<int> additionalParameters)
+        : this(EventType.Joined_war, date, title, description, imageUrl, additionalParameters)
     {
     }
 
@@ -54,8 +68,8 @@ public class GameEventArgs : EventArgs
         string title, string message,
         string imageName, IEnumerable<int> countryIDs,
         List<EventOption>? options = null,
-        Action? eventAction = null,
-        List<EventAction>? eventActions = null)
+        Action? action = null,
+        List<EventAction>? actions = null)
     {
         Id = id;
         Message = message;
@@ -67,8 +81,8 @@ public class GameEventArgs : EventArgs
         // event.
         CountryIDs = countryIDs.ToList();
         Options = options;
-        EventAction = eventAction;
-        EventActions = eventActions;
+        EventAction = action;
+        EventActions = actions;
     }
 
     /// <summary>

@@ -1,8 +1,8 @@
 using RalraZo;
 using RalraZo.Events;
 using RalraZo.Flags;
-using RalraZo.Globals;
-using RalraZo.Populations.Population;
+using static RalraZo.Globals;
+using static RalraZo.Populations.Population;
 using RalraZo.Wars;
 using Century.Library.Events;
 using System;

@@ -3,7 +3,7 @@ using RalraZo.Countries;
 using RalraZo.Equipments;
 using RalraZo.Flags;
 using RalraZo.Generators;
-using RalraZo.Globals;
+using static RalraZo.Globals;
 using RalraZo.Investments;
 using RalraZo.Logging;
 using RalraZo.Players;
@@ -194,7 +194,7 @@ public class Country : ICountry
 		var area = AreaGenerator.ReturnArea(pop);
 		var infrastructureLevel = Rnd.Next(1, 10);
 		Territory = new Territory(area, infrastructureLevel);
-		Population = new Population(pop, area, militarySector: false);
+		Population = new Population(pop, area, empty: false);
 		Name = CountryNameGenerator.GenerateCountryName(nameList, Population);
 		Flag = RandomFlagGenerator.GenerateFlag();
 		Investments = new Investment();
@@ -208,8 +208,8 @@ public class Country : ICountry
 		Factories = new Factories();
 		if (Population.Amount > 1000000)
 		{
-			Factories.Build(EquipmentType.InfantryRifle, 1);
-			Factories.Build(EquipmentType.Fighter, 1);
+			Factories.Build(EquipmentType.InfantryEquipment, 1);
+			Factories.Build(EquipmentType.Fighters, 1);
 		}
 		HealthcareLevel = Rnd.Next(1, 10);
 		Infamy = Rnd.Next(1, 10);

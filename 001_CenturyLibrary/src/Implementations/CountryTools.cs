@@ -3,7 +3,7 @@ using RalraZo.Countries;
 namespace Century.Library.Implementations;
 public static class CountryTools
 {
-	public static List<ICountry> ExtractCountriesInList(int[] list, List<ICountry> allCountries)
+	public static List<ICountry> ExtractCountriesInList(this int[] list, List<ICountry> allCountries)
 	{
 		List<ICountry> outcome = new();
 		foreach (var country in allCountries)

@@ -3,8 +3,8 @@
 using RalraZo;
 using RalraZo.Events;
 using RalraZo.Populations;
-using RalraZo.Populations.Attributes.Cultures;
-using RalraZo.Populations.Attributes.Religions;
+using static RalraZo.Populations.Attributes.Cultures;
+using static RalraZo.Populations.Attributes.Religions;
 using RalraZo.Tools;
 using RalraZo.Wars;
 using Century.Library.Constants;

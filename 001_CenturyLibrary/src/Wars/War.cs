@@ -4,15 +4,13 @@ using Century.Library.SaveAndLoad;
 using RalraZo.Battles;
 using RalraZo.Countries;
 using RalraZo.Equipments;
-using RalraZo.Events.Edicts;
 using RalraZo.Generators;
-using RalraZo.Globals;
+using static RalraZo.Globals;
 using RalraZo.Logging;
 using RalraZo.Populations;
 using RalraZo.Wars;
 using Century.Library.Constants;
 using Century.Library.Implementations;
-using Century.Library.Models;
 
 namespace Century.Library.Wars
 {

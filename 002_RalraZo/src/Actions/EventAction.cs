@@ -95,6 +95,7 @@ namespace RalraZo.Actions
         Infrastructure,
         Healthcare,
         Education,
+        Educational = Education,
         /// <summary>
         /// A placeholder type for when something still has to be shown even though no value
         /// changes.

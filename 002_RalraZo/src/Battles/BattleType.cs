@@ -8,9 +8,14 @@ namespace RalraZo.Battles
         Land,
         Sea,
         Air,
+        Naval = Sea,
+        LandBattle = Land,
+        SeaBattle = Sea,
+        AirBattle = Air,
         /// <summary>
         /// Listed last, so default(BattleType) is Land, not Undefined.
         /// </summary>
-        Undefined
+        Undefined,
+        Battle = Undefined
     }
 }

@@ -133,6 +133,9 @@ namespace RalraZo.Countries
         /// <summary>
         /// High overall level of the country's war preparedness.
         /// </summary>
-        HighWarlevel
+        HighWarlevel,
+        Culture = ManyCultures,
+        Religion = ManyReligions,
+        WarLevel = HighWarlevel
     }
 }

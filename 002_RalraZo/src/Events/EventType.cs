@@ -9,6 +9,7 @@ namespace RalraZo.Events
         /// War has been declared.
         /// </summary>
         War_started,
+        War = War_started,
         /// <summary>
         /// Independence has been declared.
         /// </summary>
@@ -17,14 +18,17 @@ namespace RalraZo.Events
         /// War has been stopped.
         /// </summary>
         War_ended,
+        Peace = War_ended,
         /// <summary>
         /// A country has annexed another country.
         /// </summary>
         Nation_annexed,
+        Annex = Nation_annexed,
         /// <summary>
         /// A country has left the war.
         /// </summary>
         Left_war,
+        Surrender = Left_war,
         /// <summary>
         /// A country has joined a war.
         /// </summary>
@@ -32,6 +36,12 @@ namespace RalraZo.Events
         /// <summary>
         /// Other event. 
         /// </summary>
-        Other
+        Other,
+        Normal = Other,
+        Historical,
+        Main,
+        Universal,
+        Neutral,
+        SocialProtests
     }
 }

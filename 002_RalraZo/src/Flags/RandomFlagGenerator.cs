@@ -6,7 +6,7 @@ namespace RalraZo.Flags
     /// </summary>
     public static class RandomFlagGenerator
     {
-        public static string[,] GenerateFlag(FlagPatterns flagTypes)
+        public static string[,] GenerateFlag(FlagPatterns flagTypes = FlagPatterns.Random)
         {
             var flag = new string[FlagAttributes.WidthPixels, FlagAttributes.HeightPixels];
 

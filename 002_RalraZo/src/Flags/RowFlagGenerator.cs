@@ -45,7 +45,7 @@ namespace RalraZo.Flags
         /// example, 7 rows at height 30 use 4 each and leave rows 28–29 null. numberOfRows must be
         /// greater than 0.
         /// </summary>
-        public static string[,] GenerateAlternatingRowsFlag(string color1, string color2, int numberOfRows)
+        public static string[,] GenerateAlternatingRowsFlag(string color1, string color2, int numberOfRows = 3)
         {
             string[,] flag = new string[FlagAttributes.WidthPixels, FlagAttributes.HeightPixels];
 

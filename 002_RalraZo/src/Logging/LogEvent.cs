@@ -23,7 +23,7 @@ public class LogEvent
         LogEventObject.LogEventHandler?.Invoke(sender, new LogEventArgs(logLevel, $"{date:yyyy-MM-dd} {message}"));
     }
 
-    public static void LogAnEvent(string message, LogLevel logLevel, object sender)
+    public static void LogAnEvent(string message, LogLevel logLevel, object sender = null)
     {
         LogEventObject.LogEventHandler?.Invoke(sender, new LogEventArgs(logLevel, message ?? ""));
     }

@@ -9,6 +9,7 @@ namespace RalraZo.Logging
         /// Informational message.
         /// </summary>
         Info,
+        Normal = Info,
         /// <summary>
         /// Warning message.
         /// </summary>
@@ -16,6 +17,8 @@ namespace RalraZo.Logging
         /// <summary>
         /// Error message.
         /// </summary>
-        Error
+        Error,
+        Exception = Error,
+        Critical = Error
     }
 }

@@ -9,6 +9,8 @@ namespace RalraZo.Players
         /// Controlled by AI.
         /// </summary>
         Ai,
+        AI = Ai,
+        None = Ai,
         /// <summary>
         /// Controlled by human.
         /// </summary>

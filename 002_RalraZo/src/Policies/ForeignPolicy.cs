@@ -6,12 +6,18 @@ namespace RalraZo.Policies
     public enum ForeignPolicy
     {
         /// <summary>
+        /// No policy; the default of every new country.
+        /// </summary>
+        None,
+        /// <summary>
         /// Gets Interventionist value.
         /// </summary>
         Interventionist,
         /// <summary>
         /// Gets Isolationist value.
         /// </summary>
-        Isolationist
+        Isolationist,
+        Custom,
+        Unaligned
     }
 }

@@ -8,6 +8,9 @@ namespace RalraZo.Populations
         /// <summary>
         /// none is the default, so a zeroed BigPopulation reads as a plain count, not millions.
         /// </summary>
-        none, million
+        none, million,
+        One = none,
+        persons = none,
+        Mill = million
     }
 }

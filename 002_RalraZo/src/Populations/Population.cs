@@ -15,6 +15,7 @@ public class Population : BasePopulation {
 
 	public enum Attribute {
 		Employment,
+		Occupation = Employment,
 		SocialClass,
 		AgeGroup,
 		Sex,

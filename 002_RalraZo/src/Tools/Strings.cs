@@ -21,7 +21,7 @@ public static class Strings
     /// </summary>
     /// <param name="amount">The input number, in millions</param>
     /// <returns>A string representing the money abbrevation</returns>
-    public static string UserFriendlyMoney(double amount)
+    public static string UserFriendlyMoney(this double amount)
     {
         // The input is in millions, so an amount under 1000 keeps the "M" suffix. For example,
         // 1500 becomes 1.5 with "B".
@@ -57,7 +57,7 @@ public static class Strings
     /// </summary>
     /// <param name="area">The input number, in km2</param>
     /// <returns>A string representing the area abbrevation, with two precisions</returns>
-    public static string UserFriendlyArea(double area)
+    public static string UserFriendlyArea(this double area)
     {
         var unit = "km²";
         // Each step divides by a million and moves one suffix up. For example, 2,500,000 km²
@@ -79,7 +79,7 @@ public static class Strings
     /// </summary>
     /// <param name="number">The input number</param>
     /// <returns>A string representing the abbreviation, with two precisions</returns>
-    public static string UserFriendlyNumber(ulong number)
+    public static string UserFriendlyNumber(this ulong number)
     {
         // The ulong is compared against double constants, so both are compared as doubles.
         if (number < Thousand)

@@ -9,13 +9,22 @@ namespace RalraZo.Wars
         /// Default goal of war.
         /// </summary>
         Default,
+        Auto = Default,
+        NORMAL = Default,
         /// <summary>
         /// Complete annexation of the opponent.
         /// </summary>
         TotalConquest,
+        Conquest = TotalConquest,
+        CONQUER = TotalConquest,
         /// <summary>
         /// Economic domination over the opponent.
         /// </summary>
-        Economic
+        Economic,
+        ECONOMIC = Economic,
+        None,
+        Punitive,
+        Blockade,
+        Infamy
     }
 }

@@ -9,10 +9,13 @@ namespace RalraZo.Wars
         /// Regular type of war.
         /// </summary>
         Default,
+        Normal = Default,
+        War = Default,
         /// <summary>
         /// World war.
         /// </summary>
         Global,
+        World = Global,
         /// <summary>
         /// Civil war.
         /// </summary>
@@ -20,6 +23,12 @@ namespace RalraZo.Wars
         /// <summary>
         /// Sea war.
         /// </summary>
-        Sea
+        Sea,
+        Naval = Sea,
+        Future,
+        Conquest,
+        Intervention,
+        DefensiveContinuation,
+        Regional
     }
 }

@@ -43,7 +43,7 @@ public class GameEvent
     {
         // This overload passes eventActions to the args but not eventAction, so listeners never
         // see eventAction here even though it is still run below.
-        GameEventArgs args = new(id, eventType, date, title, message, imageName, countryIDs, options, eventActions: eventActions);
+        GameEventArgs args = new(id, eventType, date, title, message, imageName, countryIDs, options, actions: eventActions);
         GameEventObject.GameEventHandler?.Invoke(sender, args);
         if (eventAction != null)
         {
