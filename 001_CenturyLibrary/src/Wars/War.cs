@@ -64,12 +64,12 @@ namespace Century.Library.Wars
         /// List of attacker contributors 
         /// </summary>
         [JsonPropertyName("Attackers")]
-        public List<BattleContribution> Attackers { get; protected set; }
+        public List<BattleContribution> Attackers { get; protected set; } = [];
         /// <summary>
         /// List of defender contributors
         /// </summary>
         [JsonPropertyName("Defenders")]
-        public List<BattleContribution> Defenders { get; protected set; }
+        public List<BattleContribution> Defenders { get; protected set; } = [];
         /// <summary>
         /// Flag for the war to see if it active or not 
         /// </summary>
