@@ -30,7 +30,7 @@ public static class SaveLoad
 	{
 		// The global war and country id counters are saved with the world so ids issued after
 		// loading keep counting from where they stopped.
-		var saveData = new { World = world, GlobalWarId = War.GetGlobalWarId(), GlobalCountryId = Country.GetGlobalCountryId() };
+		var saveData = new { World = (object)world, GlobalWarId = War.GetGlobalWarId(), GlobalCountryId = Country.GetGlobalCountryId() };
 		string worldString = JsonSerializer.Serialize(saveData, options);
 		return worldString;
 	}
