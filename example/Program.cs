@@ -9,6 +9,7 @@ using Century.Library.Statistics;
 using RalraZo.Events;
 using RalraZo.Logging;
 using RalraZo.Players;
+using RalraZo.Tools;
 
 if (args.Length < 2 || (args[0] != "random" && args[0] != "historical") || !int.TryParse(args[1], out var days))
 {
@@ -63,8 +64,7 @@ Console.WriteLine($"Date: {world.Date:yyyy-MM-dd}");
 Console.WriteLine($"Countries: {world.Countries.Count}");
 Console.WriteLine($"Active wars: {string.Join(", ", world.Wars.Where(w => w.IsActive).Select(w => w.Name))}");
 Console.WriteLine($"Top five: {string.Join(", ", Ranking.CalculateRanking(world.Countries).Take(5))}");
-var population = world.GetWorldPopulation();
-Console.WriteLine($"Population: {population.Amount} {population.PopUnit}, area: {world.GetWorldArea():0} km², money: {world.GetWorldMoney():0.##}M");
+Console.WriteLine($"Population: {Strings.UserFriendlyPopulation(world.GetWorldPopulation())}, area: {world.GetWorldArea().UserFriendlyArea()}, money: {world.GetWorldMoney().UserFriendlyMoney()}");
 
 var file = Path.Combine(Path.GetTempPath(), $"century-{world.Name}.json");
 File.WriteAllText(file, SaveLoad.SaveWorld(world));
