@@ -115,4 +115,20 @@ public class WarTests
         Assert.True(world.AdvanceDay());
         Assert.DoesNotContain(war, world.Wars);
     }
+
+    [Fact]
+    public void ACountryOfHighInfamyIsAttackedByTheLeadingCountries()
+    {
+        var world = TestWorlds.Random(15);
+        var target = world.Countries.OrderBy(c => c.Population.Amount).First(c => !world.Wars.Any(w => w.IsInWar(c)));
+        target.Infamy = 95;
+
+        var events = TestWorlds.Events(() => world.AdvanceDay());
+
+        var war = Assert.Single(world.Wars, w => w.IsActive && w.Defenders.Any(d => d.CountryId == target.Id));
+        Assert.InRange(war.Attackers.Count, 2, 3);
+        // Less 50 for the war it drew, and 10 for being its target.
+        Assert.InRange(target.Infamy, 34, 36);
+        Assert.Contains(events, e => e.Title == "War declared" && e.Message.StartsWith($"The infamy of {target.Name}"));
+    }
 }
