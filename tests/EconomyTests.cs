@@ -24,6 +24,8 @@ public class EconomyTests
         Assert.True(country.Money < money);
 
         var change = country.GetExpectedMoneyChange();
+        country.ArmedForces.Tanks.Amount[0] += 1000000;
+        Assert.Equal(change - 1000000 * (10000000d / 1000000000000 / 365), country.GetExpectedMoneyChange(), 4);
         country.Investments.AdjustInvestments(InvestmentType.HealthCare, 0.3);
         Assert.Equal(0.4, country.Investments.InvestmentAmounts[(int)InvestmentType.HealthCare], 6);
         Assert.True(country.GetExpectedMoneyChange() < change);

@@ -76,4 +76,25 @@ public class HistoricalWorldTests : IClassFixture<HistoricalRun>
         Assert.True(worldWar.IsInWar(world.Countries.Single(c => c.Name == "German Empire")));
         Assert.True(worldWar.IsInWar(world.Countries.Single(c => c.Name == "British Empire")));
     }
+
+    [Fact]
+    public void SerbiaAcceptingTheTermsLeavesTheDefendersAndSerbiaAndMontenegroFightGermanyAsDefenders()
+    {
+        Globals.Rnd = new Random(1915);
+        var world = HistoricalWorld.GenerateHistoricalWorld();
+        Constants.World = world;
+
+        world.WorldWarDefenders.Add(34);
+        HistoricalEvents.GetHistoricalEvents(new DateTime(1914, 7, 23)).Single(e => e.Id == 1502)
+            .Options.Single(o => o.Description == "Accept the terms").OptionAction();
+        Assert.DoesNotContain(34, world.WorldWarDefenders);
+
+        var declarations = HistoricalEvents.GetHistoricalEvents(new DateTime(1914, 8, 6));
+        declarations.Single(e => e.Id == 1523).EventAction();
+        declarations.Single(e => e.Id == 1525).EventAction();
+
+        var worldWar = Assert.Single(world.Wars, w => w.Type == WarType.World);
+        Assert.Equal([5], worldWar.Attackers.Select(a => a.CountryId));
+        Assert.Equal([34, 48], worldWar.Defenders.Select(d => d.CountryId));
+    }
 }

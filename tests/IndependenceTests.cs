@@ -32,4 +32,22 @@ public class IndependenceTests
             Assert.Contains(events, e => e.Title == "A new nation rises!" && e.CountryIDs[0] == world.Countries[^1].Id);
         }
     }
+
+    [Fact]
+    public void ACountryOfOneReligionAndOneCultureHasNoMinorityToSplitOff()
+    {
+        var world = TestWorlds.Random(82);
+        foreach (var country in world.Countries)
+        {
+            country.Population.ReligionsRatio.Reset();
+            country.Population.CulturesRatio.Reset();
+        }
+        var (countries, people) = (world.Countries.Count, world.GetWorldPopulation().Amount);
+
+        IndependenceDeclarations.CreateNewNationByReligion([]);
+        IndependenceDeclarations.CreateNewNationByCulture([]);
+
+        Assert.Equal(countries, world.Countries.Count);
+        Assert.Equal(people, world.GetWorldPopulation().Amount);
+    }
 }

@@ -6,6 +6,7 @@ using Century.Library.SaveAndLoad;
 using Century.Library.Wars;
 using RalraZo;
 using RalraZo.Battles;
+using System.Text.Json;
 using Xunit;
 
 namespace Century.Tests;
@@ -26,6 +27,9 @@ public class SaveLoadTests
         {
             war.TriggerBattle(type, world.Date, world.Countries);
         }
+        // A war ended by surrender keeps its score of 100, and loading it applies no terms again.
+        var (victor, defeated) = TestWorlds.TwoLargeCountriesAtPeace(world);
+        world.GenerateWar([victor], [defeated]).WarScore = 100;
         world.TensionLevel = 42.5;
 
         var loaded = SaveAndLoad(world);
@@ -51,6 +55,22 @@ public class SaveLoadTests
         Assert.Equal([5, 6], loaded.WorldWarAttackers);
         Assert.Equal([2, 3], loaded.WorldWarDefenders);
         Assert.True(loaded.AdvanceDay());
+    }
+
+    [Fact]
+    public void ABattleAloneGoesThroughItsConverter()
+    {
+        var world = TestWorlds.Random(43);
+        var (attacker, defender) = TestWorlds.TwoLargeCountriesAtPeace(world);
+        var war = world.GenerateWar([attacker], [defender]);
+        war.TriggerBattle(BattleType.Sea, world.Date, world.Countries);
+        var options = new JsonSerializerOptions { Converters = { new BattleConverter() } };
+
+        var battle = JsonSerializer.Deserialize<Battle>(JsonSerializer.Serialize(war.Battles[0], options), options);
+
+        Assert.Equal((war.Battles[0].GetType(), war.Battles[0].Name), (battle.GetType(), battle.Name));
+        // A battle of no kind is refused, not read again by the same converter.
+        Assert.Throws<NotSupportedException>(() => JsonSerializer.Deserialize<Battle>($"{{\"Type\":{(int)BattleType.Undefined}}}", options));
     }
 
     /// <summary>

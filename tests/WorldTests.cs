@@ -87,6 +87,26 @@ public class WorldTests
     }
 
     [Fact]
+    public void TheAiStopsSchoolsAtTenPercentInTheForcesAndCutsThemOverFifty()
+    {
+        var world = TestWorlds.Random(8);
+        var country = world.Countries.OrderByDescending(c => c.Population.Amount).First();
+        country.Money = 1000;
+        country.WarLevel = 5;
+        country.Population.EmploymentRatio.Percentages = [0.39m, 0.5m, 0.11m, 0, 0];
+        Assert.True(country.GetExpectedMoneyChange() > 0);
+        var schools = country.MilitarySchools.Amount.ToArray();
+
+        AI.AdvanceDay(country, world.Date);
+        Assert.Equal(schools, country.MilitarySchools.Amount);
+
+        country.Population.EmploymentRatio.Percentages = [0.4m, 0, 0.6m, 0, 0];
+        country.MilitarySchools.Amount[0] = 20;
+        AI.AdvanceDay(country, world.Date);
+        Assert.Equal(19UL, country.MilitarySchools.Amount[0]);
+    }
+
+    [Fact]
     public void TheWorldStopsAtItsEndDate()
     {
         Globals.Rnd = new Random(5);

@@ -18,8 +18,8 @@ public static class AI
         if (country.Money > 0)
         {
             Invest(country);
-            // The percentage is multiplied by 100 here but compared raw against 10 in ArmedForces,
-            // so the two checks read the same value on different scales.
+            // The military share is a fraction of 1, so it is multiplied by 100 before each
+            // comparison with a percentage.
             if (country.WarLevel > 0 || country.Population.EmploymentRatio.GetTotalMilitaryPercentage() * 100 < 10)
             {
                 ArmedForces(country, date);
@@ -42,7 +42,7 @@ public static class AI
     {
         if (country.Money > 0 && country.GetExpectedMoneyChange() > 0)
         {
-            if (country.Population.EmploymentRatio.GetTotalMilitaryPercentage() < 10)
+            if (country.Population.EmploymentRatio.GetTotalMilitaryPercentage() * 100 < 10)
             {
                 // Thresholds scale with population, e.g. 25,000,000 people gives 25,000,000 /
                 // 10,000,000 = 2 infantry schools. At most one school is started per day because
@@ -106,7 +106,7 @@ public static class AI
             }
         }
         // Scale-back runs even when money is zero or falling, removing at most one school per day.
-        if (country.Population.EmploymentRatio.GetTotalMilitaryPercentage() > 50)
+        if (country.Population.EmploymentRatio.GetTotalMilitaryPercentage() * 100 > 50)
         {
             // The "> 10" makes any count above ten removable even when population would allow
             // more.

@@ -865,9 +865,9 @@ namespace Century.Library;
                     percentaje[0] += (double)country.Population.SocialClassRatio.Percentages[0] * 100 *
                                      ((double)country.Population.Amount / 1000000 / wPop.Amount);
                     percentaje[1] += (double)country.Population.SocialClassRatio.Percentages[1] * 100 *
-                                     ((double)country.Population.Amount / wPop.Amount);
+                                     ((double)country.Population.Amount / 1000000 / wPop.Amount);
                     percentaje[2] += (double)country.Population.SocialClassRatio.Percentages[2] * 100 *
-                                     ((double)country.Population.Amount / wPop.Amount);
+                                     ((double)country.Population.Amount / 1000000 / wPop.Amount);
                 }
             }
 
@@ -952,13 +952,13 @@ namespace Century.Library;
                     percentage[0] += (double) country.Population.EmploymentRatio.Percentages[0] * 100 *
                                      ((double) country.Population.Amount / 1000000 / wPop.Amount);
                     percentage[1] += (double) country.Population.EmploymentRatio.Percentages[1] * 100 *
-                                     ((double) country.Population.Amount / wPop.Amount);
+                                     ((double) country.Population.Amount / 1000000 / wPop.Amount);
                     percentage[2] += (double) country.Population.EmploymentRatio.Percentages[2] * 100 *
-                                     ((double) country.Population.Amount / wPop.Amount);
+                                     ((double) country.Population.Amount / 1000000 / wPop.Amount);
                     percentage[3] += (double) country.Population.EmploymentRatio.Percentages[3] * 100 *
-                                     ((double) country.Population.Amount / wPop.Amount);
+                                     ((double) country.Population.Amount / 1000000 / wPop.Amount);
                     percentage[4] += (double) country.Population.EmploymentRatio.Percentages[4] * 100 *
-                                     ((double) country.Population.Amount / wPop.Amount);
+                                     ((double) country.Population.Amount / 1000000 / wPop.Amount);
                 }
             }
 

@@ -433,7 +433,7 @@ namespace Century.Library.Historical
             // entries feed the HistoricalWorld attacker and defender lists, or join the active
             // world war. Country ids used in the chain: 6 with 34 on the Austria-Serbia side pair,
             // 5 and 3 in the Germany-Russia pair, and later 9, 11, 19, 20, 31, 48 and 49.
-            GameEventArgs ferdinand1914 = new GameEventArgs(1500, EventType.Historical, new DateTime(1914, 6, 14), "Assassination of Archduke Franz Ferdinand",
+            GameEventArgs ferdinand1914 = new GameEventArgs(1500, EventType.Historical, new DateTime(1914, 6, 28), "Assassination of Archduke Franz Ferdinand",
                 "Assassination of Archduke Franz Ferdinand, heir to the Austro-Hungarian throne, who was killed in Sarajevo along with his wife Sophie, Duchess of Hohenberg by Gavrilo Princip, a Bosnian Serb",
                 "ferdinand",
                 new int[] { 6 },
@@ -562,14 +562,14 @@ namespace Century.Library.Historical
                 OptionAction = delegate()
                 {
                     // Acceptance costs Austria 10 infamy and takes 2 from Serbia. It also removes
-                    // 34 from the attacker list.
+                    // 34 from the defender list.
                     var serbia = Constants.Constants.World.GetCountryById(34);
                     serbia.Infamy = Math.Max(serbia.Infamy - 2, 0);
 
                     var austria = Constants.Constants.World.GetCountryById(6);
                     austria.Infamy += 10;
                     HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
-                    world.WorldWarAttackers.Remove(34);
+                    world.WorldWarDefenders.Remove(34);
                 } }
             },
 
@@ -611,7 +611,7 @@ namespace Century.Library.Historical
                     var serbia = Constants.Constants.World.GetCountryById(34);
                     // The figure moved is the smaller of the two expressions. The same expression
                     // appears in the default below, so any change here must be made there as well.
-                    decimal serbiaMobilization = Math.Min(450000.0M / serbia.Population.Amount, serbia.Population.EmploymentRatio.Percentages[0] * serbia.Population.Amount);
+                    decimal serbiaMobilization = Math.Min(450000.0M / serbia.Population.Amount, serbia.Population.EmploymentRatio.Percentages[0]);
                     // The conversion is to the type the expression already has.
                     serbia.Population.EmploymentRatio.Move(0, 2, (decimal)serbiaMobilization);
                     serbia.Infamy = Math.Min(serbia.Infamy + 1, 100);
@@ -634,9 +634,9 @@ namespace Century.Library.Historical
                         HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                         world.WorldWarDefenders.Add(34);
 
-                        decimal serbiaMobilization = Math.Min(450000.0M / serbia.Population.Amount, serbia.Population.EmploymentRatio.Percentages[0] * serbia.Population.Amount);
+                        decimal serbiaMobilization = Math.Min(450000.0M / serbia.Population.Amount, serbia.Population.EmploymentRatio.Percentages[0]);
                         serbia.Population.EmploymentRatio.Move(0, 2, (decimal)serbiaMobilization);
-
+                        serbia.Infamy = Math.Min(serbia.Infamy + 1, 100);
                     }
                 },
 
@@ -658,7 +658,7 @@ namespace Century.Library.Historical
                     HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                     world.WorldWarAttackers.Add(6);
                     var austria = Constants.Constants.World.GetCountryById(6);
-                    decimal austriaHungaryMobilization = Math.Min(3350000.0M / austria.Population.Amount, austria.Population.EmploymentRatio.Percentages[0] * austria.Population.Amount);
+                    decimal austriaHungaryMobilization = Math.Min(3350000.0M / austria.Population.Amount, austria.Population.EmploymentRatio.Percentages[0]);
                     austria.Population.EmploymentRatio.Move(0, 2, (decimal)austriaHungaryMobilization);
                     austria.Infamy = Math.Min(austria.Infamy + 1, 100);
                 } },
@@ -680,7 +680,7 @@ namespace Century.Library.Historical
                         HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                         world.WorldWarAttackers.Add(6);
 
-                        decimal austriaHungaryMobilization = Math.Min(3350000.0M / austria.Population.Amount, austria.Population.EmploymentRatio.Percentages[0] * austria.Population.Amount);
+                        decimal austriaHungaryMobilization = Math.Min(3350000.0M / austria.Population.Amount, austria.Population.EmploymentRatio.Percentages[0]);
                         austria.Population.EmploymentRatio.Move(0, 2, (decimal)austriaHungaryMobilization);
                         austria.Infamy = Math.Min(austria.Infamy + 1, 100);
                     }
@@ -703,7 +703,7 @@ namespace Century.Library.Historical
                     HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                     world.WorldWarDefenders.Add(3);
                     var russia = Constants.Constants.World.GetCountryById(3);
-                    decimal russiaMobilization = Math.Min(5300000.0M / russia.Population.Amount, russia.Population.EmploymentRatio.Percentages[0] * russia.Population.Amount);
+                    decimal russiaMobilization = Math.Min(5300000.0M / russia.Population.Amount, russia.Population.EmploymentRatio.Percentages[0]);
                     russia.Population.EmploymentRatio.Move(0, 2, (decimal)russiaMobilization);
                     russia.Infamy = Math.Min(russia.Infamy + 1, 100);
                 } },
@@ -725,7 +725,7 @@ namespace Century.Library.Historical
                         HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                         world.WorldWarDefenders.Add(3);
 
-                        decimal russiaMobilization = Math.Min(5300000.0M / russia.Population.Amount, russia.Population.EmploymentRatio.Percentages[0] * russia.Population.Amount);
+                        decimal russiaMobilization = Math.Min(5300000.0M / russia.Population.Amount, russia.Population.EmploymentRatio.Percentages[0]);
                         russia.Population.EmploymentRatio.Move(0, 2, (decimal)russiaMobilization);
                         russia.Infamy = Math.Min(russia.Infamy + 1, 100);
                     }
@@ -891,7 +891,7 @@ namespace Century.Library.Historical
                     OptionAction = delegate()
                 {
                     var germany = Constants.Constants.World.GetCountryById(5);
-                    var germanyMobilization = Math.Min(3800000.0M / germany.Population.Amount, germany.Population.EmploymentRatio.Percentages[0] * germany.Population.Amount);
+                    var germanyMobilization = Math.Min(3800000.0M / germany.Population.Amount, germany.Population.EmploymentRatio.Percentages[0]);
                     germany.Population.EmploymentRatio.Move(0, 2, (decimal)germanyMobilization);
                     germany.Infamy = Math.Min(germany.Infamy + 1, 100);
                     HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
@@ -941,7 +941,7 @@ namespace Century.Library.Historical
 
                     if (germany.PlayerType != PlayerType.Human)
                     {
-                        var germanyMobilization = Math.Min(3800000.0M / germany.Population.Amount, germany.Population.EmploymentRatio.Percentages[0] * germany.Population.Amount);
+                        var germanyMobilization = Math.Min(3800000.0M / germany.Population.Amount, germany.Population.EmploymentRatio.Percentages[0]);
                         germany.Population.EmploymentRatio.Move(0, 2, (decimal)germanyMobilization);
                         germany.Infamy = Math.Min(germany.Infamy + 1, 100);
                         HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
@@ -987,7 +987,7 @@ namespace Century.Library.Historical
                     HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                     world.WorldWarDefenders.Add(9);
                     var france = Constants.Constants.World.GetCountryById(9);
-                    var franceMobilization = Math.Min(3600000.0M / france.Population.Amount, france.Population.EmploymentRatio.Percentages[0] * france.Population.Amount);
+                    var franceMobilization = Math.Min(3600000.0M / france.Population.Amount, france.Population.EmploymentRatio.Percentages[0]);
                     france.Population.EmploymentRatio.Move(0, 2, (decimal)franceMobilization);
                     france.Infamy = Math.Min(france.Infamy + 1, 100);
                 } },
@@ -1010,7 +1010,7 @@ namespace Century.Library.Historical
                         world.WorldWarDefenders.Add(9);
                         // The country is looked up again by the same id.
                         var france2 = Constants.Constants.World.GetCountryById(9);
-                        var franceMobilization = Math.Min(3600000.0M / france2.Population.Amount, france2.Population.EmploymentRatio.Percentages[0] * france2.Population.Amount);
+                        var franceMobilization = Math.Min(3600000.0M / france2.Population.Amount, france2.Population.EmploymentRatio.Percentages[0]);
                         france2.Population.EmploymentRatio.Move(0, 2, (decimal)franceMobilization);
                         france2.Infamy = Math.Min(france2.Infamy + 1, 100);
                     }
@@ -1295,7 +1295,7 @@ namespace Century.Library.Historical
                     HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                     world.WorldWarAttackers.Remove(31);
                     world.WorldWarDefenders.Remove(31);
-                    var switzerlandMobilization = Math.Min(220000.0M / switzerland.Population.Amount, switzerland.Population.EmploymentRatio.Percentages[0] * switzerland.Population.Amount);
+                    var switzerlandMobilization = Math.Min(220000.0M / switzerland.Population.Amount, switzerland.Population.EmploymentRatio.Percentages[0]);
                     switzerland.Population.EmploymentRatio.Move(0, 2, (decimal)switzerlandMobilization);
                 } },
                 new EventOption{ Description = "Not necesary",
@@ -1313,7 +1313,7 @@ namespace Century.Library.Historical
                         HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                         world.WorldWarAttackers.Remove(31);
                         world.WorldWarDefenders.Remove(31);
-                        var switzerlandMobilization = Math.Min(220000.0M / switzerland.Population.Amount, switzerland.Population.EmploymentRatio.Percentages[0] * switzerland.Population.Amount);
+                        var switzerlandMobilization = Math.Min(220000.0M / switzerland.Population.Amount, switzerland.Population.EmploymentRatio.Percentages[0]);
                         switzerland.Population.EmploymentRatio.Move(0, 2, (decimal)switzerlandMobilization);
                     }
                 },
@@ -1680,8 +1680,8 @@ namespace Century.Library.Historical
                 actions: null);
             events.Add(serbia1914_19);
 
-            // Serbia is passed true and Germany false, matching the attacker and defender queues
-            // in the else branch.
+            // Serbia is passed false and Germany true: Serbia stays with the defenders and Germany
+            // with the attackers, matching the queues in the else branch.
             GameEventArgs serbia1914_20 = new GameEventArgs(1523, EventType.War, new DateTime(1914, 8, 6), "Kingdom of Serbia declares war on Germany",
                 "Kingdom of Serbia declares war on Germany",
                 "serbia1914",
@@ -1704,7 +1704,7 @@ namespace Century.Library.Historical
                         {
                             if (!war.Defenders.Any(x => x.CountryId == 34))
                             {
-                                war.JoinWar(serbia, true);
+                                war.JoinWar(serbia, false);
                             }
                         }
 
@@ -1712,15 +1712,15 @@ namespace Century.Library.Historical
                         {
                             if (!war.Defenders.Any(x => x.CountryId == 5))
                             {
-                                war.JoinWar(germany, false);
+                                war.JoinWar(germany, true);
                             }
                         }
                     }
 
                     else
                     {
-                        world.WorldWarAttackers.Add(34);
-                        world.WorldWarDefenders.Add(5);
+                        world.WorldWarDefenders.Add(34);
+                        world.WorldWarAttackers.Add(5);
                         world.GenerateWorldWar();
                     }
 
@@ -1751,7 +1751,7 @@ namespace Century.Library.Historical
                             {
                                 if (!war.Defenders.Any(x => x.CountryId == 34))
                                 {
-                                    war.JoinWar(serbia2, true);
+                                    war.JoinWar(serbia2, false);
                                 }
                             }
 
@@ -1759,15 +1759,15 @@ namespace Century.Library.Historical
                             {
                                 if (!war.Defenders.Any(x => x.CountryId == 5))
                                 {
-                                    war.JoinWar(germany, false);
+                                    war.JoinWar(germany, true);
                                 }
                             }
                         }
 
                         else
                         {
-                            world.WorldWarAttackers.Add(34);
-                            world.WorldWarDefenders.Add(5);
+                            world.WorldWarDefenders.Add(34);
+                            world.WorldWarAttackers.Add(5);
                             world.GenerateWorldWar();
                         }
                     }
@@ -1811,7 +1811,7 @@ namespace Century.Library.Historical
             events.Add(serbia1914_21);
 
             // Montenegro against Germany follows the same nested membership check, with Montenegro
-            // passed true.
+            // passed false.
             GameEventArgs serbia1914_22 = new GameEventArgs(1525, EventType.War, new DateTime(1914, 8, 6), "Montenegro declares war on Germany",
                 "Montenegro declares war on Germany",
                 "serbia1914",
@@ -1835,7 +1835,7 @@ namespace Century.Library.Historical
                         {
                             if (!war.Defenders.Any(x => x.CountryId == 48))
                             {
-                                war.JoinWar(montenegro, true);
+                                war.JoinWar(montenegro, false);
                             }
                         }
 
@@ -1843,15 +1843,15 @@ namespace Century.Library.Historical
                         {
                             if (!war.Defenders.Any(x => x.CountryId == 5))
                             {
-                                war.JoinWar(germany, false);
+                                war.JoinWar(germany, true);
                             }
                         }
                     }
 
                     else
                     {
-                        world.WorldWarAttackers.Add(48);
-                        world.WorldWarDefenders.Add(5);
+                        world.WorldWarDefenders.Add(48);
+                        world.WorldWarAttackers.Add(5);
                         world.GenerateWorldWar();
                     }
 
@@ -1882,7 +1882,7 @@ namespace Century.Library.Historical
                             {
                                 if (!war.Defenders.Any(x => x.CountryId == 48))
                                 {
-                                    war.JoinWar(montenegro2, true);
+                                    war.JoinWar(montenegro2, false);
                                 }
                             }
 
@@ -1890,15 +1890,15 @@ namespace Century.Library.Historical
                             {
                                 if (!war.Defenders.Any(x => x.CountryId == 5))
                                 {
-                                    war.JoinWar(germany, false);
+                                    war.JoinWar(germany, true);
                                 }
                             }
                         }
 
                         else
                         {
-                            world.WorldWarAttackers.Add(48);
-                            world.WorldWarDefenders.Add(5);
+                            world.WorldWarDefenders.Add(48);
+                            world.WorldWarAttackers.Add(5);
                             world.GenerateWorldWar();
                         }
                     }

@@ -366,7 +366,7 @@ public class Country : ICountry
 	private double MoneyChangeWithoutInvestments()
 	{
 		var income = GetIncome();
-		var expenses = ArmedForces.GetDailyCosts(MilitaryEquipmentType.Fighter);
+		var expenses = ArmedForces.GetDailyCosts(MilitaryEquipmentType.All);
 		// Wages by employment category, given as yearly rates per 100,000 people.
 		expenses += Population.EmploymentRatio.Amount(Population.Amount)[2] * (1.5 / 365 / 100000);
 		expenses += Population.EmploymentRatio.Amount(Population.Amount)[3] * (2.0 / 365 / 100000);

@@ -362,8 +362,8 @@ namespace Century.Library.Implementations
                         // A country is hit only if one area-share of its infrastructure and of its
                         // affected population would still leave a positive remainder.
                         if (defender.Territory.InfrastructureLevel - (defender.Territory.InfrastructureLevel / defender.Territory.Area) > 0 &&
-                            (defender.Population.EmploymentRatio.Percentages[0] + defender.Population.EmploymentRatio.Percentages[1] * defender.Population.Amount) -
-                            ((defender.Population.EmploymentRatio.Percentages[0] + defender.Population.EmploymentRatio.Percentages[1] * defender.Population.Amount) / (decimal)defender.Territory.Area) > 0
+                            ((defender.Population.EmploymentRatio.Percentages[0] + defender.Population.EmploymentRatio.Percentages[1]) * defender.Population.Amount) -
+                            (((defender.Population.EmploymentRatio.Percentages[0] + defender.Population.EmploymentRatio.Percentages[1]) * defender.Population.Amount) / (decimal)defender.Territory.Area) > 0
                             && changedAmount < score)
                         {
                             // Each hit removes 1/Area of the infrastructure level. For example,
@@ -371,7 +371,7 @@ namespace Century.Library.Implementations
                             defender.Territory.InfrastructureLevel -= defender.Territory.InfrastructureLevel / (defender.Territory.Area / 1);
                             // The affected population is counted as dead civilians and removed
                             // from the country.
-                            decimal effectedPopulation = (defender.Population.EmploymentRatio.Percentages[0] + defender.Population.EmploymentRatio.Percentages[1] * defender.Population.Amount) / (decimal)(defender.Territory.Area / 1);
+                            decimal effectedPopulation = ((defender.Population.EmploymentRatio.Percentages[0] + defender.Population.EmploymentRatio.Percentages[1]) * defender.Population.Amount) / (decimal)(defender.Territory.Area / 1);
                             DeadDefenderCivilians += (double)effectedPopulation;
                             defender.Population.Remove(effectedPopulation);
                             changedAmount++;
@@ -391,12 +391,12 @@ namespace Century.Library.Implementations
                     foreach (var attacker in attackers)
                     {
                         if (attacker.Territory.InfrastructureLevel - (attacker.Territory.InfrastructureLevel / attacker.Territory.Area) > 0 &&
-                            (attacker.Population.EmploymentRatio.Percentages[0] + attacker.Population.EmploymentRatio.Percentages[1] * attacker.Population.Amount) -
-                            ((attacker.Population.EmploymentRatio.Percentages[0] + attacker.Population.EmploymentRatio.Percentages[1] * attacker.Population.Amount) / (decimal)attacker.Territory.Area) > 0
+                            ((attacker.Population.EmploymentRatio.Percentages[0] + attacker.Population.EmploymentRatio.Percentages[1]) * attacker.Population.Amount) -
+                            (((attacker.Population.EmploymentRatio.Percentages[0] + attacker.Population.EmploymentRatio.Percentages[1]) * attacker.Population.Amount) / (decimal)attacker.Territory.Area) > 0
                             && changedAmount < score)
                         {
                             attacker.Territory.InfrastructureLevel -= attacker.Territory.InfrastructureLevel / (attacker.Territory.Area / 1);
-                            decimal effectedPopulation = (attacker.Population.EmploymentRatio.Percentages[0] + attacker.Population.EmploymentRatio.Percentages[1] * attacker.Population.Amount) / (decimal)(attacker.Territory.Area / 1);
+                            decimal effectedPopulation = ((attacker.Population.EmploymentRatio.Percentages[0] + attacker.Population.EmploymentRatio.Percentages[1]) * attacker.Population.Amount) / (decimal)(attacker.Territory.Area / 1);
                             DeadAttackerCivilians += (double)effectedPopulation;
                             attacker.Population.Remove(effectedPopulation);
                             changedAmount++;

@@ -86,11 +86,13 @@ public static class IndependenceDeclarations
         {
             // Picks the smallest religion share whose head count (share times population) still
             // exceeds MinimumPopulationForIndependence, so the smallest minority that can stand
-            // alone leaves, not the largest.
+            // alone leaves, not the largest. A religion held by everyone is no minority and never
+            // leaves.
             if (parent.Population.ReligionsRatio.Percentages[i] *
                 parent.Population.Amount > MinimumPopulationForIndependence &&
                 parent.Population.ReligionsRatio.Percentages[i] <
-                maximumPercentageOfValidReligon)
+                maximumPercentageOfValidReligon &&
+                parent.Population.ReligionsRatio.Percentages[i] < 1)
             {
                 maximumPercentageOfValidReligon = parent.Population.ReligionsRatio.Percentages[i];
                 maximumReligionIndex = i;
@@ -179,7 +181,8 @@ public static class IndependenceDeclarations
             if (parent.Population.CulturesRatio.Percentages[i] *
                 parent.Population.Amount > MinimumPopulationForIndependence &&
                 parent.Population.CulturesRatio.Percentages[i] <
-                maximumPercentageOfValidReligon)
+                maximumPercentageOfValidReligon &&
+                parent.Population.CulturesRatio.Percentages[i] < 1)
             {
                 maximumPercentageOfValidReligon = parent.Population.CulturesRatio.Percentages[i];
                 maximumReligionIndex = i;

@@ -8,8 +8,8 @@ using Century.Library.Implementations;
 namespace Century.Library.SaveAndLoad
 {
 	/// <summary>
-	/// Picks the concrete battle subclass from the "Type" property, which this reader expects as
-	/// the enum name string.
+	/// Picks the concrete battle subclass from the "Type" property, which is written as the enum
+	/// number, as BattleListConverter reads it.
 	/// </summary>
 	public class BattleConverter : JsonConverter<Battle>
 	{
@@ -18,8 +18,8 @@ namespace Century.Library.SaveAndLoad
 			using var doc = JsonDocument.ParseValue(ref reader);
 
 			var root = doc.RootElement;
-			// Enum.Parse throws on an unknown name, and GetProperty throws if "Type" is absent.
-			var type = (BattleType)Enum.Parse(typeof(BattleType), root.GetProperty("Type").GetString()!);
+			// GetProperty throws if "Type" is absent.
+			var type = (BattleType)root.GetProperty("Type").GetInt32();
 
 			Battle? b;
 
@@ -35,7 +35,11 @@ namespace Century.Library.SaveAndLoad
 					b = JsonSerializer.Deserialize<LandBattle>(root.GetRawText(), options);
 					return b;
 				case BattleType.Battle:
-					b = JsonSerializer.Deserialize<Battle>(root.GetRawText(), options);
+					// Read without this converter, which would otherwise be called again for the
+					// same type.
+					var baseOptions = new JsonSerializerOptions(options);
+					baseOptions.Converters.Remove(this);
+					b = JsonSerializer.Deserialize<Battle>(root.GetRawText(), baseOptions);
 					return b;
 				default:
 					throw new NotSupportedException($"BattleType '{type}' is not supported");

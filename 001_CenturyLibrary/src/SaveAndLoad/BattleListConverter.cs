@@ -31,8 +31,7 @@ namespace Century.Library.SaveAndLoad
 					throw new JsonException("Missing property 'Type'");
 				}
 
-				// Here "Type" must be a JSON number; GetInt32 throws on the string form used by
-				// BattleConverter.
+				// "Type" is a JSON number, as Battle writes it and BattleConverter reads it.
 				var type = (BattleType)typeProp.GetInt32();
 
 				Battle b;

@@ -111,8 +111,8 @@ namespace Century.Library.Wars
         /// </summary>
         public MilitaryEquipment DefenseLosses { get; set; }
         /// <summary>
-        /// Backing field for WarScore; the serialization constructor also writes through the
-        /// setter, so a loaded score outside the -99..99 range ends the war again.
+        /// Backing field for WarScore; the serialization constructor writes it directly, so a
+        /// loaded score of 100 or -100 does not end the war again.
         /// </summary>
         private double _warscore;
         /// <summary>
@@ -190,10 +190,9 @@ namespace Century.Library.Wars
             Battles = battles ?? [];
             IsActive = isActive;
             StartDate = startDate;
-            // This goes through the WarScore setter, not the field, so a saved score of 100 or
-            // -100 calls Surrender.EndWar during load. It runs before Goal is assigned, so the
-            // surrender sees the default goal.
-            WarScore = warScore;
+            // The field, not the WarScore setter, so a saved score of 100 or -100 does not apply
+            // the surrender terms a second time during load.
+            _warscore = warScore;
             Goal = goal;
             AttackLosses = attackLosses;
             DefenseLosses = defenseLosses;

@@ -24,7 +24,6 @@ namespace RalraZo.Equipments
         /// Airforce field.
         /// </summary>
         Airforce,
-        Air = Airforce,
-        Fighter = Airforce
+        Air = Airforce
     }
 }
