@@ -22,6 +22,9 @@ public class EconomyTests
         country.Investments.OneTimeInvestment(InvestmentType.Infrastructure, country, 0.5);
         Assert.True(country.Territory.InfrastructureLevel > level);
         Assert.True(country.Money < money);
+        // Enough money pays for the level points that bring it to 100.
+        country.Investments.OneTimeInvestment(InvestmentType.Infrastructure, country, 1e9);
+        Assert.Equal(100, country.Territory.InfrastructureLevel, 6);
 
         var change = country.GetExpectedMoneyChange();
         country.ArmedForces.Tanks.Amount[0] += 1000000;
@@ -45,5 +48,23 @@ public class EconomyTests
         money = country.Money;
         world.AdvanceDay();
         Assert.Equal(expected, country.Money - money, Math.Abs(expected) * 0.01 + 1e-6);
+    }
+
+    [Fact]
+    public void EducationMoneyIsSpentOnceEvenWhenTheCostsAreAskedFirst()
+    {
+        var world = TestWorlds.Random(72);
+        var country = world.Countries.OrderByDescending(c => c.Population.Amount).First();
+        ulong Uneducated() => country.Population.EducationRatio.Amount(country.Population.Amount)[0];
+        var uneducated = Uneducated();
+
+        for (var day = 0; day < 100; day++)
+        {
+            country.Investments.GetRealDailyInvestmentCostsDouble(0.0025, country);
+            country.Investments.OneTimeInvestment(InvestmentType.Education, country, 0.00025);
+        }
+
+        // 0.00025 a day pays for two and a half people at 0.0001 each.
+        Assert.InRange(uneducated - Uneducated(), 248UL, 252UL);
     }
 }

@@ -29,6 +29,9 @@ public class FlagTests
         Assert.Equal(["#1", "#2", "#1"], new[] { 0, 20, 59 }.Select(x => alternating[x, 15]));
         var rows = RowFlagGenerator.GenerateAlternatingRowsFlag("#1", "#2");
         Assert.Equal(["#1", "#2", "#1"], new[] { 0, 10, 29 }.Select(y => rows[30, y]));
+        // Seven stripes do not divide 30 rows: the last stripe takes the rows left over.
+        var seven = RowFlagGenerator.GenerateAlternatingRowsFlag("#1", "#2", 7);
+        Assert.Equal(["#1", "#2", "#1", "#1"], new[] { 0, 4, 24, 29 }.Select(y => seven[30, y]));
 
         var overlay = BaseFlagGenerator.GenerateSingleColorFlag(null);
         Assert.All(overlay.Cast<string>(), Assert.Null);

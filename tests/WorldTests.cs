@@ -4,6 +4,8 @@ using Century.Library.Statistics;
 using RalraZo;
 using RalraZo.Equipments;
 using RalraZo.Players;
+using RalraZo.Populations;
+using RalraZo.Populations.Attributes;
 using RalraZo.Stats;
 using Xunit;
 
@@ -104,6 +106,28 @@ public class WorldTests
         country.MilitarySchools.Amount[0] = 20;
         AI.AdvanceDay(country, world.Date);
         Assert.Equal(19UL, country.MilitarySchools.Amount[0]);
+    }
+
+    [Fact]
+    public void ASmallPopulationAgesDiesOfOldAgeAndReturnsItsOwnChange()
+    {
+        var population = new Population(3000, 100, empty: false);
+        var ages = new decimal[Enum.GetNames<AgeGroup.Values>().Length];
+        ages[0] = ages[^1] = 0.5m;
+        population.AgeGroupRatio.Percentages = ages;
+
+        for (var day = 0; day < 10; day++)
+        {
+            PopulationUpdater.UpdatePopulation(population, 50, 50, 0);
+        }
+
+        // 1,500 people a group: 1500 / 3650 a day move up, and as many die of old age.
+        Assert.InRange(population.AgeGroupRatio.Amount(population.Amount)[1], 3UL, 5UL);
+        Assert.InRange(population.Amount, 2995UL, 2997UL);
+
+        var fertile = new Population(100000, 100, empty: false);
+        var change = PopulationUpdater.UpdatePopulation(fertile, 50, 50, 0);
+        Assert.InRange(change - ((decimal)fertile.Amount - 100000), -1m, 1m);
     }
 
     [Fact]

@@ -41,9 +41,9 @@ namespace RalraZo.Flags
         }
 
         /// <summary>
-        /// Rows use floor(Height/numberOfRows) each, and leftover rows at the bottom stay null. For
-        /// example, 7 rows at height 30 use 4 each and leave rows 28–29 null. numberOfRows must be
-        /// greater than 0.
+        /// Rows use floor(Height/numberOfRows) each, and the last row also takes the leftover rows
+        /// at the bottom. For example, 7 rows at height 30 use 4 each and the last takes rows
+        /// 24–29. numberOfRows must be greater than 0.
         /// </summary>
         public static string[,] GenerateAlternatingRowsFlag(string color1, string color2, int numberOfRows = 3)
         {
@@ -55,7 +55,8 @@ namespace RalraZo.Flags
             {
                 string rowColor = row % 2 == 0 ? color1 : color2;
 
-                for (int y = row * rowHeight; y < (row + 1) * rowHeight; y++)
+                int endY = row == numberOfRows - 1 ? FlagAttributes.HeightPixels : (row + 1) * rowHeight;
+                for (int y = row * rowHeight; y < endY; y++)
                 {
                     for (int x = 0; x < FlagAttributes.WidthPixels; x++)
                     {

@@ -84,8 +84,10 @@ public class Investment
     /// <returns></returns>
     public double[] GetRealDailyInvestmentCostsDouble(double income, ICountry country)
     {
-        // Computes the costs without changing state, but WelfareInvestment and EducationInvestment
-        // still update their stored amounts.
+        // Computes the costs without changing state: the amounts that WelfareInvestment and
+        // EducationInvestment store are put back afterwards.
+        var storedWelfare = _storedWelfare;
+        var storedEducation = _temporaryEducationInvestment;
         var tmp = new double[InvestmentAmounts.Length];
         tmp[0] = InfrastructureInvestment(InvestmentAmounts[(int) InvestmentType.Infrastructure] * income,
             country.Territory.InfrastructureLevel, country.Territory.Area)[0];
@@ -93,6 +95,8 @@ public class Investment
             country.Population, country.HealthcareLevel)[0];
         tmp[2] = WelfareInvestment(InvestmentAmounts[(int) InvestmentType.Welfare] * income, country.Population)[0];
         tmp[3] = EducationInvestment(InvestmentAmounts[(int) InvestmentType.Education] * income, country.Population)[0];
+        _storedWelfare = storedWelfare;
+        _temporaryEducationInvestment = storedEducation;
         return tmp;
     }
 
@@ -121,7 +125,7 @@ public class Investment
         var realAmount =
             Math.Min(area * ((100 - infrastructureLevel) / 100) * 0.001, amount);
         // Converts the spent amount back into level points gained.
-        var realarea1 = realAmount / 0.001 / area;
+        var realarea1 = realAmount / 0.001 / area * 100;
         tmp[0] = realAmount;
         tmp[1] = realarea1;
         return tmp;
@@ -186,8 +190,9 @@ public class Investment
     private double[] EducationInvestment(double amount, Population population)
     {
         var tmp = new double[6];
-        //use stored education investment
+        //use and reset stored education investment
         var tmpAmount = amount + _temporaryEducationInvestment;
+        _temporaryEducationInvestment = 0;
 
         // # noedu = c.Amount * c.PopulationRatio.EducationRatio.Amount(c.Amount)[0] 
         // Costs = # noedu * 0.0001

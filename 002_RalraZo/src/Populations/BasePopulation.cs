@@ -50,8 +50,8 @@ public abstract class BasePopulation
         }
         catch (OverflowException)
         {
+            LogEvent.LogAnEvent($"Add population (ulong) overflow by {(decimal)Amount + amount}", LogLevel.Error);
             Amount = ulong.MaxValue;
-            LogEvent.LogAnEvent($"Add population (ulong) overflow by {Amount + amount}", LogLevel.Error);
         }
     }
 
@@ -73,8 +73,8 @@ public abstract class BasePopulation
         }
         catch (OverflowException)
         {
-            tempAmount = decimal.MaxValue;
-            LogEvent.LogAnEvent($"Add population (decimal) overflow by {amount + Remainder}", LogLevel.Error);
+            tempAmount = ulong.MaxValue;
+            LogEvent.LogAnEvent($"Add population (decimal) overflow by {amount} + {Remainder}", LogLevel.Error);
         }
 
         // The cast truncates and the fraction is kept for the next call. For example, 2.7 plus a

@@ -43,7 +43,7 @@ public static class PopulationUpdater {
 			// 3650 is AgeWindows years of 365 days, so a tenth of a year-group's people move up
 			// each day. For example, 36,520 people give 10.005: 10 move up and 0.005 carries over
 			// in BuildUpAging.
-			var ageAmount = ((decimal) population.AgeGroupRatio.Amount(population.Amount)[i] + population.AgeGroupRatio.BuildUpAging[i]) / 3650m;
+			var ageAmount = (decimal) population.AgeGroupRatio.Amount(population.Amount)[i] / 3650m + population.AgeGroupRatio.BuildUpAging[i];
 
 			population.Move((ulong) Math.Floor(ageAmount), Population.Attribute.AgeGroup, i, i + 1);
 
@@ -56,7 +56,7 @@ public static class PopulationUpdater {
 
 		// This is the daily outflow from the oldest group, carried over the same way as in
 		// AgePopulation.
-		var lastGroupAmount = ((decimal) population.AgeGroupRatio.Amount(populationAmount)[population.AgeGroupRatio.BuildUpAging.Length - 1] + population.AgeGroupRatio.BuildUpAging[population.AgeGroupRatio.BuildUpAging.Length - 1]) / 3650m;
+		var lastGroupAmount = (decimal) population.AgeGroupRatio.Amount(populationAmount)[population.AgeGroupRatio.BuildUpAging.Length - 1] / 3650m + population.AgeGroupRatio.BuildUpAging[population.AgeGroupRatio.BuildUpAging.Length - 1];
 
 		var deathPopulation = new Population(0, 0);
 		deathPopulation.AgeGroupRatio.Percentages[population.AgeGroupRatio.BuildUpAging.Length - 1] = 1;
@@ -105,8 +105,9 @@ public static class PopulationUpdater {
 		var dailyBirthRate = GetDailyBirthRate(population.SocialClassRatio.Percentages[0], medicineLevel, infrastructureLevel);
 
 		// Births come from the fertile age share times the share at Sex index 1, the amount and
-		// the daily rate.
-		var childcareAmount = population.AgeGroupRatio.CanHaveChildPercentage() * population.SexRatio.Percentages[1] * populationAmount * dailyBirthRate;
+		// the daily rate; the returned rate is taken over the whole population.
+		var birthRate = population.AgeGroupRatio.CanHaveChildPercentage() * population.SexRatio.Percentages[1] * dailyBirthRate;
+		var childcareAmount = birthRate * populationAmount;
 
 		var birthPopulation = new Population(0, 0);
 		// Newborns enter age group 0 and index 0 of employment and education.
@@ -118,7 +119,7 @@ public static class PopulationUpdater {
 
 		population.Add(birthPopulation);
 
-		return dailyBirthRate;
+		return birthRate;
 	}
 
 	private static decimal GetDailyBirthRate(decimal poverty, double medicineLevel, double infrastructureLevel) {
