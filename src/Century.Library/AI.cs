@@ -1,7 +1,8 @@
+using RalraZo;
 using RalraZo.Buildings;
 using RalraZo.Countries;
 using RalraZo.Equipments;
-using Century.Library.Enums;
+using RalraZo.Investments;
 using System;
 using System.Linq;
 
@@ -32,10 +33,10 @@ public static class AI
         // defaults are applied only while nothing is invested.
         if (Math.Abs(country.Investments.InvestmentAmounts.Sum()) < 0.0000000001)
         {
-            country.Investments.AdjustInvestments((RalraZo.Investments.InvestmentType)IDNumber.WORLD_CURRENCY_IMPROVEMENTS, 0.1);
-            country.Investments.AdjustInvestments((RalraZo.Investments.InvestmentType)IDNumber.POPULATION_POSITIVE_IMPROVEMENTS, 0.1);
-            country.Investments.AdjustInvestments((RalraZo.Investments.InvestmentType)IDNumber.POPULATION_NEGATIVE_IMPROVEMENTS, 0.1);
-            country.Investments.AdjustInvestments((RalraZo.Investments.InvestmentType)IDNumber.TECHNOLOGY_INVESTMENTS, 0.1);
+            country.Investments.AdjustInvestments(InvestmentType.Infrastructure, Globals.InitialInfrastructureInvestmentPercentage);
+            country.Investments.AdjustInvestments(InvestmentType.HealthCare, Globals.InitialHealthcareInvestmentPercentage);
+            country.Investments.AdjustInvestments(InvestmentType.Welfare, Globals.InitialWelfareInvestmentPercentage);
+            country.Investments.AdjustInvestments(InvestmentType.Education, Globals.InitialEducationInvestmentPercentage);
         }
     }
     private static void ArmedForces(ICountry country, DateTime date)
@@ -55,20 +56,20 @@ public static class AI
                 {
                     country.Money -= country.MilitarySchools.Build(SchoolType.Navy, 1);
                 }
-                else if (Constants.Constants.World.Date.Year >= 1911 && (country.MilitarySchools.Amount[2] == 0 || country.MilitarySchools.Amount[2] < country.Population.Amount / 1000000000))
+                else if (Constants.Constants.World.Date.Year >= Constants.Constants.PlaneActivationYear && (country.MilitarySchools.Amount[2] == 0 || country.MilitarySchools.Amount[2] < country.Population.Amount / 1000000000))
                 {
                     country.Money -= country.MilitarySchools.Build(SchoolType.Airforce, 1);
                 }
             }
-            double[] ManpowerToEquimentRatio = country.ArmedForces.ManpowerToEquipmentRatio(country.Population);
+            double[] manpowerToEquipmentRatio = country.ArmedForces.ManpowerToEquipmentRatio(country.Population);
             // A zero ratio is excluded, so an infantry factory is only added on a low ratio when
             // some equipment exists, or when there is no factory at all.
-            if ((country.Factories.Amount[0] == 0 || (ManpowerToEquimentRatio[0] < 0.5 && ManpowerToEquimentRatio[0] > 0))
+            if ((country.Factories.Amount[0] == 0 || (manpowerToEquipmentRatio[0] < 0.5 && manpowerToEquipmentRatio[0] > 0))
                 && !HasMoreThan1Gun1Person(country) && country.Factories.Amount[0] < country.Population.Amount / 10000000)
             {
                 country.Money -= country.Factories.Build(EquipmentType.InfantryEquipment, 1);
             }
-            else if (date.Year >= 1915 && country.Population.Amount > 1000000 && !HasMoreThan1TankPerXSoldiers(country, 100))
+            else if (date.Year >= Constants.Constants.TankActivationYear && country.Population.Amount > 1000000 && !HasMoreThan1TankPerXSoldiers(country, 100))
             {
                 if (country.Factories.Amount[1] == 0 || country.Factories.Amount[1] < country.Population.Amount / 100000000)
                     country.Money -= country.Factories.Build(EquipmentType.Tanks, 1);
@@ -87,11 +88,11 @@ public static class AI
             {
                 country.Money -= country.Factories.Build(EquipmentType.Bombers, 1);
             }
-            if (date.Year >= 1911)
+            if (date.Year >= Constants.Constants.PlaneActivationYear)
             {
 
-                // Field artillery needs over 1,000,000 people; with 3,000,000 or fewer the second
-                // type is never reached.
+                // The first of these factories needs over 1,000,000 people; with 3,000,000 or fewer
+                // the second is never reached.
                 if (country.Population.Amount > 1000000 && (country.Factories.Amount[2] == 0 || country.Factories.Amount[2] < country.Population.Amount / 10000000))
                 {
                     country.Money -= country.Factories.Build(EquipmentType.Fighters, 1);
