@@ -195,7 +195,7 @@ namespace Century.Library;
             Wars = new List<War>();
             // Exactly one attempt is made at creation; GenerateRandomWar can return null, so the
             // world may start with no war.
-            for (var i = 0; i < 1; i++)
+            for (var i = 0; i < Constants.Constants.NumberOfInitialWars; i++)
             {
                 GenerateRandomWar();
             }
@@ -208,8 +208,8 @@ namespace Century.Library;
         protected virtual void GenerateStartCountries()
         {
             // The capacity of 100 matches the fixed number of starting countries.
-            Countries = new List<ICountry>(100);
-            for (var i = 0; i < 100; i++)
+            Countries = new List<ICountry>(Constants.Constants.NumberOfStartCountries);
+            for (var i = 0; i < Constants.Constants.NumberOfStartCountries; i++)
             {
                 // GetNameList is read while Countries is still being filled, so each new country
                 // sees the names created before it. The founding year falls in [max(Year-1000, 0),
@@ -270,7 +270,7 @@ namespace Century.Library;
                     countriesToDelete.Add(country);
                     LogWarning(Date, $"{country.Name} has {country.Territory.Area} area and {country.Population.Amount} population");
                 }
-                else if (country.Infamy > 90)
+                else if (country.Infamy > Constants.Constants.InfamyLevelWarTrigger)
                 {
                     countriesWithTooHighInfamy.Add(country);
                 }
@@ -289,7 +289,7 @@ namespace Century.Library;
                 {
                     // Rnd.Next(0, 101) yields 0..100, so the battle chance is 10 in 101, about
                     // 9.9% per active war per day.
-                    if (Rnd.Next(0, 101) < 10)
+                    if (Rnd.Next(0, 101) < Constants.Constants.DailyChanceOfBattle)
                     {
                         LogInfo(Date, "Start trigger battle");
                         war.TriggerBattle(BattleType.Naval, Date, Countries);
@@ -305,18 +305,18 @@ namespace Century.Library;
                             // Each day of an active war adds 0.002 to the WarLevel of every
                             // participant, capped at 100; 500 days of war add 1 point.
                             if (country != null)
-                                country.WarLevel = Math.Min(country.WarLevel + 0.002, 100);
+                                country.WarLevel = Math.Min(country.WarLevel + Constants.Constants.DailyWarLevelIncrease, 100);
                         }
 
                         foreach (var item in war.Defenders)
                         {
                             var country = GetCountryById(item.CountryId);
                             if (country != null)
-                                country.WarLevel = Math.Min(country.WarLevel + 0.002, 100);
+                                country.WarLevel = Math.Min(country.WarLevel + Constants.Constants.DailyWarLevelIncrease, 100);
                         }
                         // Each active war adds 0.0001 tension per day, while 0.001 is removed
                         // below, so tension grows only when more than 10 wars are active.
-                        tensionPenalty += 0.0001;
+                        tensionPenalty += DailyWarTensionIncrease;
                     }
                     else
                     {
@@ -372,7 +372,7 @@ namespace Century.Library;
 
             // Setting the property goes through the 0..100 clamp, and a result above 100 starts a
             // world war from here.
-            TensionLevel = TensionLevel + tensionPenalty - 0.001;
+            TensionLevel = TensionLevel + tensionPenalty - DailyTensionDecrease;
             // Random wars are rolled after the day's peace treaties have been removed.
             TriggerWars();
 
@@ -418,7 +418,7 @@ namespace Century.Library;
 
                 // Infamy is lowered before the war starts, as the condition that triggered it must
                 // not fire again straight away.
-                highInfamyCountry.Infamy -= 50;
+                highInfamyCountry.Infamy -= Constants.Constants.InfamyLevelDecreaseAfterInfamyWarTrigger;
                 var war = new War(attackers, new List<ICountry>(){highInfamyCountry}, WarType.Normal, Date);
                 Wars.Add(war);
                 // TriggerWarEvent shows nothing if no attacker was found, since it requires at
@@ -442,16 +442,16 @@ namespace Century.Library;
             while (attacker == null && i < ranking.Count())
             {
                 // Countries are matched by name because CalculateRanking returns names.
-                var firstCantry = Countries.Where(x => x.Name == ranking[i]).FirstOrDefault();
+                var candidate = Countries.Where(x => x.Name == ranking[i]).FirstOrDefault();
 
-                if (firstCantry != null && firstCantry.Id != highInfamyCountry.Id
-                                        && !attackers.Contains(firstCantry)
-                                        && firstCantry.Infamy < 50
-                                        && firstCantry.WarLevel < 10
-                                        && firstCantry.Policies.ForeignPolicy == ForeignPolicy.None)
+                if (candidate != null && candidate.Id != highInfamyCountry.Id
+                                        && !attackers.Contains(candidate)
+                                        && candidate.Infamy < 50
+                                        && candidate.WarLevel < 10
+                                        && candidate.Policies.ForeignPolicy == ForeignPolicy.None)
                 {
-                    attacker = firstCantry;
-                    attackers.Add(firstCantry);
+                    attacker = candidate;
+                    attackers.Add(candidate);
                 }
                 i += 1;
             }
@@ -463,16 +463,16 @@ namespace Century.Library;
                 attacker = null;
                 while (attacker == null && i < ranking.Count())
                 {
-                    var firstCantry = Countries.Where(x => x.Name == ranking[i]).FirstOrDefault();
+                    var candidate = Countries.Where(x => x.Name == ranking[i]).FirstOrDefault();
 
-                    if (firstCantry != null && firstCantry.Id != highInfamyCountry.Id
-                                            && !attackers.Contains(firstCantry)
-                                            && firstCantry.Infamy < 60
-                                            && firstCantry.WarLevel < 20
-                                            && firstCantry.Policies.ForeignPolicy == ForeignPolicy.None)
+                    if (candidate != null && candidate.Id != highInfamyCountry.Id
+                                            && !attackers.Contains(candidate)
+                                            && candidate.Infamy < 60
+                                            && candidate.WarLevel < 20
+                                            && candidate.Policies.ForeignPolicy == ForeignPolicy.None)
                     {
-                        attacker = firstCantry;
-                        attackers.Add(firstCantry);
+                        attacker = candidate;
+                        attackers.Add(candidate);
                     }
                     i += 1;
                 }
@@ -485,7 +485,7 @@ namespace Century.Library;
             // While a world war is in progress, no random wars start.
             if (Wars.All(w => w.Type != WarType.World))
             {
-                GenerateRandomWar(10);
+                GenerateRandomWar(ChanceOfWarRandomWorld);
             }
             LogInfo(Date, "End Trigger wars");
         }
@@ -532,7 +532,7 @@ namespace Century.Library;
                                 .Replace("{war.Defenders[0].Name}", defender.Name),
                             "warstarts",
                             allCountriesIds,
-                            actions: new List<EventAction> {new WorldTensionAction(1)});
+                            actions: new List<EventAction> {new WorldTensionAction(TensionIncreaseByDefaultWar)});
                         // A second attacker is taken as the sign of an infamy war, and the message
                         // is changed to the infamy text that names both attackers.
                         if (war.Attackers.Count > 1)
@@ -552,7 +552,7 @@ namespace Century.Library;
                             Localization.GetText("world_war_message").Replace("{war.Name}", war.Name), 
                             "warstarts",
                             allCountriesIds,
-                            actions: new List<EventAction> {new WorldTensionAction(-100)});
+                            actions: new List<EventAction> {new WorldTensionAction(TensionIncreaseByWorldWar)});
                         // The human player is offered a choice only when the player has no foreign
                         // policy and is on neither side; the first country with PlayerType.Human
                         // is taken as the player.
@@ -613,7 +613,7 @@ namespace Century.Library;
             var values = Enum.GetValues(typeof(NewNationReason));
             // Every value of NewNationReason is equally likely; a value without a case here is
             // only logged.
-            NewNationReason newNation = (NewNationReason)values.GetValue(Rnd.Next(values.Length));;
+            NewNationReason newNation = (NewNationReason)values.GetValue(Rnd.Next(values.Length));
             switch (newNation)
             {
                 case NewNationReason.Culture:
@@ -700,7 +700,7 @@ namespace Century.Library;
                         // the annexation.
                         inheritedCountry.Population.Add(countryToDelete.Population, false);
                         inheritedCountry.Territory.Area += countryToDelete.Territory.Area;
-                        inheritedCountry.Infamy += 10;
+                        inheritedCountry.Infamy += Constants.Constants.InfamyChangeAbsorbedCountry;
                         GameEvent.TriggerEvent(EventType.Normal, Date, Localization.GetText("annexed_title"),
                             $"{countryToDelete.Name} became so small and insignificant that  {inheritedCountry.Name} has absorbed it during {warAndWon.Key.Name}",
                             "annexed", 
@@ -736,7 +736,7 @@ namespace Century.Library;
                     }
                     inherited.Population.Add(countryToDelete.Population, false);
                     inherited.Territory.Area += countryToDelete.Territory.Area;
-                    inherited.Infamy += 10;
+                    inherited.Infamy += Constants.Constants.InfamyChangeAbsorbedCountry;
                     GameEvent.TriggerEvent(EventType.Normal, Date, Localization.GetText("annexed_title"),
                         Localization.GetText("annexed_message").Replace("{countryToDelete.Name}", countryToDelete.Name).Replace("{inherited.Name}", inherited.Name),
                         "annexed", 
@@ -846,32 +846,32 @@ namespace Century.Library;
         public double[] GetWorldSocialClassLevel()
         {
             // The array length comes from the enum, but only slots 0 to 2 are filled.
-            double[] percentaje = new double[Enum.GetValues(typeof(RalraZo.Populations.Attributes.SocialClass.Values)).Length];
+            double[] percentage = new double[Enum.GetValues(typeof(RalraZo.Populations.Attributes.SocialClass.Values)).Length];
             var wPop = GetWorldPopulation();
             foreach (var country in Countries)
             {
                 if (wPop.PopUnit == BigPopUnit.One)
                 {
-                    percentaje[0] += (double)country.Population.SocialClassRatio.Percentages[0] * 100 *
+                    percentage[0] += (double)country.Population.SocialClassRatio.Percentages[0] * 100 *
                                      ((double)country.Population.Amount / wPop.Amount);
-                    percentaje[1] += (double)country.Population.SocialClassRatio.Percentages[1] * 100 *
+                    percentage[1] += (double)country.Population.SocialClassRatio.Percentages[1] * 100 *
                                      ((double)country.Population.Amount / wPop.Amount);
-                    percentaje[2] += (double)country.Population.SocialClassRatio.Percentages[2] * 100 *
+                    percentage[2] += (double)country.Population.SocialClassRatio.Percentages[2] * 100 *
                                      ((double)country.Population.Amount / wPop.Amount);
                 }
                 else if (wPop.PopUnit == BigPopUnit.Mill)
                 {
 
-                    percentaje[0] += (double)country.Population.SocialClassRatio.Percentages[0] * 100 *
+                    percentage[0] += (double)country.Population.SocialClassRatio.Percentages[0] * 100 *
                                      ((double)country.Population.Amount / 1000000 / wPop.Amount);
-                    percentaje[1] += (double)country.Population.SocialClassRatio.Percentages[1] * 100 *
+                    percentage[1] += (double)country.Population.SocialClassRatio.Percentages[1] * 100 *
                                      ((double)country.Population.Amount / 1000000 / wPop.Amount);
-                    percentaje[2] += (double)country.Population.SocialClassRatio.Percentages[2] * 100 *
+                    percentage[2] += (double)country.Population.SocialClassRatio.Percentages[2] * 100 *
                                      ((double)country.Population.Amount / 1000000 / wPop.Amount);
                 }
             }
 
-            return percentaje;
+            return percentage;
         }
 
         /// <summary>
@@ -1055,7 +1055,7 @@ namespace Century.Library;
             // refuses.
             ICountry first = Countries[Rnd.Next(Countries.Count)];
             ICountry second = Countries[Rnd.Next(Countries.Count)];
-            if (CanGoToWar(false, first, second) && first.PlayerType == PlayerType.AI && first.Policies.ForeignPolicy == ForeignPolicy.None)
+            if (CanGoToWar(false, first, second) && first.PlayerType == PlayerType.Ai && first.Policies.ForeignPolicy == ForeignPolicy.None)
             {
                 var war = new War(first, second, WarType.Normal, Date);
                 Wars.Add(war);
@@ -1067,12 +1067,12 @@ namespace Century.Library;
                 // Only the attacker is drawn again, up to Countries.Count times; the defender
                 // stays fixed. The loop can stop on a new draw that was never checked, which is
                 // why the test is run once more below.
-                for (counter = 0; (!CanGoToWar(false, first, second) || first.PlayerType != PlayerType.AI || first.Policies.ForeignPolicy != ForeignPolicy.None) && counter < Countries.Count; first = Countries[Rnd.Next(Countries.Count)], counter++)
+                for (counter = 0; (!CanGoToWar(false, first, second) || first.PlayerType != PlayerType.Ai || first.Policies.ForeignPolicy != ForeignPolicy.None) && counter < Countries.Count; first = Countries[Rnd.Next(Countries.Count)], counter++)
                 {
 
                 }
 
-                if (!CanGoToWar(false, first, second) || first.PlayerType != PlayerType.AI || first.Policies.ForeignPolicy != ForeignPolicy.None)
+                if (!CanGoToWar(false, first, second) || first.PlayerType != PlayerType.Ai || first.Policies.ForeignPolicy != ForeignPolicy.None)
                 {
                     // No suitable attacker was found, so null is returned; callers must check for
                     // null.
@@ -1127,7 +1127,7 @@ namespace Century.Library;
             }
 
             // Top highest army power
-            var defendersTmp = attackersTmp.OrderByDescending(o => o.ArmedForces.GetEquipedMenScore(o.Population, MilitaryEquipmentType.None)).Where(x => x.Policies.ForeignPolicy == ForeignPolicy.None).ToList();
+            var defendersTmp = attackersTmp.OrderByDescending(o => o.ArmedForces.GetEquipedMenScore(o.Population, MilitaryEquipmentType.All)).Where(x => x.Policies.ForeignPolicy == ForeignPolicy.None).ToList();
 
             List<ICountry> defenders = new List<ICountry>();
             for (int i = 0; i < defendersTmp.Count && defenders.Count < 10 * WorldWarNumber; i++)

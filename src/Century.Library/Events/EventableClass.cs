@@ -60,7 +60,7 @@ public class EventableClass : LoggableClass
         // Newest event first; the list holds at most 100, dropping the oldest.
         PreviousEvents.Insert(0, e);
 
-        if (PreviousEvents.Count > 100)
+        if (PreviousEvents.Count > MaxStoredEvents)
             PreviousEvents.RemoveAt(PreviousEvents.Count - 1);
     }
 }

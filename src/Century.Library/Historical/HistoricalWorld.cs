@@ -4,6 +4,7 @@ using Century.Library.Implementations;
 using Century.Library.Wars;
 using RalraZo.Events;
 using RalraZo.Wars;
+using static RalraZo.Globals;
 
 namespace Century.Library.Historical;
 
@@ -14,8 +15,7 @@ public class HistoricalWorld : World
 
     public static HistoricalWorld GenerateHistoricalWorld()
     {
-        HistoricalWorld world = new("Historical");
-        return world;
+        return new HistoricalWorld("Historical");
     }
 
     /// <summary>
@@ -89,7 +89,7 @@ public class HistoricalWorld : World
             bool hasNoWorldWarOngoing = Wars.All(w => w.Type != WarType.World);
 
             if (hasNoWorldWarOngoing)
-                GenerateRandomWar(1);
+                GenerateRandomWar(ChanceOfWarHistoricalWorld);
         }
 
         LogInfo(Date, "End Trigger wars");
@@ -151,12 +151,12 @@ public class HistoricalWorld : World
         base.TriggerEvents();
 
         List<GameEventArgs> events = HistoricalEvents.GetHistoricalEvents(Date);
-        foreach (GameEventArgs f in events)
+        foreach (GameEventArgs e in events)
         {
-            GameEvent.TriggerEvent(f.Id, f.Type, f.Date, f.Title,
-                f.Message, f.ImageName, f.CountryIDs, this, f.Options, f.EventAction, f.EventActions);
+            GameEvent.TriggerEvent(e.Id, e.Type, e.Date, e.Title,
+                e.Message, e.ImageName, e.CountryIDs, this, e.Options, e.EventAction, e.EventActions);
             // Recording the Id marks the event as having fired.
-            TriggeredEventIds.Add(f.Id);
+            TriggeredEventIds.Add(e.Id);
         }
     }
 }

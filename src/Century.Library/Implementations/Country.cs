@@ -192,7 +192,7 @@ public class Country : ICountry
 #pragma warning disable CS8618
 		var pop = PopulationGenerator.GeneratePopulation();
 		var area = AreaGenerator.ReturnArea(pop);
-		var infrastructureLevel = Rnd.Next(1, 10);
+		var infrastructureLevel = Rnd.Next(Constants.Constants.MinInitialInfra, Constants.Constants.MaxInitialInfra);
 		Territory = new Territory(area, infrastructureLevel);
 		Population = new Population(pop, area, empty: false);
 		Name = CountryNameGenerator.GenerateCountryName(nameList, Population);
@@ -211,11 +211,11 @@ public class Country : ICountry
 			Factories.Build(EquipmentType.InfantryEquipment, 1);
 			Factories.Build(EquipmentType.Fighters, 1);
 		}
-		HealthcareLevel = Rnd.Next(1, 10);
-		Infamy = Rnd.Next(1, 10);
+		HealthcareLevel = Rnd.Next(Constants.Constants.MinInitialHealthcare, Constants.Constants.MaxInitialHealthcare);
+		Infamy = Rnd.Next(Constants.Constants.MinInitialInfamy, Constants.Constants.MaxInitialInfamy);
 		WarLevel = 0;
-		Money = Rnd.Next(1, 100);
-		PlayerType = PlayerType.None;
+		Money = Rnd.Next(Constants.Constants.MinInitialMoney, Constants.Constants.MaxInitialMoney);
+		PlayerType = PlayerType.Ai;
 		IndependenceDate = independenceDate;
 		ArmedForces = new MilitaryEquipment(Population);
 #pragma warning restore CS8618
@@ -271,19 +271,18 @@ public class Country : ICountry
 		{
 			Money = 0;
 		}
-		PlayerType = PlayerType.None;
+		PlayerType = PlayerType.Ai;
 		IndependenceDate = independenceDate;
 		ArmedForces = new MilitaryEquipment(parentCountry.ArmedForces);
 		Investments = new Investment();
 #pragma warning restore CS8618
 		Policies = new CountryPolicies();
 		// Each split-off lowers the world tension by one.
-		Constants.Constants.World.TensionLevel += -1;
+		Constants.Constants.World.TensionLevel += CountryIndependenceTensionLevelChange;
 	}
 
 	private double GenerateLevelFromParent(int parentLevel)
 	{
-		double outcome = 0;
 		try
 		{
 			// Parent level ±10, clamped to 0..100, where the upper bound is exclusive. The catch
@@ -294,7 +293,7 @@ public class Country : ICountry
 		{
 			LogEvent.LogAnEvent($"{e.Message} for {parentLevel}. Returning 0", LogLevel.Critical, this);
 		}
-		return outcome;
+		return 0;
 	}
 
 	public void AdvanceDay(DateTime date)
@@ -305,12 +304,12 @@ public class Country : ICountry
 		MilitarySchools.AdvanceDay(Population);
 		Factories.AdvanceDay(ArmedForces, Population);
 
-		WarLevel = Math.Max(WarLevel - 0.001, 0);
-		Territory.InfrastructureLevel = Math.Max(Territory.InfrastructureLevel - 0.00001 * (Territory.InfrastructureLevel / 100), 0);
+		WarLevel = Math.Max(WarLevel - Constants.Constants.DailyWarLevelDecrease, 0);
+		Territory.InfrastructureLevel = Math.Max(Territory.InfrastructureLevel - Constants.Constants.DailyInfrastructureDecrease * (Territory.InfrastructureLevel / 100), 0);
 		// Healthcare decays by about 100% per year divided by 365, in proportion to its current
 		// level.
-		HealthcareLevel = Math.Max(HealthcareLevel - 0.27397260273973 * (HealthcareLevel / 100), 0);
-		Infamy = Math.Max(Infamy - 0.001, 0);
+		HealthcareLevel = Math.Max(HealthcareLevel - DailyHealthcareDecrease * (HealthcareLevel / 100), 0);
+		Infamy = Math.Max(Infamy - Constants.Constants.DailyInfamyDecrease, 0);
 
 		var income = GetIncome();
 
@@ -318,7 +317,7 @@ public class Country : ICountry
 		// Investments are paid out of the income inside Investments.AdvanceDay, and this line adds
 		// only the net change without investments.
 		Money += MoneyChangeWithoutInvestments();
-		if (PlayerType == PlayerType.None)
+		if (PlayerType == PlayerType.Ai)
 		{
 			AI.AdvanceDay(this, date);
 		}
@@ -382,7 +381,7 @@ public class Country : ICountry
 		income += Population.EmploymentRatio.Amount(Population.Amount)[1] / 100D;
 		income += Population.EmploymentRatio.Amount(Population.Amount)[0] / 10D / 365;
 		// Income from infrastructure is the infrastructure percentage times the area times 10.
-		income += Territory.InfrastructureLevel / 100 * Territory.Area * 10D;
+		income += Territory.InfrastructureLevel / 100 * Territory.Area * Constants.Constants.DailyIncomeFromFullyDevelopedArea;
 		return income / 1000000;
 	}
 }
