@@ -116,12 +116,12 @@ public class AirBattle : Battle
 	/// Share of the fleet lost, where losses are added back to the remaining bombers: 20 lost with
 	/// 80 left gives 0.2. Ids not found in countries count as zero bombers.
 	/// </summary>
-	private double CalculateBombersLossesPercentage(ulong lostAmount, IEnumerable<int> countryNames, IEnumerable<ICountry> countries)
+	private double CalculateBombersLossesPercentage(ulong lostAmount, IEnumerable<int> countryIds, IEnumerable<ICountry> countries)
 	{
 		ulong totalCountryEquipment = 0;
-		foreach (int countryName in countryNames)
+		foreach (int countryId in countryIds)
 		{
-			var country = countries.FirstOrDefault(x => x.Id == countryName);
+			var country = countries.FirstOrDefault(x => x.Id == countryId);
 			if (country != null)
 			{
 				totalCountryEquipment += country.ArmedForces.Bombers.GetTotal();
@@ -136,12 +136,12 @@ public class AirBattle : Battle
 		return 0.0;
 	}
 
-	private double CalculateFightersLossesPercentage(ulong lostAmount, IEnumerable<int> countryNames, IEnumerable<ICountry> countries)
+	private double CalculateFightersLossesPercentage(ulong lostAmount, IEnumerable<int> countryIds, IEnumerable<ICountry> countries)
 	{
 		ulong totalCountryEquipment = 0;
-		foreach (int countryName in countryNames)
+		foreach (int countryId in countryIds)
 		{
-			var country = countries.FirstOrDefault(x => x.Id == countryName);
+			var country = countries.FirstOrDefault(x => x.Id == countryId);
 			if (country != null)
 			{
 				totalCountryEquipment += country.ArmedForces.Fighters.GetTotal();
@@ -179,7 +179,7 @@ public class AirBattle : Battle
 	{
 		// One-for-one exchange limited by the smallest of the four pools, so no pool can go below
 		// zero.
-		var fightersAmountLost = Math.Min(_attack[0] / 1, Math.Min(_attack[1], Math.Min(_defense[0] / 1, _defense[1])));
+		var fightersAmountLost = Math.Min(_attack[0], Math.Min(_attack[1], Math.Min(_defense[0], _defense[1])));
 
 		_attack[0] -= fightersAmountLost;
 		_attack[1] -= fightersAmountLost;
@@ -198,7 +198,7 @@ public class AirBattle : Battle
 		// Each defending bomber lost costs two defending personnel and one attacking fighter per
 		// two bombers shot down. With 10 attacking personnel, 10 fighters, 30 defending personnel
 		// and 20 bombers, 15 bombers are lost, along with 30 personnel and 7 fighters.
-		var bombersLost = Math.Min(_attack[0] * 2 / 1, Math.Min(_attack[1] * 2, Math.Min(_defense[0] / 2, _defense[2])));
+		var bombersLost = Math.Min(_attack[0] * 2, Math.Min(_attack[1] * 2, Math.Min(_defense[0] / 2, _defense[2])));
 		_defense[0] -= bombersLost * 2;
 		_defense[2] -= bombersLost;
 		DefenseUnitsLosses += bombersLost * 2;
@@ -210,7 +210,7 @@ public class AirBattle : Battle
 
 		// Same exchange with the roles reversed, using the pools already reduced by the first
 		// pass.
-		bombersLost = Math.Min(_defense[0] * 2 / 1, Math.Min(_defense[1] * 2, Math.Min(_attack[0] / 2, _attack[2])));
+		bombersLost = Math.Min(_defense[0] * 2, Math.Min(_defense[1] * 2, Math.Min(_attack[0] / 2, _attack[2])));
 		_attack[0] -= bombersLost * 2;
 		_attack[2] -= bombersLost;
 		AttackUnitsLosses += bombersLost * 2;
@@ -257,44 +257,44 @@ public class AirBattle : Battle
 				// destroys 1000 m² of infrastructure.
 				var areaInMeters = country.Territory.Area * 1000 * 1000;
 				var bombsLeft = _bomb[0] - bombsDropped;
-				var intBombsLeft = bombsLeft * 1000;
+				var bombsLeftInMeters = bombsLeft * Constants.Constants.AreaOfImpactOfBomb;
 				// Infrastructure is a percentage of the area, so 50 on 2 km² gives 1,000,000 m²
 				// that can be destroyed.
 				var infraLevelInMeters = areaInMeters * (country.Territory.InfrastructureLevel / 100);
 
-				var towerInMetersToDestroy = Math.Min(intBombsLeft, infraLevelInMeters);
+				var infraInMetersToDestroy = Math.Min(bombsLeftInMeters, infraLevelInMeters);
 				// Bombs are rounded down to whole bombs, and the destroyed area is recomputed from
 				// that count.
-				var countryBombsLeft = Math.Floor(towerInMetersToDestroy / 1000);
-				towerInMetersToDestroy = countryBombsLeft * 1000;
+				var countryBombs = Math.Floor(infraInMetersToDestroy / Constants.Constants.AreaOfImpactOfBomb);
+				infraInMetersToDestroy = countryBombs * Constants.Constants.AreaOfImpactOfBomb;
 				// The destroyed area is converted back into infrastructure percentage points.
-				var countryBombsInTower = (towerInMetersToDestroy / areaInMeters) * 100;
+				var infraLevelDestroyed = (infraInMetersToDestroy / areaInMeters) * 100;
 
 				// Rounding can make the drop exceed the current level, so the level is clamped to
 				// zero and only the remaining level is recorded.
-				if (countryBombsInTower > country.Territory.InfrastructureLevel)
+				if (infraLevelDestroyed > country.Territory.InfrastructureLevel)
 				{
-					LogEvent.LogAnEvent($"Infra decrease larger by {countryBombsInTower - country.Territory.InfrastructureLevel:0.000XXX}. Ignored", LogLevel.Warning, this);
+					LogEvent.LogAnEvent($"Infra decrease larger by {infraLevelDestroyed - country.Territory.InfrastructureLevel:0.000XXX}. Ignored", LogLevel.Warning, this);
 					DestroyedDevelopmentDefenders += country.Territory.InfrastructureLevel;
 					country.Territory.InfrastructureLevel = 0;
 				}
 				else
 				{
-					country.Territory.InfrastructureLevel -= countryBombsInTower;
-					DestroyedDevelopmentDefenders += countryBombsInTower;
+					country.Territory.InfrastructureLevel -= infraLevelDestroyed;
+					DestroyedDevelopmentDefenders += infraLevelDestroyed;
 				}
 				// Deaths are population density times the destroyed area.
-				ulong killedPeople = (ulong)((country.Population.Amount / areaInMeters) * towerInMetersToDestroy);
+				ulong killedPeople = (ulong)((country.Population.Amount / areaInMeters) * infraInMetersToDestroy);
 				DeadDefenderCivilians += killedPeople;
 				country.Population.Remove(killedPeople);
 				var bomberCost = 0.01;
 				// Each 100 bombs cost two personnel and one bomber, rounded up. With 150 bombs, 3
 				// personnel and 2 bombers are lost.
-				AttackUnitsLosses += (ulong)Math.Ceiling(countryBombsLeft * 2 * bomberCost);
-				_attack[0] -= (ulong)Math.Ceiling(countryBombsLeft * 2 * bomberCost);
-				AttackLosses.Bombers.Amount[0] += (ulong)Math.Ceiling(countryBombsLeft * bomberCost);
-				_attack[2] -= (ulong)Math.Ceiling(countryBombsLeft * bomberCost);
-				bombsDropped += (ulong)Math.Ceiling(countryBombsLeft);
+				AttackUnitsLosses += (ulong)Math.Ceiling(countryBombs * 2 * bomberCost);
+				_attack[0] -= (ulong)Math.Ceiling(countryBombs * 2 * bomberCost);
+				AttackLosses.Bombers.Amount[0] += (ulong)Math.Ceiling(countryBombs * bomberCost);
+				_attack[2] -= (ulong)Math.Ceiling(countryBombs * bomberCost);
+				bombsDropped += (ulong)Math.Ceiling(countryBombs);
 			}
 		}
 		// The defenders' raid keeps its own count of bombs dropped.
@@ -305,34 +305,34 @@ public class AirBattle : Battle
 			{
 				var areaInMeters = country.Territory.Area * 1000 * 1000;
 				var bombsLeft = _bomb[1] - bombsDropped;
-				var intBombsLeft = bombsLeft * 1000;
+				var bombsLeftInMeters = bombsLeft * Constants.Constants.AreaOfImpactOfBomb;
 				var infraLevelInMeters = areaInMeters * (country.Territory.InfrastructureLevel / 100);
 
-				var towerInMetersToDestroy = Math.Min(intBombsLeft, infraLevelInMeters);
-				var countryBombsLeft = Math.Floor(towerInMetersToDestroy / 1000);
-				towerInMetersToDestroy = countryBombsLeft * 1000;
-				var countryBombsInTower = (towerInMetersToDestroy / areaInMeters) * 100;
-				if (countryBombsInTower > country.Territory.InfrastructureLevel)
+				var infraInMetersToDestroy = Math.Min(bombsLeftInMeters, infraLevelInMeters);
+				var countryBombs = Math.Floor(infraInMetersToDestroy / Constants.Constants.AreaOfImpactOfBomb);
+				infraInMetersToDestroy = countryBombs * Constants.Constants.AreaOfImpactOfBomb;
+				var infraLevelDestroyed = (infraInMetersToDestroy / areaInMeters) * 100;
+				if (infraLevelDestroyed > country.Territory.InfrastructureLevel)
 				{
-					LogEvent.LogAnEvent($"Infra decrease larger by {countryBombsInTower - country.Territory.InfrastructureLevel:0.000XXX}. Ignored", LogLevel.Warning, this);
+					LogEvent.LogAnEvent($"Infra decrease larger by {infraLevelDestroyed - country.Territory.InfrastructureLevel:0.000XXX}. Ignored", LogLevel.Warning, this);
 					DestroyedDevelopmentAttackers += country.Territory.InfrastructureLevel;
 					country.Territory.InfrastructureLevel = 0;
 				}
 				else
 				{
-					country.Territory.InfrastructureLevel -= countryBombsInTower;
+					country.Territory.InfrastructureLevel -= infraLevelDestroyed;
 
-					DestroyedDevelopmentAttackers += countryBombsInTower;
+					DestroyedDevelopmentAttackers += infraLevelDestroyed;
 				}
-				ulong killedPeople = (ulong)((country.Population.Amount / areaInMeters) * towerInMetersToDestroy);
+				ulong killedPeople = (ulong)((country.Population.Amount / areaInMeters) * infraInMetersToDestroy);
 				DeadAttackerCivilians += killedPeople;
 				country.Population.Remove(killedPeople);
 				var bomberCost = 0.01;
-				DefenseUnitsLosses += (ulong)Math.Ceiling(countryBombsLeft * 2 * bomberCost);
-				_defense[0] -= (ulong)Math.Ceiling(countryBombsLeft * 2 * bomberCost);
-				DefenseLosses.Bombers.Amount[0] += (ulong)Math.Ceiling(countryBombsLeft * bomberCost);
-				_defense[2] -= (ulong)Math.Ceiling(countryBombsLeft * bomberCost);
-				bombsDropped += (ulong)Math.Ceiling(countryBombsLeft);
+				DefenseUnitsLosses += (ulong)Math.Ceiling(countryBombs * 2 * bomberCost);
+				_defense[0] -= (ulong)Math.Ceiling(countryBombs * 2 * bomberCost);
+				DefenseLosses.Bombers.Amount[0] += (ulong)Math.Ceiling(countryBombs * bomberCost);
+				_defense[2] -= (ulong)Math.Ceiling(countryBombs * bomberCost);
+				bombsDropped += (ulong)Math.Ceiling(countryBombs);
 			}
 		}
 	}

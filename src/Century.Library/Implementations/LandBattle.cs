@@ -4,6 +4,7 @@ using RalraZo.Equipments;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static RalraZo.Globals;
 
 namespace Century.Library.Implementations
 {
@@ -118,14 +119,14 @@ namespace Century.Library.Implementations
             return militaryStrength;
         }
 
-        private double CalculateInfantryEquipmentLossesPercentage(ulong lostAmount, IEnumerable<int> countryNames, IEnumerable<ICountry> countries)
+        private double CalculateInfantryEquipmentLossesPercentage(ulong lostAmount, IEnumerable<int> countryIds, IEnumerable<ICountry> countries)
         {
             ulong totalAmount = 0;
-            foreach (var countryName in countryNames)
+            foreach (var countryId in countryIds)
             {
                 // Every country id in the contribution list must be in countries. FirstOrDefault
                 // returns null for a missing id, and the next line dereferences it.
-                var country = countries.FirstOrDefault(x => x.Id == countryName);
+                var country = countries.FirstOrDefault(x => x.Id == countryId);
                 totalAmount += country.ArmedForces.InfantryEquipment.GetTotal();
             }
 
@@ -141,12 +142,12 @@ namespace Century.Library.Implementations
             }
         }
 
-        private double CalculateTankLossesPercentage(ulong lostAmount, IEnumerable<int> countryNames, IEnumerable<ICountry> countries)
+        private double CalculateTankLossesPercentage(ulong lostAmount, IEnumerable<int> countryIds, IEnumerable<ICountry> countries)
         {
             ulong totalAmount = 0;
-            foreach (var countryName in countryNames)
+            foreach (var countryId in countryIds)
             {
-                var country = countries.FirstOrDefault(x => x.Id == countryName);
+                var country = countries.FirstOrDefault(x => x.Id == countryId);
                 totalAmount += country.ArmedForces.Tanks.GetTotal();
             }
 
@@ -181,11 +182,11 @@ namespace Century.Library.Implementations
 
         private void EquipTroops(ulong[] menAndEquipment)
         {
-            ulong InfentryEquipmentDivider = 1;
+            ulong infantryEquipmentDivider = 1;
             // At most 90% of the men go to infantry equipment, capped by the gear on hand. For
             // example, 1000 men and 500 gear gives min(900, 500) = 500.
-            ulong infentryEquipped = (ulong)Math.Min(menAndEquipment[0] / InfentryEquipmentDivider * 0.9, menAndEquipment[1]);
-            var infentrySum = infentryEquipped;
+            ulong infantryEquipped = (ulong)Math.Min(menAndEquipment[0] / infantryEquipmentDivider * 0.9, menAndEquipment[1]);
+            var infantrySum = infantryEquipped;
 
             ulong tankEquipmentDivider = 4;
             // At most 10% of the men, in crews of four, man tanks, so each equipped tank takes
@@ -196,52 +197,52 @@ namespace Century.Library.Implementations
             // The subtraction is unsigned. It relies on the first pass never assigning more men
             // than exist, which holds because 0.9 + 0.1 of the men is the most that can be
             // assigned.
-            var remainingMaen = menAndEquipment[0] - infentrySum - tankSum;
-            var remainingInfentryEquipment = menAndEquipment[1] - infentryEquipped;
+            var remainingMen = menAndEquipment[0] - infantrySum - tankSum;
+            var remainingInfantryEquipment = menAndEquipment[1] - infantryEquipped;
             var remainingTanks = menAndEquipment[2] - tankEquipped;
 
             // A second pass gives leftover men to unused gear, then to unused tanks in crews of
             // four. This lets one type fill in where the other ran short.
-            var remainingInfentryEquipped = Math.Min(remainingMaen / InfentryEquipmentDivider, remainingInfentryEquipment);
-            var remainingInfentry = remainingInfentryEquipped;
+            var remainingInfantryEquipped = Math.Min(remainingMen / infantryEquipmentDivider, remainingInfantryEquipment);
+            var remainingInfantry = remainingInfantryEquipped;
 
-            var remainingTanksEquipped = Math.Min((remainingMaen - remainingInfentry) / 4, remainingTanks);
+            var remainingTanksEquipped = Math.Min((remainingMen - remainingInfantry) / 4, remainingTanks);
             var remainingTankSum = remainingTanksEquipped * 4;
 
             // After equipping, slot 0 holds only men who have gear or a tank seat. Men without
             // equipment drop out of the battle.
-            menAndEquipment[0] = infentrySum + remainingInfentry + tankSum + remainingTankSum;
-            menAndEquipment[1] = infentryEquipped + remainingInfentryEquipped;
+            menAndEquipment[0] = infantrySum + remainingInfantry + tankSum + remainingTankSum;
+            menAndEquipment[1] = infantryEquipped + remainingInfantryEquipped;
             menAndEquipment[2] = tankEquipped + remainingTanksEquipped;
         }
         private void FightRemainder()
         {
-            var results = new ulong[2];
-            var results2 = new ulong[2];
+            var defResults = new ulong[2];
+            var attResults = new ulong[2];
 
             for (var i = 0; i < 2; i++)
             {
-                bool flag = true;
+                bool firstPass = true;
                 // Index 0 is infantry and index 1 is tanks. A tank strikes with the strength of 10
                 // infantry and costs 4 men when lost, as lossRatio shows.
                 List<double> defenders = new List<double>
             {
-               1,
-               10
+               Constants.Constants.DefenseWeapons,
+               Constants.Constants.DefenseTank
             };
                 List<double> attackers = new List<double>
             {
-               1,
-               10
+               Constants.Constants.AttackWeapons,
+               Constants.Constants.AttackTank
             };
                 List<uint> lossRatio = new List<uint>
             {
-               1,4
+               SoldiersPerWeapons, SoldiersPerTank
             };
 
-                // The flag ends the loop after one pass, so each attacker type trades blows with
+                // firstPass ends the loop after one pass, so each attacker type trades blows with
                 // each defender type only once.
-                while (_attack[i + 1] >= 1 && flag)
+                while (_attack[i + 1] >= 1 && firstPass)
                 {
                     for (var k = 0; k < 2; k++)
                     {
@@ -252,27 +253,27 @@ namespace Century.Library.Implementations
                             // gives min(30, 50) / 10 = 3 tanks destroyed.
                             var strikeDef = Math.Min(_defense[k + 1] * defenders[k], _attack[i + 1] * attackers[i]) / defenders[k];
 
-                            var strikaAtt = Math.Min(_attack[i + 1] * defenders[i], _defense[k + 1] * attackers[k]) / defenders[i];
+                            var strikeAtt = Math.Min(_attack[i + 1] * defenders[i], _defense[k + 1] * attackers[k]) / defenders[i];
                             _defense[k + 1] -= (ulong)strikeDef;
-                            _attack[i + 1] -= (ulong)strikaAtt;
+                            _attack[i + 1] -= (ulong)strikeAtt;
                             DefenseUnitsLosses += (ulong)strikeDef * lossRatio[k];
-                            results[k] += (ulong)strikeDef;
-                            AttackUnitsLosses += (ulong)strikaAtt * lossRatio[i];
-                            results2[i] += (ulong)strikaAtt;
+                            defResults[k] += (ulong)strikeDef;
+                            AttackUnitsLosses += (ulong)strikeAtt * lossRatio[i];
+                            attResults[i] += (ulong)strikeAtt;
                         }
                     }
-                    flag = false;
+                    firstPass = false;
                 }
 
             }
 
             // Results are added to the loss totals only after every pairing has been fought, so
             // the counts read during the loop are the working arrays, not the loss totals.
-            DefenseLosses.InfantryEquipment.Amount[0] += results[0];
-            DefenseLosses.Tanks.Amount[0] += results[1];
+            DefenseLosses.InfantryEquipment.Amount[0] += defResults[0];
+            DefenseLosses.Tanks.Amount[0] += defResults[1];
 
-            AttackLosses.InfantryEquipment.Amount[0] += results2[0];
-            AttackLosses.Tanks.Amount[0] += results2[1];
+            AttackLosses.InfantryEquipment.Amount[0] += attResults[0];
+            AttackLosses.Tanks.Amount[0] += attResults[1];
         }
 
         private void FightWithRatios()
@@ -282,54 +283,54 @@ namespace Century.Library.Implementations
 
             List<uint> lossRatio = new List<uint>
             {
-            1,4
+            SoldiersPerWeapons, SoldiersPerTank
             };
 
             // The pairing caps are 10% of infantry for tanks and 90% of tanks for infantry. The
             // smaller side's cap sets how many units are traded one for one.
-            double oneToThree = 0.9;
-            double fourToOne = 0.1;
+            double infantryShareOfTanks = 0.9;
+            double tankShareOfInfantry = 0.1;
 
             // The number of tanks that can fight in the paired exchange is capped at a tenth of
             // the side's infantry.
-            var fourOne = Math.Min(_attack[1] * fourToOne, _attack[2]);
-            var threeZeroO = Math.Min(_defense[1] * fourToOne, _defense[2]);
+            var attackTanksPaired = Math.Min(_attack[1] * tankShareOfInfantry, _attack[2]);
+            var defenseTanksPaired = Math.Min(_defense[1] * tankShareOfInfantry, _defense[2]);
 
 
             // Both sides lose the same count of each type, taken from the smaller side's cap, so
             // this first pass is an even trade.
-            var otfNum = Math.Min(fourOne, threeZeroO);
+            var tanksTraded = Math.Min(attackTanksPaired, defenseTanksPaired);
 
 
-            var zoth = Math.Min(_attack[1], _attack[2] * oneToThree);
-            var zfthree = Math.Min(_defense[1], _defense[2] * oneToThree);
+            var attackInfantryPaired = Math.Min(_attack[1], _attack[2] * infantryShareOfTanks);
+            var defenseInfantryPaired = Math.Min(_defense[1], _defense[2] * infantryShareOfTanks);
 
 
-            var zoThNum = Math.Min(zoth, zfthree);
+            var infantryTraded = Math.Min(attackInfantryPaired, defenseInfantryPaired);
 
             // Each lost tank also removes its four crew from the men count. Each lost gear removes
             // one man.
-            _defense[0] -= (ulong)zoThNum * lossRatio[0];
-            _defense[0] -= (ulong)otfNum * lossRatio[1];
-            _defense[1] -= (ulong)zoThNum;
-            _defense[2] -= (ulong)otfNum;
+            _defense[0] -= (ulong)infantryTraded * lossRatio[0];
+            _defense[0] -= (ulong)tanksTraded * lossRatio[1];
+            _defense[1] -= (ulong)infantryTraded;
+            _defense[2] -= (ulong)tanksTraded;
 
-            _attack[0] -= (ulong)zoThNum * lossRatio[0];
-            _attack[0] -= (ulong)otfNum * lossRatio[1];
-            _attack[1] -= (ulong)zoThNum;
-            _attack[2] -= (ulong)otfNum;
+            _attack[0] -= (ulong)infantryTraded * lossRatio[0];
+            _attack[0] -= (ulong)tanksTraded * lossRatio[1];
+            _attack[1] -= (ulong)infantryTraded;
+            _attack[2] -= (ulong)tanksTraded;
 
-            DefenseUnitsLosses += (ulong)zoThNum * lossRatio[0];
-            DefenseUnitsLosses += (ulong)otfNum * lossRatio[1];
+            DefenseUnitsLosses += (ulong)infantryTraded * lossRatio[0];
+            DefenseUnitsLosses += (ulong)tanksTraded * lossRatio[1];
 
-            defResults[0] += (ulong)zoThNum;
-            defResults[1] += (ulong)otfNum;
+            defResults[0] += (ulong)infantryTraded;
+            defResults[1] += (ulong)tanksTraded;
 
-            AttackUnitsLosses += (ulong)zoThNum * lossRatio[0];
-            AttackUnitsLosses += (ulong)otfNum * lossRatio[1];
+            AttackUnitsLosses += (ulong)infantryTraded * lossRatio[0];
+            AttackUnitsLosses += (ulong)tanksTraded * lossRatio[1];
 
-            attResults[0] += (ulong)zoThNum;
-            attResults[1] += (ulong)otfNum;
+            attResults[0] += (ulong)infantryTraded;
+            attResults[1] += (ulong)tanksTraded;
 
             DefenseLosses.InfantryEquipment.Amount[0] += defResults[0];
             DefenseLosses.Tanks.Amount[0] += defResults[1];
@@ -352,10 +353,10 @@ namespace Century.Library.Implementations
             {
                 DestroyedDevelopmentDefenders += score;
                 var changedAmount = 0;
-                var loop = false;
-                // The loop flag limits this to one sweep. Each country takes at most one hit, so
+                var swept = false;
+                // The swept flag limits this to one sweep. Each country takes at most one hit, so
                 // the damage applied can be less than the score.
-                while (changedAmount < score && !loop)
+                while (changedAmount < score && !swept)
                 {
                     foreach (var defender in defenders)
                     {
@@ -368,16 +369,16 @@ namespace Century.Library.Implementations
                         {
                             // Each hit removes 1/Area of the infrastructure level. For example,
                             // level 50 with area 10 drops to 45.
-                            defender.Territory.InfrastructureLevel -= defender.Territory.InfrastructureLevel / (defender.Territory.Area / 1);
+                            defender.Territory.InfrastructureLevel -= defender.Territory.InfrastructureLevel / defender.Territory.Area;
                             // The affected population is counted as dead civilians and removed
                             // from the country.
-                            decimal effectedPopulation = ((defender.Population.EmploymentRatio.Percentages[0] + defender.Population.EmploymentRatio.Percentages[1]) * defender.Population.Amount) / (decimal)(defender.Territory.Area / 1);
-                            DeadDefenderCivilians += (double)effectedPopulation;
-                            defender.Population.Remove(effectedPopulation);
+                            decimal affectedPopulation = ((defender.Population.EmploymentRatio.Percentages[0] + defender.Population.EmploymentRatio.Percentages[1]) * defender.Population.Amount) / (decimal)defender.Territory.Area;
+                            DeadDefenderCivilians += (double)affectedPopulation;
+                            defender.Population.Remove(affectedPopulation);
                             changedAmount++;
                         }
                     }
-                    loop = true;
+                    swept = true;
                 }
             }
             else if (score < -1)
@@ -385,8 +386,8 @@ namespace Century.Library.Implementations
                 score = Math.Abs(score);
                 DestroyedDevelopmentAttackers += score;
                 var changedAmount = 0;
-                var loop = false;
-                while (changedAmount < score && !loop)
+                var swept = false;
+                while (changedAmount < score && !swept)
                 {
                     foreach (var attacker in attackers)
                     {
@@ -395,15 +396,15 @@ namespace Century.Library.Implementations
                             (((attacker.Population.EmploymentRatio.Percentages[0] + attacker.Population.EmploymentRatio.Percentages[1]) * attacker.Population.Amount) / (decimal)attacker.Territory.Area) > 0
                             && changedAmount < score)
                         {
-                            attacker.Territory.InfrastructureLevel -= attacker.Territory.InfrastructureLevel / (attacker.Territory.Area / 1);
-                            decimal effectedPopulation = ((attacker.Population.EmploymentRatio.Percentages[0] + attacker.Population.EmploymentRatio.Percentages[1]) * attacker.Population.Amount) / (decimal)(attacker.Territory.Area / 1);
-                            DeadAttackerCivilians += (double)effectedPopulation;
-                            attacker.Population.Remove(effectedPopulation);
+                            attacker.Territory.InfrastructureLevel -= attacker.Territory.InfrastructureLevel / attacker.Territory.Area;
+                            decimal affectedPopulation = ((attacker.Population.EmploymentRatio.Percentages[0] + attacker.Population.EmploymentRatio.Percentages[1]) * attacker.Population.Amount) / (decimal)attacker.Territory.Area;
+                            DeadAttackerCivilians += (double)affectedPopulation;
+                            attacker.Population.Remove(affectedPopulation);
                             changedAmount++;
                         }
                     }
 
-                    loop = true;
+                    swept = true;
 
                 }
             }
