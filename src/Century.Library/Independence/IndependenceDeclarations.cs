@@ -33,7 +33,7 @@ public static class IndependenceDeclarations
         var parent = FindParentByWarlevel(excludedCountries);
         // A parent at or below 10 war level gives no new nation; the method returns silently
         // without logging.
-        if (parent.WarLevel > 10)
+        if (parent.WarLevel > Globals.MinWarLevelForWarLevelIndependence)
         {
             // Removes a random 1% to 89% of the parent's population; Next's upper bound is
             // exclusive, so 90 is never drawn.
@@ -80,8 +80,8 @@ public static class IndependenceDeclarations
 
         // decimal.MaxValue is a sentinel for "no qualifying religion"; any real share is at most
         // 1, so the first qualifying entry always replaces it.
-        var maximumPercentageOfValidReligon = decimal.MaxValue;
-        var maximumReligionIndex = 0;
+        var smallestValidReligionPercentage = decimal.MaxValue;
+        var religionIndex = 0;
         for (var i = 0; i < parent.Population.ReligionsRatio.Percentages.Length; i++)
         {
             // Picks the smallest religion share whose head count (share times population) still
@@ -91,32 +91,32 @@ public static class IndependenceDeclarations
             if (parent.Population.ReligionsRatio.Percentages[i] *
                 parent.Population.Amount > MinimumPopulationForIndependence &&
                 parent.Population.ReligionsRatio.Percentages[i] <
-                maximumPercentageOfValidReligon &&
+                smallestValidReligionPercentage &&
                 parent.Population.ReligionsRatio.Percentages[i] < 1)
             {
-                maximumPercentageOfValidReligon = parent.Population.ReligionsRatio.Percentages[i];
-                maximumReligionIndex = i;
+                smallestValidReligionPercentage = parent.Population.ReligionsRatio.Percentages[i];
+                religionIndex = i;
             }
         }
 
         // Still at the sentinel means no religion had enough followers, and nothing has been
         // removed from the parent yet, so returning here leaves the parent unchanged.
-        if (maximumPercentageOfValidReligon == decimal.MaxValue)
+        if (smallestValidReligionPercentage == decimal.MaxValue)
         {
             Constants.Constants.World.LogWarning(Constants.Constants.World.Date, $"No religion big enough for independence in {parent.Name}");
             return;
         }
         var newCountryPopulation =
-            parent.Population.RemovePercentage(maximumPercentageOfValidReligon);
+            parent.Population.RemovePercentage(smallestValidReligionPercentage);
 
         //We need to update that Parent countries religion ratio to exclude the religion that left
-        parent.Population.ReligionsRatio.Percentages[maximumReligionIndex] = default;
+        parent.Population.ReligionsRatio.Percentages[religionIndex] = default;
         for (var i = 0; i < parent.Population.ReligionsRatio.Percentages.Length; i++)
         {
             // Spreads the departed share over the rest: with a 0.2 share removed, 0.5 becomes 0.5
             // / 0.8 = 0.625, so the remaining entries again sum to 1. The departed slot must be
             // zeroed first or it would be rescaled too.
-            parent.Population.ReligionsRatio.Percentages[i] = parent.Population.ReligionsRatio.Percentages[i] / (1 - maximumPercentageOfValidReligon);
+            parent.Population.ReligionsRatio.Percentages[i] = parent.Population.ReligionsRatio.Percentages[i] / (1 - smallestValidReligionPercentage);
         }
 
         //We then have to reset the religion ratio on the new population.
@@ -124,7 +124,7 @@ public static class IndependenceDeclarations
         newCountryPopulation.ReligionsRatio.Reset(true);
 
         //The percentage at the maximum index should be 1 now that the ratio has been reset.
-        newCountryPopulation.ReligionsRatio.Percentages[maximumReligionIndex] = 1;
+        newCountryPopulation.ReligionsRatio.Percentages[religionIndex] = 1;
 
         // By this point the parent's religion ratio has already been rescaled, so these early
         // returns keep that change even though no nation is formed.
@@ -146,7 +146,7 @@ public static class IndependenceDeclarations
         // The loop index is used as the enum value, so this relies on Religions.Values being
         // numbered in the same order as ReligionsRatio.Percentages; GetName returns null when no
         // member has that value.
-        string? religionName = Enum.GetName(typeof(RalraZo.Populations.Attributes.Religions.Values), maximumReligionIndex);
+        string? religionName = Enum.GetName(typeof(RalraZo.Populations.Attributes.Religions.Values), religionIndex);
         if (religionName != null)
         {
             // Enum member names use underscores in place of spaces; they are swapped for display
@@ -172,30 +172,29 @@ public static class IndependenceDeclarations
     {
         var parent = FindParentByCulture(excludedCountries);
 
-        // Same selection as the religion case, applied to culture shares; the variable names say
-        // religion but hold the culture share and index.
-        var maximumPercentageOfValidReligon = decimal.MaxValue;
-        var maximumReligionIndex = 0;
+        // Same selection as the religion case, applied to culture shares.
+        var smallestValidCulturePercentage = decimal.MaxValue;
+        var cultureIndex = 0;
         for (var i = 0; i < parent.Population.CulturesRatio.Percentages.Length; i++)
         {
             if (parent.Population.CulturesRatio.Percentages[i] *
                 parent.Population.Amount > MinimumPopulationForIndependence &&
                 parent.Population.CulturesRatio.Percentages[i] <
-                maximumPercentageOfValidReligon &&
+                smallestValidCulturePercentage &&
                 parent.Population.CulturesRatio.Percentages[i] < 1)
             {
-                maximumPercentageOfValidReligon = parent.Population.CulturesRatio.Percentages[i];
-                maximumReligionIndex = i;
+                smallestValidCulturePercentage = parent.Population.CulturesRatio.Percentages[i];
+                cultureIndex = i;
             }
         }
 
-        if (maximumPercentageOfValidReligon == decimal.MaxValue)
+        if (smallestValidCulturePercentage == decimal.MaxValue)
         {
             Constants.Constants.World.LogWarning(Constants.Constants.World.Date, $"No culture big enough for independence in {parent.Name}");
             return;
         }
         var newCountryPopulation =
-            parent.Population.RemovePercentage(maximumPercentageOfValidReligon);
+            parent.Population.RemovePercentage(smallestValidCulturePercentage);
 
         if (newCountryPopulation.Amount == 0)
         {
@@ -214,12 +213,12 @@ public static class IndependenceDeclarations
         }
 
         //We need to update that Parent countries culture ratio to exclude the culture that left
-        parent.Population.CulturesRatio.Percentages[maximumReligionIndex] = default;
+        parent.Population.CulturesRatio.Percentages[cultureIndex] = default;
         for (var i = 0; i < parent.Population.CulturesRatio.Percentages.Length; i++)
         {
             // Same rescaling as for religion: dividing by one minus the departed share makes the
             // remaining culture shares sum to 1 again.
-            parent.Population.CulturesRatio.Percentages[i] = parent.Population.CulturesRatio.Percentages[i] / (1 - maximumPercentageOfValidReligon);
+            parent.Population.CulturesRatio.Percentages[i] = parent.Population.CulturesRatio.Percentages[i] / (1 - smallestValidCulturePercentage);
         }
 
         //We then have to reset the culture ratio on the new population.
@@ -227,14 +226,14 @@ public static class IndependenceDeclarations
         newCountryPopulation.CulturesRatio.Reset(true);
 
         //The percentage at the maximum index should be 1 now that the ratio has been reset.
-        newCountryPopulation.CulturesRatio.Percentages[maximumReligionIndex] = 1;
+        newCountryPopulation.CulturesRatio.Percentages[cultureIndex] = 1;
 
         var country = new Country(Constants.Constants.World.GetNameList(), Constants.Constants.World.Date,
             newCountryPopulation, parent);
         Constants.Constants.World.Countries.Add(country);
         // Assumes Cultures.Values members are numbered in the same order as
         // CulturesRatio.Percentages.
-        string? cultureName = Enum.GetName(typeof(RalraZo.Populations.Attributes.Cultures.Values), maximumReligionIndex);
+        string? cultureName = Enum.GetName(typeof(RalraZo.Populations.Attributes.Cultures.Values), cultureIndex);
         if (cultureName != null)
         {
             cultureName = cultureName.Replace("_", " ");
@@ -271,8 +270,8 @@ public static class IndependenceDeclarations
                 {
                     // Peace lowers Infamy and WarLevel by 10 each, clamped at zero so they never
                     // go negative.
-                    parent.Infamy = Math.Max(parent.Infamy - 10, 0);
-                    parent.WarLevel = Math.Max(parent.WarLevel - 10, 0);
+                    parent.Infamy = Math.Max(parent.Infamy - Globals.InfamyReductionOnIndependence, 0);
+                    parent.WarLevel = Math.Max(parent.WarLevel - Globals.WarlevelReductionOnIndependence, 0);
                     var gameEventArgs = new GameEventArgs(RalraZo.Events.EventType.Neutral, Constants.Constants.World.Date,
                         "Peaceful independence", $"{parent.Name} embraces {newCountry.Name} as brothers",
                         "independenceevent", new List<int> { parent.Id, newCountry.Id });
@@ -314,8 +313,8 @@ public static class IndependenceDeclarations
             {
                 action = () =>
                 {
-                    parent.Infamy = Math.Max(parent.Infamy - 10, 0);
-                    parent.WarLevel = Math.Max(parent.WarLevel - 10, 0);
+                    parent.Infamy = Math.Max(parent.Infamy - Globals.InfamyReductionOnIndependence, 0);
+                    parent.WarLevel = Math.Max(parent.WarLevel - Globals.WarlevelReductionOnIndependence, 0);
                     var gameEventArgs = new GameEventArgs(RalraZo.Events.EventType.Neutral, Constants.Constants.World.Date,
                         "Peaceful independence", $"{parent.Name} embraces {newCountry.Name} as brothers",
                         "independenceevent", new List<int> { parent.Id, newCountry.Id});
@@ -346,26 +345,26 @@ public static class IndependenceDeclarations
     {
         // Countries with the lowest top culture share, meaning the most culturally mixed, come
         // first. Only countries above the population minimum are considered.
-        var orderedbycultureMaximum = Constants.Constants.World.Countries.OrderBy(x => x.Population.CulturesRatio
+        var orderedByCultureMaximum = Constants.Constants.World.Countries.OrderBy(x => x.Population.CulturesRatio
             .Percentages.Max()).Where(x => x.Population.Amount > MinimumPopulationForIndependence).ToArray();
         var end = 0;
 
         //It is possible for the parentCountry to break free again
-        while (excludedCountries.Any(x => x.Id == orderedbycultureMaximum[end].Id)) end++;
+        while (excludedCountries.Any(x => x.Id == orderedByCultureMaximum[end].Id)) end++;
 
-        return orderedbycultureMaximum[end];
+        return orderedByCultureMaximum[end];
     }
 
     private static RalraZo.Countries.ICountry FindParentByReligion(List<RalraZo.Countries.ICountry> excludedCountries)
     {
         var counter = 0;
-        var orderedbyreligionMaximum = Constants.Constants.World.Countries.OrderBy(x =>
+        var orderedByReligionMaximum = Constants.Constants.World.Countries.OrderBy(x =>
             x.Population.ReligionsRatio.Percentages.Max()).Where(x => x.Population.Amount > MinimumPopulationForIndependence).ToArray();
 
         //It is possible for the parentCountry to break free again
-        while (excludedCountries.Any(x => x.Id == orderedbyreligionMaximum[counter].Id)) counter++;
+        while (excludedCountries.Any(x => x.Id == orderedByReligionMaximum[counter].Id)) counter++;
 
-        var parent = orderedbyreligionMaximum[counter];
+        var parent = orderedByReligionMaximum[counter];
         return parent;
     }
 
@@ -374,13 +373,13 @@ public static class IndependenceDeclarations
         var counter = 0;
         // Highest war level first, so the most war-torn eligible country that is not excluded is
         // chosen.
-        var orderedbywarlevel = Constants.Constants.World.Countries.OrderByDescending(x =>
+        var orderedByWarlevel = Constants.Constants.World.Countries.OrderByDescending(x =>
             x.WarLevel).Where(x => x.Population.Amount > MinimumPopulationForIndependence).ToArray();
 
         //It is possible for the parentCountry to break free again
-        while (excludedCountries.Any(x => x.Id == orderedbywarlevel[counter].Id)) counter++;
+        while (excludedCountries.Any(x => x.Id == orderedByWarlevel[counter].Id)) counter++;
 
-        return orderedbywarlevel[counter];
+        return orderedByWarlevel[counter];
     }
 
     private static void TriggerIndependenceEvent(RalraZo.Countries.ICountry parent, Country newCountry,

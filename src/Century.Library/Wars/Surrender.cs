@@ -22,13 +22,13 @@ namespace Century.Library.Wars
         {
             switch (goal)
             {
-                case WarGoal.NORMAL:
+                case WarGoal.Default:
                     DefaultSurrender(victors, defeated);
                     break;
-                case WarGoal.CONQUER:
+                case WarGoal.TotalConquest:
                     TotalConquest(victors, defeated);
                     break;
-                case WarGoal.ECONOMIC:
+                case WarGoal.Economic:
                     EconomicSurrender(victors, defeated);
                     break;
             }
@@ -53,16 +53,16 @@ namespace Century.Library.Wars
 
                 // Reparations scale with population and are computed before the population loss
                 // below, so they use the pre-war head count. For example, 5,000,000 people pay 50.
-                var playerReparationAmount = country.Population.Amount * 0.00001;
-                totalMoney += playerReparationAmount;
+                var reparationAmount = country.Population.Amount * 0.00001;
+                totalMoney += reparationAmount;
 
                 // The removed people are pooled and later handed to the victors.
-                var playerLoseAmount = country.Population.RemovePercentage(0.1M);
-                totalPopulation.Add(playerLoseAmount);
+                var lostPopulation = country.Population.RemovePercentage(0.1M);
+                totalPopulation.Add(lostPopulation);
 
                 // Infrastructure drops by 0.01 per settlement and is clamped so it never goes
                 // below 0.
-                country.Territory.InfrastructureLevel = Math.Max(country.Territory.InfrastructureLevel - 0.01, 0);
+                country.Territory.InfrastructureLevel = Math.Max(country.Territory.InfrastructureLevel - Cent.InfrastructureLevelLoss, 0);
 
                 // For human players, money, infamy and war level change through the event's
                 // actions rather than directly. For computer players, they change directly in the
@@ -75,21 +75,21 @@ namespace Century.Library.Wars
                         title: $"Humiliation of {country.Name}",
                         message: $"During the peace negotiations, it has been determined that the nation of {country.Name} " +
                                  $"is set to loose {area.UserFriendlyArea()} of its national territory, " +
-                                 $"including the {playerLoseAmount.Amount.UserFriendlyNumber()} people living in that area.",
+                                 $"including the {lostPopulation.Amount.UserFriendlyNumber()} people living in that area.",
                         imageName: "warends",
                         countryIDs: new List<int> { country.Id },
                         eventActions: new List<EventAction> {
-                            new MoneyAction(-playerReparationAmount, country.Id),
-                            new InfamyAction(-10, country.Id),
-                            new WarLevelAction(1, country.Id),
+                            new MoneyAction(-reparationAmount, country.Id),
+                            new InfamyAction(Cent.InfamyChangeLooseWar, country.Id),
+                            new WarLevelAction(Cent.WarLevelChangeLooseWar, country.Id),
                         }
                     ));
                 }
                 else
                 {
-                    country.Money -= playerReparationAmount;
-                    country.Infamy += -10;
-                    country.WarLevel += 1;
+                    country.Money -= reparationAmount;
+                    country.Infamy += Cent.InfamyChangeLooseWar;
+                    country.WarLevel += Cent.WarLevelChangeLooseWar;
                 }
             }
 
@@ -97,11 +97,11 @@ namespace Century.Library.Wars
             // One share of the pool is 1/numVictors of it. For example, 3 victors and 900,000
             // pooled people give a 300,000 share. That same share object is then added to every
             // victor.
-            var totalVictorPopualtion = totalPopulation.RemovePercentage(1M / numVictors);
+            var populationPer = totalPopulation.RemovePercentage(1M / numVictors);
             // The transferred people arrive with their employment ratio reset, all counted in the
             // first employment category.
-            totalVictorPopualtion.EmploymentRatio.Reset();
-            totalVictorPopualtion.EmploymentRatio.Percentages[0] = 1M;
+            populationPer.EmploymentRatio.Reset();
+            populationPer.EmploymentRatio.Percentages[0] = 1M;
 
             // Area and money are split evenly. For example, 600 area among 2 victors gives 300
             // each.
@@ -111,9 +111,9 @@ namespace Century.Library.Wars
             foreach (var country in victors)
             {
                 country.Territory.Area += areaPer;
-                country.Population.Add(totalVictorPopualtion);
+                country.Population.Add(populationPer);
                 // Victors also lose 0.01 infrastructure, clamped at 0, like the defeated.
-                country.Territory.InfrastructureLevel = Math.Max(country.Territory.InfrastructureLevel - 0.01, 0);
+                country.Territory.InfrastructureLevel = Math.Max(country.Territory.InfrastructureLevel - Cent.InfrastructureLevelLoss, 0);
 
                 if (country.PlayerType == PlayerType.Human)
                 {
@@ -123,21 +123,21 @@ namespace Century.Library.Wars
                         title: $"Fruits of war work in favour of {country.Name}",
                         message: $"During the peace negotiations, it has been determined that the nation of {country.Name} " +
                                  $"is set to annex {areaPer.UserFriendlyArea()} of new lands, " +
-                                 $"including the {totalVictorPopualtion.Amount.UserFriendlyNumber()} people living in that area.",
+                                 $"including the {populationPer.Amount.UserFriendlyNumber()} people living in that area.",
                         imageName: "warends",
                         countryIDs: new List<int> { country.Id },
                         eventActions: new List<EventAction> {
                             new MoneyAction(moneyPer, country.Id),
-                            new InfamyAction(10, country.Id),
-                            new WarLevelAction(-1, country.Id),
+                            new InfamyAction(Cent.InfamyChangeWinWar, country.Id),
+                            new WarLevelAction(Cent.WarLevelChangeWinWar, country.Id),
                         }
                     ));
                 }
                 else
                 {
                     country.Money += moneyPer;
-                    country.Infamy += 10;
-                    country.WarLevel += -1;
+                    country.Infamy += Cent.InfamyChangeWinWar;
+                    country.WarLevel += Cent.WarLevelChangeWinWar;
                 }
             }
         }
@@ -154,8 +154,8 @@ namespace Century.Library.Wars
             {
                 // This is the same population-based reparation as in DefaultSurrender, 0.00001 per
                 // person.
-                var playerReparationAmount = country.Population.Amount * 0.00001;
-                totalMoney += playerReparationAmount;
+                var reparationAmount = country.Population.Amount * 0.00001;
+                totalMoney += reparationAmount;
 
                 if (country.PlayerType == PlayerType.Human)
                 {
@@ -164,21 +164,21 @@ namespace Century.Library.Wars
                         date: Cent.World.Date,
                         title: $"Humiliation of {country.Name}",
                         message: $"During the peace negotiations, it has been determined that the nation of {country.Name} " +
-                                 $"is set pay {playerReparationAmount.UserFriendlyMoney()} in war reparations.",
+                                 $"is set pay {reparationAmount.UserFriendlyMoney()} in war reparations.",
                         imageName: "warends",
                         countryIDs: new List<int> { country.Id },
                         eventActions: new List<EventAction> {
-                            new MoneyAction(-playerReparationAmount, country.Id),
-                            new InfamyAction(-10, country.Id),
-                            new WarLevelAction(1, country.Id),
+                            new MoneyAction(-reparationAmount, country.Id),
+                            new InfamyAction(Cent.InfamyChangeLooseWar, country.Id),
+                            new WarLevelAction(Cent.WarLevelChangeLooseWar, country.Id),
                         }
                     ));
                 }
                 else
                 {
-                    country.Money -= playerReparationAmount;
-                    country.Infamy += -10;
-                    country.WarLevel += 1;
+                    country.Money -= reparationAmount;
+                    country.Infamy += Cent.InfamyChangeLooseWar;
+                    country.WarLevel += Cent.WarLevelChangeLooseWar;
                 }
             }
 
@@ -199,16 +199,16 @@ namespace Century.Library.Wars
                         countryIDs: new List<int> { country.Id },
                         eventActions: new List<EventAction> {
                             new MoneyAction(moneyPer, country.Id),
-                            new InfamyAction(10, country.Id),
-                            new WarLevelAction(-1, country.Id),
+                            new InfamyAction(Cent.InfamyChangeWinWar, country.Id),
+                            new WarLevelAction(Cent.WarLevelChangeWinWar, country.Id),
                         }
                     ));
                 }
                 else
                 {
                     country.Money += moneyPer;
-                    country.Infamy += 10;
-                    country.WarLevel += -1;
+                    country.Infamy += Cent.InfamyChangeWinWar;
+                    country.WarLevel += Cent.WarLevelChangeWinWar;
                 }
             }
         }
@@ -249,8 +249,8 @@ namespace Century.Library.Wars
                         countryIDs: new List<int> { country.Id },
                         eventActions: new List<EventAction> {
                             new MoneyAction(-country.Money, country.Id),
-                            new InfamyAction(-10, country.Id),
-                            new WarLevelAction(1, country.Id),
+                            new InfamyAction(Cent.InfamyChangeLooseWar, country.Id),
+                            new WarLevelAction(Cent.WarLevelChangeLooseWar, country.Id),
                         }
                     ));
 
@@ -261,9 +261,9 @@ namespace Century.Library.Wars
             }
 
             int numVictors = victors.Count;
-            var totalVictorPopualtion = totalPopulation.RemovePercentage(1M / numVictors);
-            totalVictorPopualtion.EmploymentRatio.Reset();
-            totalVictorPopualtion.EmploymentRatio.Percentages[0] = 1M;
+            var populationPer = totalPopulation.RemovePercentage(1M / numVictors);
+            populationPer.EmploymentRatio.Reset();
+            populationPer.EmploymentRatio.Percentages[0] = 1M;
 
             var areaPer = totalArea / numVictors;
             var moneyPer = totalMoney / numVictors;
@@ -271,10 +271,10 @@ namespace Century.Library.Wars
             foreach (var country in victors)
             {
                 country.Territory.Area += areaPer;
-                country.Population.Add(totalVictorPopualtion);
+                country.Population.Add(populationPer);
                 // Victors lose 0.01 infrastructure, clamped at 0. The conquered country's
                 // infrastructure is not carried over.
-                country.Territory.InfrastructureLevel = Math.Max(country.Territory.InfrastructureLevel - 0.01, 0);
+                country.Territory.InfrastructureLevel = Math.Max(country.Territory.InfrastructureLevel - Cent.InfrastructureLevelLoss, 0);
 
                 if (country.PlayerType == PlayerType.Human)
                 {
@@ -285,13 +285,13 @@ namespace Century.Library.Wars
                         title: $"Fruits of war work in favour of {country.Name}",
                         message: $"During the peace negotiations, it has been determined that the nation of {country.Name} "
                                  + $"is set to annex {areaPer.UserFriendlyArea()} of new lands, "
-                                 + $"including the {totalVictorPopualtion.Amount.UserFriendlyNumber()} people living in that area. They will also receive {moneyPer.UserFriendlyMoney()} in war reparations.",
+                                 + $"including the {populationPer.Amount.UserFriendlyNumber()} people living in that area. They will also receive {moneyPer.UserFriendlyMoney()} in war reparations.",
                         imageName: "warends",
                         countryIDs: new List<int> { country.Id },
                         eventActions: new List<EventAction> {
                             new MoneyAction(moneyPer, country.Id),
                             new InfamyAction(20, country.Id),
-                            new WarLevelAction(-1, country.Id),
+                            new WarLevelAction(Cent.WarLevelChangeWinWar, country.Id),
                         }
                     ));
                 }
@@ -299,7 +299,7 @@ namespace Century.Library.Wars
                 {
                     country.Money += moneyPer;
                     country.Infamy += 20;
-                    country.WarLevel += -1;
+                    country.WarLevel += Cent.WarLevelChangeWinWar;
                 }
             }
         }

@@ -211,12 +211,12 @@ namespace Century.Library.Wars
             
             // The check runs first, but the id is taken even when it fails, so a rejected war
             // still consumes a number from the global counter.
-            bool IsItSafe = SafetyCheckCountries(attackers, defenders, warType);
+            bool isSafe = SafetyCheckCountries(attackers, defenders, warType);
             
             // Interlocked keeps ids unique when wars are built on several threads. The first war
             // gets 101 because the counter starts at 100.
             Id = Interlocked.Increment(ref globalWarId);
-            if (IsItSafe)
+            if (isSafe)
             {
                 Type = warType;
                 // The ToList copies mean later edits to the caller's lists don't change the war's
@@ -234,12 +234,12 @@ namespace Century.Library.Wars
                 // 10.
                 foreach (var o in attackers)
                 {
-                    o.Infamy += 10;
+                    o.Infamy += Constants.Constants.InfamyChangeStartWar;
                 }
 
                 foreach (var o in defenders)
                 {
-                    o.Infamy += -10;
+                    o.Infamy += Constants.Constants.InfamyChangeTargetOfWar;
                 }
 
                 if (warType == WarType.War)
@@ -302,8 +302,8 @@ namespace Century.Library.Wars
                 this.StartDate = startdate;
                 this.IsActive = true;
                 this.Goal = goal;
-                attacker.Infamy += 10;
-                defender.Infamy += -10;
+                attacker.Infamy += Constants.Constants.InfamyChangeStartWar;
+                defender.Infamy += Constants.Constants.InfamyChangeTargetOfWar;
                 this.Name = WarNameGenerator.GenerateWarName(attacker.Name, defender.Name);
                 AttackLosses = new MilitaryEquipment();
                 DefenseLosses = new MilitaryEquipment();
@@ -488,7 +488,7 @@ namespace Century.Library.Wars
         {
             // This is computed on every call, including the Undefined branch, which recurses and
             // computes it again.
-            var Armies = HasArmedForces();
+            var armies = HasArmedForces();
             if (type == BattleType.Undefined)
             {
                 LogEvent.LogAnEvent(date, "Battle type undefined", LogLevel.Normal,this);
@@ -528,7 +528,7 @@ namespace Century.Library.Wars
                 LogEvent.LogAnEvent(date, "Battle type land", LogLevel.Normal,this);
                 // A land battle needs land forces on both sides. If only one side has them, it
                 // wins a point without fighting; if neither does, nothing changes.
-                if (Armies[0][0]  && Armies[1][0])
+                if (armies[0][0]  && armies[1][0])
                 {
                     LogEvent.LogAnEvent(date, "LandBattle start", LogLevel.Normal,this);
                     Battle battle = new LandBattle(Constants.Constants.World.ExtractCountriesFromContributions(Attackers), Constants.Constants.World.ExtractCountriesFromContributions(Defenders), date);
@@ -542,14 +542,14 @@ namespace Century.Library.Wars
                 }
                 else
                 {
-                    if(Armies[0][0])
+                    if(armies[0][0])
                     {
                         LogEvent.LogAnEvent(date, "LandBattle skip", LogLevel.Normal, this);
                         WarScore += 1;
                     }
                     else
                     {
-                        if (Armies[1][0])
+                        if (armies[1][0])
                         {
 
                             LogEvent.LogAnEvent(date, "LandBattle skip", LogLevel.Normal, this);
@@ -561,7 +561,7 @@ namespace Century.Library.Wars
             else if (type == BattleType.Sea)
             {
                 LogEvent.LogAnEvent(date, "Battle type sea", LogLevel.Normal,this);
-                if (Armies[0][1]  && Armies[1][1])
+                if (armies[0][1]  && armies[1][1])
                 {
                     LogEvent.LogAnEvent(date, "SeaBattle start", LogLevel.Normal,this);
                     Battle battle = new SeaBattle(Constants.Constants.World.ExtractCountriesFromContributions(Attackers), Constants.Constants.World.ExtractCountriesFromContributions(Defenders), date);
@@ -573,14 +573,14 @@ namespace Century.Library.Wars
                 }
                 else
                 {
-                    if (Armies[0][1])
+                    if (armies[0][1])
                     {
                         LogEvent.LogAnEvent(date, "SeaBattle skip", LogLevel.Normal,this);
                         this.WarScore += 1;
                     }
                     else
                     {
-                        if (Armies[1][1])
+                        if (armies[1][1])
                         {
                             LogEvent.LogAnEvent(date, "SeaBattle skip", LogLevel.Normal,this);
                             this.WarScore -= 1;
@@ -594,7 +594,7 @@ namespace Century.Library.Wars
                 LogEvent.LogAnEvent(date, "Battle type air", LogLevel.Normal,this);
                 // Unlike land and sea, an air battle runs if either side has air forces, and a
                 // one-sided air force gives no free point.
-                if (Armies[0][2] || Armies[1][2] )
+                if (armies[0][2] || armies[1][2] )
                 {
                     LogEvent.LogAnEvent(date, "AirBattle start", LogLevel.Normal,this);
                     Battle battle = new AirBattle(Constants.Constants.World.ExtractCountriesFromContributions(Attackers), Constants.Constants.World.ExtractCountriesFromContributions(Defenders), date);
