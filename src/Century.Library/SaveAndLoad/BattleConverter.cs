@@ -21,26 +21,20 @@ namespace Century.Library.SaveAndLoad
 			// GetProperty throws if "Type" is absent.
 			var type = (BattleType)root.GetProperty("Type").GetInt32();
 
-			Battle? b;
-
 			switch (type)
 			{
 				case BattleType.AirBattle:
-					b = JsonSerializer.Deserialize<AirBattle>(root.GetRawText(), options);
-					return b;
+					return JsonSerializer.Deserialize<AirBattle>(root.GetRawText(), options);
 				case BattleType.SeaBattle:
-					b = JsonSerializer.Deserialize<SeaBattle>(root.GetRawText(), options);
-					return b;
+					return JsonSerializer.Deserialize<SeaBattle>(root.GetRawText(), options);
 				case BattleType.LandBattle:
-					b = JsonSerializer.Deserialize<LandBattle>(root.GetRawText(), options);
-					return b;
+					return JsonSerializer.Deserialize<LandBattle>(root.GetRawText(), options);
 				case BattleType.Battle:
 					// Read without this converter, which would otherwise be called again for the
 					// same type.
 					var baseOptions = new JsonSerializerOptions(options);
 					baseOptions.Converters.Remove(this);
-					b = JsonSerializer.Deserialize<Battle>(root.GetRawText(), baseOptions);
-					return b;
+					return JsonSerializer.Deserialize<Battle>(root.GetRawText(), baseOptions);
 				default:
 					throw new NotSupportedException($"BattleType '{type}' is not supported");
 			}

@@ -34,25 +34,19 @@ namespace Century.Library.SaveAndLoad
 				// "Type" is a JSON number, as Battle writes it and BattleConverter reads it.
 				var type = (BattleType)typeProp.GetInt32();
 
-				Battle b;
-
 				switch (type)
 				{
 					case BattleType.AirBattle:
-						b = JsonSerializer.Deserialize<AirBattle>(item.GetRawText(), options);
-						battles.Add(b);
+						battles.Add(JsonSerializer.Deserialize<AirBattle>(item.GetRawText(), options));
 						break;
 					case BattleType.SeaBattle:
-						b = JsonSerializer.Deserialize<SeaBattle>(item.GetRawText(), options);
-						battles.Add(b);
+						battles.Add(JsonSerializer.Deserialize<SeaBattle>(item.GetRawText(), options));
 						break;
 					case BattleType.LandBattle:
-						b = JsonSerializer.Deserialize<LandBattle>(item.GetRawText(), options);
-						battles.Add(b);
+						battles.Add(JsonSerializer.Deserialize<LandBattle>(item.GetRawText(), options));
 						break;
 					case BattleType.Battle:
-						b = JsonSerializer.Deserialize<Battle>(item.GetRawText(), options);
-						battles.Add(b);
+						battles.Add(JsonSerializer.Deserialize<Battle>(item.GetRawText(), options));
 						break;
 					default:
 						throw new NotSupportedException($"BattleType '{type}' is not supported");

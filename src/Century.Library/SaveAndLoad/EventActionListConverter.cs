@@ -35,41 +35,31 @@ namespace Century.Library.SaveAndLoad
 				// NotSupportedException.
 				var type = (ActionType)typeProp.GetInt32();
 
-				EventAction a;
-
 				switch (type)
 				{
 					case ActionType.WorldTension:
-						a = JsonSerializer.Deserialize<WorldTensionAction>(item.GetRawText(), options);
-						eventActions.Add(a);
+						eventActions.Add(JsonSerializer.Deserialize<WorldTensionAction>(item.GetRawText(), options));
 						break;
 					case ActionType.WarLevel:
-						a = JsonSerializer.Deserialize<WarLevelAction>(item.GetRawText(), options);
-						eventActions.Add(a);
+						eventActions.Add(JsonSerializer.Deserialize<WarLevelAction>(item.GetRawText(), options));
 						break;
 					case ActionType.Money:
-						a = JsonSerializer.Deserialize<MoneyAction>(item.GetRawText(), options);
-						eventActions.Add(a);
+						eventActions.Add(JsonSerializer.Deserialize<MoneyAction>(item.GetRawText(), options));
 						break;
 					case ActionType.Infamy:
-						a = JsonSerializer.Deserialize<InfamyAction>(item.GetRawText(), options);
-						eventActions.Add(a);
+						eventActions.Add(JsonSerializer.Deserialize<InfamyAction>(item.GetRawText(), options));
 						break;
 					case ActionType.Infrastructure:
-						a = JsonSerializer.Deserialize<InfrastructureAction>(item.GetRawText(), options);
-						eventActions.Add(a);
+						eventActions.Add(JsonSerializer.Deserialize<InfrastructureAction>(item.GetRawText(), options));
 						break;
 					case ActionType.Healthcare:
-						a = JsonSerializer.Deserialize<HealthcareAction>(item.GetRawText(), options);
-						eventActions.Add(a);
+						eventActions.Add(JsonSerializer.Deserialize<HealthcareAction>(item.GetRawText(), options));
 						break;
-					case ActionType.Educational:
-						a = JsonSerializer.Deserialize<EducationAction>(item.GetRawText(), options);
-						eventActions.Add(a);
+					case ActionType.Education:
+						eventActions.Add(JsonSerializer.Deserialize<EducationAction>(item.GetRawText(), options));
 						break;
 					case ActionType.WarDummy:
-						a = JsonSerializer.Deserialize<WarDummyAction>(item.GetRawText(), options);
-						eventActions.Add(a);
+						eventActions.Add(JsonSerializer.Deserialize<WarDummyAction>(item.GetRawText(), options));
 						break;
 					default:
 						throw new NotSupportedException($"ActionType '{type}' is not supported");

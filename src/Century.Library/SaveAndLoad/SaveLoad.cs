@@ -31,8 +31,7 @@ public static class SaveLoad
 		// The global war and country id counters are saved with the world so ids issued after
 		// loading keep counting from where they stopped.
 		var saveData = new { World = (object)world, GlobalWarId = War.GetGlobalWarId(), GlobalCountryId = Country.GetGlobalCountryId() };
-		string worldString = JsonSerializer.Serialize(saveData, options);
-		return worldString;
+		return JsonSerializer.Serialize(saveData, options);
 	}
 
 	public static World LoadWorld (string worldString)
@@ -49,21 +48,20 @@ public static class SaveLoad
 		var globalCountryId = saveData["GlobalCountryId"].GetInt32();
 		Country.SetGlobalCountryId(globalCountryId);
 
-		var world = saveData["World"].ToString();
+		var worldJson = saveData["World"].ToString();
 
 		// Deserialized once as World only to read the Historical flag.
-		var w = JsonSerializer.Deserialize<World>(world, options);
+		var world = JsonSerializer.Deserialize<World>(worldJson, options);
 
-		if (w.Historical)
+		if (world.Historical)
 		{
 			// A historical save is deserialized again from the same text as the subclass, so its
 			// extra fields are kept.
-			var route = JsonSerializer.Deserialize<HistoricalWorld>(world, options);
-			return route;
+			return JsonSerializer.Deserialize<HistoricalWorld>(worldJson, options);
 		}
 		else
 		{
-			return w;
+			return world;
 		}
 	}
 }

@@ -17,48 +17,47 @@ public class Ranking
 	{
 		History = [];
 	}
-	public static List<string> CalculateRanking(IEnumerable<ICountry> countries, ScoreType sType = ScoreType.none)
+	public static List<string> CalculateRanking(IEnumerable<ICountry> countries, ScoreType sType = ScoreType.Total)
 	{
 		List<string> result = [];
 		switch (sType)
 		{
-			case ScoreType.none:
-				result = CalculateRankingAll(countries);
-				return result;
-			case ScoreType.populationtotal:
+			case ScoreType.Total:
+				return CalculateRankingAll(countries);
+			case ScoreType.Population:
 				foreach (ICountry country in CalculatePopulationRanking(countries)) { result.Add(country.Name); }
 				return result;
-			case ScoreType.area:
+			case ScoreType.Area:
 				foreach (ICountry country in CalculateAreaRanking(countries)) { result.Add(country.Name); }
 				return result;
-			case ScoreType.money:
+			case ScoreType.Money:
 				foreach (ICountry country in CalculateMoneyRanking(countries)) { result.Add(country.Name); }
 				return result;
-			case ScoreType.socialclass:
+			case ScoreType.Poverty:
 				foreach (ICountry country in CalculateSocialClassRanking(countries)) { result.Add(country.Name); }
 				return result;
-			case ScoreType.infrastructurelevel:
+			case ScoreType.Infrastructure:
 				foreach (ICountry country in CalculateInfrastructureRanking(countries)) { result.Add(country.Name); }
 				return result;
-			case ScoreType.healthcarelevel:
+			case ScoreType.Medicine:
 				foreach (ICountry country in CalculateHealthcareRanking(countries)) { result.Add(country.Name); }
 				return result;
-			case ScoreType.infamy:
+			case ScoreType.Infamy:
 				foreach (ICountry country in CalculateInfamyRanking(countries)) { result.Add(country.Name); }
 				return result;
-			case ScoreType.army:
+			case ScoreType.Army:
 				foreach (ICountry country in CalculateArmyRanking(countries)) { result.Add(country.Name); }
 				return result;
-			case ScoreType.navy:
+			case ScoreType.Navy:
 				foreach (ICountry country in CalculateNavyRanking(countries)) { result.Add(country.Name); }
 				return result;
-			case ScoreType.airforce:
+			case ScoreType.AirForce:
 				foreach (ICountry country in CalculateAirForceRanking(countries)) { result.Add(country.Name); }
 				return result;
-			case ScoreType.education:
+			case ScoreType.Education:
 				foreach (ICountry country in CalculateEducationRanking(countries)) { result.Add(country.Name); }
 				return result;
-			case ScoreType.warlevel:
+			case ScoreType.WarLevel:
 				foreach (ICountry country in CalculateWarlevelRanking(countries)) { result.Add(country.Name); }
 				return result;
 			default:
@@ -119,8 +118,7 @@ public class Ranking
 		// one name per country.
 		for (int i = 0; i < countries.Count; i++)
 		{
-			Rank? h;
-			h = History.FirstOrDefault(x => x.Name == result[i]);
+			Rank? h = History.FirstOrDefault(x => x.Name == result[i]);
 			if (h != null)
 			{
 				h.Values.Add(result.Count + 1 - result.IndexOf(result[i]));
@@ -174,15 +172,15 @@ public class Ranking
 	}
 	private static List<ICountry> CalculateArmyRanking(IEnumerable<ICountry> countries)
 	{
-		return countries.OrderByDescending(o => o.ArmedForces.GetEquipedMenScore(o.Population, MilitaryEquipmentType.Ground)).ToList();
+		return countries.OrderByDescending(o => o.ArmedForces.GetEquipedMenScore(o.Population, MilitaryEquipmentType.Army)).ToList();
 	}
 	private static List<ICountry> CalculateNavyRanking(IEnumerable<ICountry> countries)
 	{
-		return countries.OrderByDescending(o => o.ArmedForces.GetEquipedMenScore(o.Population, MilitaryEquipmentType.Sea)).ToList();
+		return countries.OrderByDescending(o => o.ArmedForces.GetEquipedMenScore(o.Population, MilitaryEquipmentType.Navy)).ToList();
 	}
 	private static List<ICountry> CalculateAirForceRanking(IEnumerable<ICountry> countries)
 	{
-		return countries.OrderByDescending(o => o.ArmedForces.GetEquipedMenScore(o.Population, MilitaryEquipmentType.Air)).ToList();
+		return countries.OrderByDescending(o => o.ArmedForces.GetEquipedMenScore(o.Population, MilitaryEquipmentType.Airforce)).ToList();
 	}
 	private static List<ICountry> CalculateEducationRanking(IEnumerable<ICountry> countries)
 	{
