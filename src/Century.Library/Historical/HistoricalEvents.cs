@@ -295,54 +295,52 @@ namespace Century.Library.Historical
                 new int[] { 4 },
                 action: delegate ()
                 {
-                    var para = Constants.Constants.World.GetCountryById(4); // US
+                    var template = Constants.Constants.World.GetCountryById(4); // US
 
                     // The id must not collide with any other country id. Panama below takes 202.
-                    Implementations.Country cis = new Implementations.Country(201, new DateTime(1902, 5, 20));
-                    // The null-forgiving operator only silences the compiler, because the object
-                    // was constructed on the line before.
-                    cis!.Name = "Cuba";
+                    Implementations.Country newCountry = new Implementations.Country(201, new DateTime(1902, 5, 20));
+                    newCountry.Name = "Cuba";
 
                     // The population is set to exactly this figure: whatever the constructor put
                     // in is first removed in full, then this amount is added.
-                    ulong popcu = 1758000;
+                    ulong populationAmount = 1758000;
 
                     // Removing the current Amount brings the count to zero first, so the Add below
                     // gives an exact total instead of an increase.
-                    cis.Population.Remove(cis.Population.Amount);
-                    cis.Population.Add(popcu);
+                    newCountry.Population.Remove(newCountry.Population.Amount);
+                    newCountry.Population.Add(populationAmount);
 
                     // Area is set directly, so nothing is taken from the template's territory
                     // here.
-                    cis.Territory.Area = 110860;
+                    newCountry.Territory.Area = 110860;
                     // The flag has five alternating rows of the two given colours.
-                    cis.Flag = RalraZo.Flags.RowFlagGenerator.GenerateAlternatingRowsFlag("#0072bd", "#ffffff", 5);
+                    newCountry.Flag = RalraZo.Flags.RowFlagGenerator.GenerateAlternatingRowsFlag("#0072bd", "#ffffff", 5);
 
                     // Reset(true) clears the ratio so that a single entry can take the full share.
                     // After this, entry 15 holds 1.0, meaning the whole population.
-                    cis.Population.CulturesRatio.Reset(true);
-                    cis.Population.CulturesRatio.Percentages[15] = 1.0M;
+                    newCountry.Population.CulturesRatio.Reset(true);
+                    newCountry.Population.CulturesRatio.Percentages[15] = 1.0M;
 
                     // The same pattern applies to religion: the ratio is cleared and then one
                     // entry holds everything.
-                    cis.Population.ReligionsRatio.Reset(true);
-                    cis.Population.ReligionsRatio.Percentages[0] = 1.0M;
+                    newCountry.Population.ReligionsRatio.Reset(true);
+                    newCountry.Population.ReligionsRatio.Percentages[0] = 1.0M;
 
                     // These three ratios are cleared before the nation is registered and set up
                     // again after it, so the order of these steps matters.
-                    cis.Population.EmploymentRatio.Reset(true);
-                    cis.Population.SocialClassRatio.Reset(true);
-                    cis.Population.EducationRatio.Reset(true);
+                    newCountry.Population.EmploymentRatio.Reset(true);
+                    newCountry.Population.SocialClassRatio.Reset(true);
+                    newCountry.Population.EducationRatio.Reset(true);
 
                     // The country is registered in the world here, and registration uses the
                     // United States object as the template.
-                    Constants.Constants.World.Countries.Add(RalraZo.Countries.CountryTools.CreateNewNationFromTemplate(para, cis));
+                    Constants.Constants.World.Countries.Add(RalraZo.Countries.CountryTools.CreateNewNationFromTemplate(template, newCountry));
 
                     // Every worker is placed in employment entry 0. The other two ratios are then
                     // reset with false rather than true.
-                    cis.Population.EmploymentRatio.Percentages[0] = 1.0M;
-                    cis.Population.SocialClassRatio.Reset(false);
-                    cis.Population.EducationRatio.Reset(false);
+                    newCountry.Population.EmploymentRatio.Percentages[0] = 1.0M;
+                    newCountry.Population.SocialClassRatio.Reset(false);
+                    newCountry.Population.EducationRatio.Reset(false);
                 },
                 actions: new List<RalraZo.Actions.EventAction> {
                 new Actions.WorldTensionAction(-1),
@@ -374,39 +372,39 @@ namespace Century.Library.Historical
                 },
                 action: delegate ()
                 {
-                    var para = Constants.Constants.World.GetCountryById(25);
+                    var template = Constants.Constants.World.GetCountryById(25);
 
                     // The id must stay distinct from Cuba's 201.
-                    Implementations.Country cis = new Implementations.Country(202, new DateTime(1903, 11, 18));
-                    cis!.Name = "Panamá";
+                    Implementations.Country newCountry = new Implementations.Country(202, new DateTime(1903, 11, 18));
+                    newCountry.Name = "Panamá";
 
                     // This is the exact population after the remove-then-add below.
-                    ulong popcu = 300000;
+                    ulong populationAmount = 300000;
 
-                    cis.Population.Remove(cis.Population.Amount);
-                    cis.Population.Add(popcu);
+                    newCountry.Population.Remove(newCountry.Population.Amount);
+                    newCountry.Population.Add(populationAmount);
 
-                    cis.Territory.Area = 75417;
+                    newCountry.Territory.Area = 75417;
                     // The flag uses a two-by-two layout, with the colours passed in cell order.
-                    cis.Flag = RalraZo.Flags.CustomFlagGenerator.GenerateTwoRowsTwoColumnsFlag("#072357", "#FFFFFF", "#FFFFFF", "#DA121A");
+                    newCountry.Flag = RalraZo.Flags.CustomFlagGenerator.GenerateTwoRowsTwoColumnsFlag("#072357", "#FFFFFF", "#FFFFFF", "#DA121A");
 
-                    cis.Population.CulturesRatio.Reset(true);
-                    cis.Population.CulturesRatio.Percentages[15] = 1.0M;
+                    newCountry.Population.CulturesRatio.Reset(true);
+                    newCountry.Population.CulturesRatio.Percentages[15] = 1.0M;
 
-                    cis.Population.ReligionsRatio.Reset(true);
-                    cis.Population.ReligionsRatio.Percentages[0] = 1.0M;
+                    newCountry.Population.ReligionsRatio.Reset(true);
+                    newCountry.Population.ReligionsRatio.Percentages[0] = 1.0M;
 
-                    cis.Population.EmploymentRatio.Reset(true);
-                    cis.Population.SocialClassRatio.Reset(true);
-                    cis.Population.EducationRatio.Reset(true);
+                    newCountry.Population.EmploymentRatio.Reset(true);
+                    newCountry.Population.SocialClassRatio.Reset(true);
+                    newCountry.Population.EducationRatio.Reset(true);
 
                     // Registration happens before the employment and class ratios are finished,
                     // just as it does for Cuba.
-                    Constants.Constants.World.Countries.Add(RalraZo.Countries.CountryTools.CreateNewNationFromTemplate(para, cis));
+                    Constants.Constants.World.Countries.Add(RalraZo.Countries.CountryTools.CreateNewNationFromTemplate(template, newCountry));
 
-                    cis.Population.EmploymentRatio.Percentages[0] = 1.0M;
-                    cis.Population.SocialClassRatio.Reset(false);
-                    cis.Population.EducationRatio.Reset(false);
+                    newCountry.Population.EmploymentRatio.Percentages[0] = 1.0M;
+                    newCountry.Population.SocialClassRatio.Reset(false);
+                    newCountry.Population.EducationRatio.Reset(false);
                 });
             events.Add(panama);
 
@@ -420,7 +418,7 @@ namespace Century.Library.Historical
                 {
                     var united = Constants.Constants.World.GetCountryById(4);
 
-                    united.Population.Move(2, RalraZo.Populations.Population.Attribute.Occupation, 0, 4);
+                    united.Population.Move(2, RalraZo.Populations.Population.Attribute.Employment, 0, 4);
                     // Adds exactly one unit to the first fighter entry.
                     united.ArmedForces.Fighters.Amount[0]++;
 
@@ -455,7 +453,7 @@ namespace Century.Library.Historical
                     // Russia (id 3) are the defenders, and Austria pays 2 money.
                     var austria = Constants.Constants.World.GetCountryById(6);
                     var serbia = Constants.Constants.World.GetCountryById(34);
-                    var war = Constants.Constants.World.GenerateWar(new List<RalraZo.Countries.ICountry>() { austria }, new List<RalraZo.Countries.ICountry>() { serbia, Constants.Constants.World.GetCountryById(3) }, WarType.Regional);
+                    Constants.Constants.World.GenerateWar(new List<RalraZo.Countries.ICountry>() { austria }, new List<RalraZo.Countries.ICountry>() { serbia, Constants.Constants.World.GetCountryById(3) }, WarType.Regional);
                     austria.Money -= 2;
                 }
             }},
@@ -492,7 +490,6 @@ namespace Century.Library.Historical
                 new EventOption{ Description = "Give our support (Historical)",
                     OptionAction = delegate()
                 {
-                    var world = Constants.Constants.World;
                     var germany = Constants.Constants.World.GetCountryById(5);
                     // Infamy and war level are capped at 100. For example, an infamy of 100 stays
                     // at 100 instead of reaching 101.
@@ -520,7 +517,6 @@ namespace Century.Library.Historical
 
                     if (germany.PlayerType != PlayerType.Human)
                     {
-                        var world = Constants.Constants.World;
                         germany.Infamy = Math.Min(germany.Infamy + 1, 100);
                         germany.WarLevel = Math.Min(germany.WarLevel + 1, 100);
                         germany.Policies.ForeignPolicy = ForeignPolicy.Interventionist;
@@ -598,7 +594,7 @@ namespace Century.Library.Historical
             // of the population from employment entry 0 to entry 2, and add 1 capped infamy. The
             // historical option and the default for a computer-run country repeat this pattern
             // line for line.
-            GameEventArgs serbia1914_1 = new GameEventArgs(1503, EventType.Historical, new DateTime(1914, 7, 24), "Serbia mobilizes",
+            GameEventArgs serbiaMobilizes1914 = new GameEventArgs(1503, EventType.Historical, new DateTime(1914, 7, 24), "Serbia mobilizes",
                 "Kingdom of Serbia mobilizes, expecting Austria to declare war after the refusal of the ultimatum.",
                 "serbia1914",
                 new int[] { 34 },
@@ -612,8 +608,7 @@ namespace Century.Library.Historical
                     // The figure moved is the smaller of the two expressions. The same expression
                     // appears in the default below, so any change here must be made there as well.
                     decimal serbiaMobilization = Math.Min(450000.0M / serbia.Population.Amount, serbia.Population.EmploymentRatio.Percentages[0]);
-                    // The conversion is to the type the expression already has.
-                    serbia.Population.EmploymentRatio.Move(0, 2, (decimal)serbiaMobilization);
+                    serbia.Population.EmploymentRatio.Move(0, 2, serbiaMobilization);
                     serbia.Infamy = Math.Min(serbia.Infamy + 1, 100);
                 } },
                 new EventOption{ Description = "Not needed",
@@ -635,7 +630,7 @@ namespace Century.Library.Historical
                         world.WorldWarDefenders.Add(34);
 
                         decimal serbiaMobilization = Math.Min(450000.0M / serbia.Population.Amount, serbia.Population.EmploymentRatio.Percentages[0]);
-                        serbia.Population.EmploymentRatio.Move(0, 2, (decimal)serbiaMobilization);
+                        serbia.Population.EmploymentRatio.Move(0, 2, serbiaMobilization);
                         serbia.Infamy = Math.Min(serbia.Infamy + 1, 100);
                     }
                 },
@@ -643,11 +638,11 @@ namespace Century.Library.Historical
                 actions: new List<RalraZo.Actions.EventAction> {
                     new Actions.WorldTensionAction(1),
                 });
-            events.Add(serbia1914_1);
+            events.Add(serbiaMobilizes1914);
 
             // Austria's mobilization uses 3350000 where Serbia's uses 450000. The shape is
             // otherwise identical.
-            GameEventArgs serbia1914_2 = new GameEventArgs(1504, EventType.Historical, new DateTime(1914, 7, 25), "Austria-Hungary mobilizes",
+            GameEventArgs austriaMobilizes1914 = new GameEventArgs(1504, EventType.Historical, new DateTime(1914, 7, 25), "Austria-Hungary mobilizes",
                 "Austria-Hungary mobilizes",
                 "serbia1914",
                 new int[] { 6 },
@@ -659,7 +654,7 @@ namespace Century.Library.Historical
                     world.WorldWarAttackers.Add(6);
                     var austria = Constants.Constants.World.GetCountryById(6);
                     decimal austriaHungaryMobilization = Math.Min(3350000.0M / austria.Population.Amount, austria.Population.EmploymentRatio.Percentages[0]);
-                    austria.Population.EmploymentRatio.Move(0, 2, (decimal)austriaHungaryMobilization);
+                    austria.Population.EmploymentRatio.Move(0, 2, austriaHungaryMobilization);
                     austria.Infamy = Math.Min(austria.Infamy + 1, 100);
                 } },
 
@@ -681,7 +676,7 @@ namespace Century.Library.Historical
                         world.WorldWarAttackers.Add(6);
 
                         decimal austriaHungaryMobilization = Math.Min(3350000.0M / austria.Population.Amount, austria.Population.EmploymentRatio.Percentages[0]);
-                        austria.Population.EmploymentRatio.Move(0, 2, (decimal)austriaHungaryMobilization);
+                        austria.Population.EmploymentRatio.Move(0, 2, austriaHungaryMobilization);
                         austria.Infamy = Math.Min(austria.Infamy + 1, 100);
                     }
                 },
@@ -689,10 +684,10 @@ namespace Century.Library.Historical
                 actions: new List<RalraZo.Actions.EventAction> {
                     new Actions.WorldTensionAction(1),
                 });
-            events.Add(serbia1914_2);
+            events.Add(austriaMobilizes1914);
 
             // Russia goes onto the defender list and uses 5300000 in the same calculation.
-            GameEventArgs serbia1914_3 = new GameEventArgs(1505, EventType.Historical, new DateTime(1914, 7, 31), "Russia mobilizes",
+            GameEventArgs russiaMobilizes1914 = new GameEventArgs(1505, EventType.Historical, new DateTime(1914, 7, 31), "Russia mobilizes",
                 "Russia mobilizes",
                 "serbia1914",
                 new int[] { 3 },
@@ -704,7 +699,7 @@ namespace Century.Library.Historical
                     world.WorldWarDefenders.Add(3);
                     var russia = Constants.Constants.World.GetCountryById(3);
                     decimal russiaMobilization = Math.Min(5300000.0M / russia.Population.Amount, russia.Population.EmploymentRatio.Percentages[0]);
-                    russia.Population.EmploymentRatio.Move(0, 2, (decimal)russiaMobilization);
+                    russia.Population.EmploymentRatio.Move(0, 2, russiaMobilization);
                     russia.Infamy = Math.Min(russia.Infamy + 1, 100);
                 } },
                 new EventOption{ Description = "Not needed",
@@ -726,7 +721,7 @@ namespace Century.Library.Historical
                         world.WorldWarDefenders.Add(3);
 
                         decimal russiaMobilization = Math.Min(5300000.0M / russia.Population.Amount, russia.Population.EmploymentRatio.Percentages[0]);
-                        russia.Population.EmploymentRatio.Move(0, 2, (decimal)russiaMobilization);
+                        russia.Population.EmploymentRatio.Move(0, 2, russiaMobilization);
                         russia.Infamy = Math.Min(russia.Infamy + 1, 100);
                     }
                 },
@@ -734,11 +729,11 @@ namespace Century.Library.Historical
                 actions: new List<RalraZo.Actions.EventAction> {
                     new Actions.WorldTensionAction(1),
                 });
-            events.Add(serbia1914_3);
+            events.Add(russiaMobilizes1914);
 
             // Dated 28 July but stored after the 31 July entries. Lookup is by date, so this
             // placement does not delay it.
-            GameEventArgs serbia1914_4 = new GameEventArgs(1506, EventType.War, new DateTime(1914, 7, 28), "\"To my peoples!\"",
+            GameEventArgs toMyPeoples1914 = new GameEventArgs(1506, EventType.War, new DateTime(1914, 7, 28), "\"To my peoples!\"",
                 "Austria-Hungary declares war on Serbia",
                 "serbia1914",
                 new int[] { 6 },
@@ -779,11 +774,11 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_4);
+            events.Add(toMyPeoples1914);
 
             // Shares 30 July with 1509. Since it comes first in the list, the ultimatum is
             // presented before the declaration.
-            GameEventArgs serbia1914_5 = new GameEventArgs(1507, EventType.Historical, new DateTime(1914, 7, 30), "Germany sends Russia an ultimatum",
+            GameEventArgs germanUltimatum1914 = new GameEventArgs(1507, EventType.Historical, new DateTime(1914, 7, 30), "Germany sends Russia an ultimatum",
                 "Germany sends Russia an ultimatum",
                 "serbia1914",
                 new int[] { 5 },
@@ -818,18 +813,15 @@ namespace Century.Library.Historical
                         HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                         world.WorldWarAttackers.Add(5);
                         world.WorldWarDefenders.Add(3);
-                        // This fetches the same country by id again. Both the read and the write
-                        // below go through that lookup.
-                        var germany2 = Constants.Constants.World.GetCountryById(5);
-                        germany2.Infamy = Math.Min(germany.Infamy + 10, 100);
-                        germany2.Policies.ForeignPolicy = ForeignPolicy.Interventionist;
+                        germany.Infamy = Math.Min(germany.Infamy + 10, 100);
+                        germany.Policies.ForeignPolicy = ForeignPolicy.Interventionist;
                     }
                 },
 
                 actions: new List<RalraZo.Actions.EventAction> {
                     new Actions.WorldTensionAction(1),
                 });
-            events.Add(serbia1914_5);
+            events.Add(germanUltimatum1914);
 
             // A neutrality entry. Choosing neutrality removes the country from both world-war
             // lists, so it is in neither camp when the war is generated.
@@ -882,7 +874,7 @@ namespace Century.Library.Historical
             // war already exists, add the two countries to it, otherwise queue them and generate
             // the war. This makes the outcome the same whichever of the same-period events fires
             // first.
-            GameEventArgs serbia1914_6 = new GameEventArgs(1509, EventType.War, new DateTime(1914, 7, 30), "Germany declares war on Russia and mobilizes",
+            GameEventArgs germanyWarOnRussia1914 = new GameEventArgs(1509, EventType.War, new DateTime(1914, 7, 30), "Germany declares war on Russia and mobilizes",
                 "Germany declares war on Russia and mobilizes",
                 "serbia1914",
                 new int[] { 5 },
@@ -892,7 +884,7 @@ namespace Century.Library.Historical
                 {
                     var germany = Constants.Constants.World.GetCountryById(5);
                     var germanyMobilization = Math.Min(3800000.0M / germany.Population.Amount, germany.Population.EmploymentRatio.Percentages[0]);
-                    germany.Population.EmploymentRatio.Move(0, 2, (decimal)germanyMobilization);
+                    germany.Population.EmploymentRatio.Move(0, 2, germanyMobilization);
                     germany.Infamy = Math.Min(germany.Infamy + 1, 100);
                     HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                     // The Any test runs first, so the FirstOrDefault below always finds a war and
@@ -942,7 +934,7 @@ namespace Century.Library.Historical
                     if (germany.PlayerType != PlayerType.Human)
                     {
                         var germanyMobilization = Math.Min(3800000.0M / germany.Population.Amount, germany.Population.EmploymentRatio.Percentages[0]);
-                        germany.Population.EmploymentRatio.Move(0, 2, (decimal)germanyMobilization);
+                        germany.Population.EmploymentRatio.Move(0, 2, germanyMobilization);
                         germany.Infamy = Math.Min(germany.Infamy + 1, 100);
                         HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                         if (world.Wars.Any(w => w.Type == WarType.World && w.IsActive))
@@ -972,11 +964,11 @@ namespace Century.Library.Historical
                 actions: new List<RalraZo.Actions.EventAction> {
                     new Actions.WorldTensionAction(1),
                 });
-            events.Add(serbia1914_6);
+            events.Add(germanyWarOnRussia1914);
 
             // France goes onto the defender list and uses 3600000 in the shared mobilization
             // calculation.
-            GameEventArgs serbia1914_7 = new GameEventArgs(1510, EventType.Historical, new DateTime(1914, 8, 1), "France mobilizes",
+            GameEventArgs franceMobilizes1914 = new GameEventArgs(1510, EventType.Historical, new DateTime(1914, 8, 1), "France mobilizes",
                 "France mobilizes",
                 "serbia1914",
                 new int[] { 9 },
@@ -988,7 +980,7 @@ namespace Century.Library.Historical
                     world.WorldWarDefenders.Add(9);
                     var france = Constants.Constants.World.GetCountryById(9);
                     var franceMobilization = Math.Min(3600000.0M / france.Population.Amount, france.Population.EmploymentRatio.Percentages[0]);
-                    france.Population.EmploymentRatio.Move(0, 2, (decimal)franceMobilization);
+                    france.Population.EmploymentRatio.Move(0, 2, franceMobilization);
                     france.Infamy = Math.Min(france.Infamy + 1, 100);
                 } },
                 new EventOption{ Description = "Not needed",
@@ -1008,22 +1000,20 @@ namespace Century.Library.Historical
                     {
                         HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
                         world.WorldWarDefenders.Add(9);
-                        // The country is looked up again by the same id.
-                        var france2 = Constants.Constants.World.GetCountryById(9);
-                        var franceMobilization = Math.Min(3600000.0M / france2.Population.Amount, france2.Population.EmploymentRatio.Percentages[0]);
-                        france2.Population.EmploymentRatio.Move(0, 2, (decimal)franceMobilization);
-                        france2.Infamy = Math.Min(france2.Infamy + 1, 100);
+                        var franceMobilization = Math.Min(3600000.0M / france.Population.Amount, france.Population.EmploymentRatio.Percentages[0]);
+                        france.Population.EmploymentRatio.Move(0, 2, franceMobilization);
+                        france.Infamy = Math.Min(france.Infamy + 1, 100);
                     }
                 },
 
                 actions: new List<RalraZo.Actions.EventAction> {
                     new Actions.WorldTensionAction(1),
                 });
-            events.Add(serbia1914_7);
+            events.Add(franceMobilizes1914);
 
             // Italy's second option does nothing, so choosing it leaves Italy's policy and list
             // membership as they were.
-            GameEventArgs serbia1914_8 = new GameEventArgs(1511, EventType.Historical, new DateTime(1914, 8, 3), "Italy declares its neutrality",
+            GameEventArgs italyNeutrality1914 = new GameEventArgs(1511, EventType.Historical, new DateTime(1914, 8, 3), "Italy declares its neutrality",
                 "On 3 August 1914 Italy declared its neutrality with the support of most of the population. However, the prospect of joining the war on the other side was soon raised, and both the Entente and the Central Powers began to court the Italian government in hope of securing its allegiance.",
                 "serbia1914",
                 new int[] { 10 },
@@ -1058,11 +1048,11 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_8);
+            events.Add(italyNeutrality1914);
 
             // The Ottoman Empire (11) is only queued as an attacker here. It joins a war only when
             // one is generated, or through a later entry.
-            GameEventArgs serbia1914_9 = new GameEventArgs(1512, EventType.Historical, new DateTime(1914, 8, 1), "German–Ottoman alliance",
+            GameEventArgs germanOttomanAlliance1914 = new GameEventArgs(1512, EventType.Historical, new DateTime(1914, 8, 1), "German–Ottoman alliance",
                 "German Empire and the Ottoman Empire sign a secret alliance treaty.",
                 "serbia1914",
                 new int[] { 11 },
@@ -1093,11 +1083,11 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_9);
+            events.Add(germanOttomanAlliance1914);
 
             // Luxembourg (49) is the target. With no active world war, Germany and 49 are queued
             // and the war starts from this event.
-            GameEventArgs serbia1914_10 = new GameEventArgs(1513, EventType.Historical, new DateTime(1914, 8, 2), "Germany invades Luxembourg",
+            GameEventArgs luxembourgInvaded1914 = new GameEventArgs(1513, EventType.Historical, new DateTime(1914, 8, 2), "Germany invades Luxembourg",
                 "Germany invades Luxembourg",
                 "serbia1914",
                 new int[] { 5 },
@@ -1168,10 +1158,10 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_10);
+            events.Add(luxembourgInvaded1914);
 
             // Same shape as the Luxembourg entry, with France (9) as the target.
-            GameEventArgs serbia1914_11 = new GameEventArgs(1514, EventType.Historical, new DateTime(1914, 8, 3), "Germany declares war on France",
+            GameEventArgs germanyWarOnFrance1914 = new GameEventArgs(1514, EventType.Historical, new DateTime(1914, 8, 3), "Germany declares war on France",
                 "Germany declares war on France",
                 "serbia1914",
                 new int[] { 5 },
@@ -1242,11 +1232,11 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_11);
+            events.Add(germanyWarOnFrance1914);
 
             // This event only decides which list Belgium goes on: denying makes it a defender,
             // allowing makes it an attacker. Neither choice starts or joins a war.
-            GameEventArgs serbia1914_12 = new GameEventArgs(1515, EventType.Historical, new DateTime(1914, 8, 3), "Belgium denies permission for German forces to pass through to the French border",
+            GameEventArgs belgiumDenies1914 = new GameEventArgs(1515, EventType.Historical, new DateTime(1914, 8, 3), "Belgium denies permission for German forces to pass through to the French border",
                 "Belgium denies permission for German forces to pass through to the French border",
                 "serbia1914",
                 new int[] { 20 },
@@ -1277,12 +1267,12 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_12);
+            events.Add(belgiumDenies1914);
 
             // Switzerland leaves both lists and mobilizes with 220000 in the shared calculation,
             // but its policy is changed only in the option. The default below leaves the policy
             // untouched.
-            GameEventArgs serbia1914_13 = new GameEventArgs(1516, EventType.Historical, new DateTime(1914, 8, 3), "The Swiss prepare",
+            GameEventArgs swissPrepare1914 = new GameEventArgs(1516, EventType.Historical, new DateTime(1914, 8, 3), "The Swiss prepare",
                 "Switzerland declares its neutrality and mobilises for defence purposes.",
                 "serbia1914",
                 new int[] { 31 },
@@ -1296,7 +1286,7 @@ namespace Century.Library.Historical
                     world.WorldWarAttackers.Remove(31);
                     world.WorldWarDefenders.Remove(31);
                     var switzerlandMobilization = Math.Min(220000.0M / switzerland.Population.Amount, switzerland.Population.EmploymentRatio.Percentages[0]);
-                    switzerland.Population.EmploymentRatio.Move(0, 2, (decimal)switzerlandMobilization);
+                    switzerland.Population.EmploymentRatio.Move(0, 2, switzerlandMobilization);
                 } },
                 new EventOption{ Description = "Not necesary",
                 OptionAction = delegate()
@@ -1314,14 +1304,14 @@ namespace Century.Library.Historical
                         world.WorldWarAttackers.Remove(31);
                         world.WorldWarDefenders.Remove(31);
                         var switzerlandMobilization = Math.Min(220000.0M / switzerland.Population.Amount, switzerland.Population.EmploymentRatio.Percentages[0]);
-                        switzerland.Population.EmploymentRatio.Move(0, 2, (decimal)switzerlandMobilization);
+                        switzerland.Population.EmploymentRatio.Move(0, 2, switzerlandMobilization);
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_13);
+            events.Add(swissPrepare1914);
 
             // Germany against Belgium (20), following the same join-or-generate pattern.
-            GameEventArgs serbia1914_14 = new GameEventArgs(1517, EventType.Historical, new DateTime(1914, 8, 4), "Germany invades Belgium",
+            GameEventArgs belgiumInvaded1914 = new GameEventArgs(1517, EventType.Historical, new DateTime(1914, 8, 4), "Germany invades Belgium",
                 "Germany invades Belgium to outflank the French army",
                 "serbia1914",
                 new int[] { 5 },
@@ -1392,11 +1382,11 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_14);
+            events.Add(belgiumInvaded1914);
 
             // The United Kingdom joins an active war on the defending side without first checking
             // membership. It is queued only when no war is active yet.
-            GameEventArgs serbia1914_15 = new GameEventArgs(1518, EventType.Historical, new DateTime(1914, 8, 4), "Britain Joins the war",
+            GameEventArgs britainJoins1914 = new GameEventArgs(1518, EventType.Historical, new DateTime(1914, 8, 4), "Britain Joins the war",
                 "Britain protests against the violation of Belgian neutrality, guaranteed by the Treaty of London of 1839. The German Chancellor replies that the treaty is just a chiffon de papier (a scrap of paper). The United Kingdom declares war on Germany, automatically including all dominions, colonies, etc. of the British Empire including Canada, Australia, and British India.",
                 "serbia1914",
                 new int[] { 2 },
@@ -1446,10 +1436,10 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_15);
+            events.Add(britainJoins1914);
 
             // The United States leaves both lists, so a war generated later leaves it out.
-            GameEventArgs serbia1914_16 = new GameEventArgs(1519, EventType.Historical, new DateTime(1914, 8, 4), "United States declares neutrality",
+            GameEventArgs usNeutrality1914 = new GameEventArgs(1519, EventType.Historical, new DateTime(1914, 8, 4), "United States declares neutrality",
                 "United States declares neutrality",
                 "serbia1914",
                 new int[] { 4 },
@@ -1481,11 +1471,11 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_16);
+            events.Add(usNeutrality1914);
 
             // Montenegro (48) joins an active war as a defender, or is queued if none is active,
             // with no membership check.
-            GameEventArgs serbia1914_17 = new GameEventArgs(1520, EventType.Historical, new DateTime(1914, 8, 5), "Montenegro Joins the war",
+            GameEventArgs montenegroJoins1914 = new GameEventArgs(1520, EventType.Historical, new DateTime(1914, 8, 5), "Montenegro Joins the war",
                 "Montenegro declares war on Austria-Hungary",
                 "serbia1914",
                 new int[] { 48 },
@@ -1534,11 +1524,11 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_17);
+            events.Add(montenegroJoins1914);
 
             // Closing the straits costs Russia 1 money and adds 1 to its war level directly, with
             // no clamp on either change. Turkey gains 1 capped infamy.
-            GameEventArgs serbia1914_18 = new GameEventArgs(1521, EventType.Historical, new DateTime(1914, 8, 5), "The Ottoman Empire closes the Dardanelles",
+            GameEventArgs dardanellesClosed1914 = new GameEventArgs(1521, EventType.Historical, new DateTime(1914, 8, 5), "The Ottoman Empire closes the Dardanelles",
                 "This will disrupt allied supply routes, strengthen the Central Powers and cause economic strain on Russia",
                 "serbia1914",
                 new int[] { 11 },
@@ -1576,11 +1566,11 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_18);
+            events.Add(dardanellesClosed1914);
 
             // Both the option and the default check membership by id on both sides of the war,
             // instead of calling IsInWar.
-            GameEventArgs serbia1914_19 = new GameEventArgs(1522, EventType.War, new DateTime(1914, 8, 6), "Austria-Hungary declares war on Russia",
+            GameEventArgs austriaWarOnRussia1914 = new GameEventArgs(1522, EventType.War, new DateTime(1914, 8, 6), "Austria-Hungary declares war on Russia",
                 "Austria-Hungary declares war on Russia",
                 "serbia1914",
                 new int[] { 6 },
@@ -1590,13 +1580,12 @@ namespace Century.Library.Historical
                 {
                     HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
 
-                    // Despite its name, this is true whenever any active world war exists, whoever
-                    // is mobilized.
-                    var serbiaAlreadyMobilized = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
+                    // True whenever any active world war exists.
+                    var worldWarOngoing = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
                     var austria = Constants.Constants.World.GetCountryById(6);
                     var russia = Constants.Constants.World.GetCountryById(3);
 
-                    if (serbiaAlreadyMobilized)
+                    if (worldWarOngoing)
                     {
                         var war = world.Wars.Where(w => w.Type == WarType.World && w.IsActive).FirstOrDefault();
 
@@ -1643,12 +1632,10 @@ namespace Century.Library.Historical
                     {
                         HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
 
-                        var serbiaAlreadyMobilized = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
-                        // The same country fetched again by id.
-                        var austria2 = Constants.Constants.World.GetCountryById(6);
+                        var worldWarOngoing = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
                         var russia = Constants.Constants.World.GetCountryById(3);
 
-                        if (serbiaAlreadyMobilized)
+                        if (worldWarOngoing)
                         {
                             var war = world.Wars.Where(w => w.Type == WarType.World && w.IsActive).FirstOrDefault();
 
@@ -1656,7 +1643,7 @@ namespace Century.Library.Historical
                             {
                                 if (!war.Defenders.Any(x => x.CountryId == 6))
                                 {
-                                    war.JoinWar(austria2, true);
+                                    war.JoinWar(austria, true);
                                 }
                             }
 
@@ -1678,11 +1665,11 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_19);
+            events.Add(austriaWarOnRussia1914);
 
             // Serbia is passed false and Germany true: Serbia stays with the defenders and Germany
             // with the attackers, matching the queues in the else branch.
-            GameEventArgs serbia1914_20 = new GameEventArgs(1523, EventType.War, new DateTime(1914, 8, 6), "Kingdom of Serbia declares war on Germany",
+            GameEventArgs serbiaWarOnGermany1914 = new GameEventArgs(1523, EventType.War, new DateTime(1914, 8, 6), "Kingdom of Serbia declares war on Germany",
                 "Kingdom of Serbia declares war on Germany",
                 "serbia1914",
                 new int[] { 34 },
@@ -1692,11 +1679,11 @@ namespace Century.Library.Historical
                 {
                     HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
 
-                    var serbiaAlreadyMobilized = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
+                    var worldWarOngoing = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
                     var serbia = Constants.Constants.World.GetCountryById(34);
                     var germany = Constants.Constants.World.GetCountryById(5);
 
-                    if (serbiaAlreadyMobilized)
+                    if (worldWarOngoing)
                     {
                         var war = world.Wars.Where(w => w.Type == WarType.World && w.IsActive).FirstOrDefault();
 
@@ -1739,11 +1726,10 @@ namespace Century.Library.Historical
                     {
                         HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
 
-                        var serbiaAlreadyMobilized = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
-                        var serbia2 = Constants.Constants.World.GetCountryById(34);
+                        var worldWarOngoing = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
                         var germany = Constants.Constants.World.GetCountryById(5);
 
-                        if (serbiaAlreadyMobilized)
+                        if (worldWarOngoing)
                         {
                             var war = world.Wars.Where(w => w.Type == WarType.World && w.IsActive).FirstOrDefault();
 
@@ -1751,7 +1737,7 @@ namespace Century.Library.Historical
                             {
                                 if (!war.Defenders.Any(x => x.CountryId == 34))
                                 {
-                                    war.JoinWar(serbia2, false);
+                                    war.JoinWar(serbia, false);
                                 }
                             }
 
@@ -1773,11 +1759,11 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_20);
+            events.Add(serbiaWarOnGermany1914);
 
             // The option makes Spain unaligned, while the default for a computer-run Spain lowers
             // infamy instead. Both take id 12 off the two lists.
-            GameEventArgs serbia1914_21 = new GameEventArgs(1524, EventType.Historical, new DateTime(1914, 8, 7), "Spain declares neutrality",
+            GameEventArgs spainNeutrality1914 = new GameEventArgs(1524, EventType.Historical, new DateTime(1914, 8, 7), "Spain declares neutrality",
                 "Spain declares \"the strictest neutrality.\"",
                 "serbia1914",
                 new int[] { 12 },
@@ -1808,11 +1794,11 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_21);
+            events.Add(spainNeutrality1914);
 
             // Montenegro against Germany follows the same nested membership check, with Montenegro
             // passed false.
-            GameEventArgs serbia1914_22 = new GameEventArgs(1525, EventType.War, new DateTime(1914, 8, 6), "Montenegro declares war on Germany",
+            GameEventArgs montenegroWarOnGermany1914 = new GameEventArgs(1525, EventType.War, new DateTime(1914, 8, 6), "Montenegro declares war on Germany",
                 "Montenegro declares war on Germany",
                 "serbia1914",
                 new int[] { 48 },
@@ -1823,11 +1809,11 @@ namespace Century.Library.Historical
                     HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
 
                     // True when any active world war exists.
-                    var montenegroAlreadyMobilized = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
+                    var worldWarOngoing = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
                     var montenegro = Constants.Constants.World.GetCountryById(48);
                     var germany = Constants.Constants.World.GetCountryById(5);
 
-                    if (montenegroAlreadyMobilized)
+                    if (worldWarOngoing)
                     {
                         var war = world.Wars.Where(w => w.Type == WarType.World && w.IsActive).FirstOrDefault();
 
@@ -1870,11 +1856,10 @@ namespace Century.Library.Historical
                     {
                         HistoricalWorld world = (Constants.Constants.World as HistoricalWorld);
 
-                        var montenegroAlreadyMobilized = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
-                        var montenegro2 = Constants.Constants.World.GetCountryById(48);
+                        var worldWarOngoing = world.Wars.Any(w => w.Type == WarType.World && w.IsActive);
                         var germany = Constants.Constants.World.GetCountryById(5);
 
-                        if (montenegroAlreadyMobilized)
+                        if (worldWarOngoing)
                         {
                             var war = world.Wars.Where(w => w.Type == WarType.World && w.IsActive).FirstOrDefault();
 
@@ -1882,7 +1867,7 @@ namespace Century.Library.Historical
                             {
                                 if (!war.Defenders.Any(x => x.CountryId == 48))
                                 {
-                                    war.JoinWar(montenegro2, false);
+                                    war.JoinWar(montenegro, false);
                                 }
                             }
 
@@ -1904,7 +1889,7 @@ namespace Century.Library.Historical
                     }
                 },
                 actions: null);
-            events.Add(serbia1914_22);
+            events.Add(montenegroWarOnGermany1914);
 
             // The catalogue is published only here, after every entry has been added.
             historicalEvents = events;
