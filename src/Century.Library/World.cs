@@ -1118,23 +1118,23 @@ namespace Century.Library;
             // last: up to 5 x N attackers and 10 x N defenders for war N.
             WorldWarNumber++;
             // Top highest infamy 
-            List<ICountry> attackersTmp = Countries.OrderByDescending(o => o.Infamy).ToList();            
+            List<ICountry> byInfamy = Countries.OrderByDescending(o => o.Infamy).ToList();            
             List<ICountry> attackers = new List<ICountry>();
             // Attackers are limited to a third of all countries as well as to 5 x N.
-            for (int i = 0; i < attackersTmp.Count / 3 && i < 5 * WorldWarNumber; i++)
+            for (int i = 0; i < byInfamy.Count / 3 && i < 5 * WorldWarNumber; i++)
             {
-                attackers.Add(attackersTmp[i]);
+                attackers.Add(byInfamy[i]);
             }
 
             // Top highest army power
-            var defendersTmp = attackersTmp.OrderByDescending(o => o.ArmedForces.GetEquipedMenScore(o.Population, MilitaryEquipmentType.All)).Where(x => x.Policies.ForeignPolicy == ForeignPolicy.None).ToList();
+            var byEquippedMen = byInfamy.OrderByDescending(o => o.ArmedForces.GetEquipedMenScore(o.Population, MilitaryEquipmentType.All)).Where(x => x.Policies.ForeignPolicy == ForeignPolicy.None).ToList();
 
             List<ICountry> defenders = new List<ICountry>();
-            for (int i = 0; i < defendersTmp.Count && defenders.Count < 10 * WorldWarNumber; i++)
+            for (int i = 0; i < byEquippedMen.Count && defenders.Count < 10 * WorldWarNumber; i++)
             {
-                if (!attackers.Contains(defendersTmp[i]))
+                if (!attackers.Contains(byEquippedMen[i]))
                 {
-                    defenders.Add(defendersTmp[i]);
+                    defenders.Add(byEquippedMen[i]);
                 }
             }
 
