@@ -95,7 +95,6 @@ namespace RalraZo.Actions
         Infrastructure,
         Healthcare,
         Education,
-        Educational = Education,
         /// <summary>
         /// A placeholder type for when something still has to be shown even though no value
         /// changes.

@@ -9,21 +9,17 @@ namespace RalraZo.Equipments
         /// All types of equipment; applied to battles and wars, for instance.
         /// </summary>
         All,
-        None = All,
         /// <summary>
         /// Army field.
         /// </summary>
         Army,
-        Ground = Army,
         /// <summary>
         /// Navy field.
         /// </summary>
         Navy,
-        Sea = Navy,
         /// <summary>
         /// Airforce field.
         /// </summary>
-        Airforce,
-        Air = Airforce
+        Airforce
     }
 }

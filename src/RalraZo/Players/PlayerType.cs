@@ -9,8 +9,6 @@ namespace RalraZo.Players
         /// Controlled by AI.
         /// </summary>
         Ai,
-        AI = Ai,
-        None = Ai,
         /// <summary>
         /// Controlled by human.
         /// </summary>

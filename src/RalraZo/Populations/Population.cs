@@ -15,7 +15,6 @@ public class Population : BasePopulation {
 
 	public enum Attribute {
 		Employment,
-		Occupation = Employment,
 		SocialClass,
 		AgeGroup,
 		Sex,

@@ -10,18 +10,15 @@ namespace RalraZo.Wars
         /// </summary>
         Default,
         Auto = Default,
-        NORMAL = Default,
         /// <summary>
         /// Complete annexation of the opponent.
         /// </summary>
         TotalConquest,
         Conquest = TotalConquest,
-        CONQUER = TotalConquest,
         /// <summary>
         /// Economic domination over the opponent.
         /// </summary>
         Economic,
-        ECONOMIC = Economic,
         None,
         Punitive,
         Blockade,
