@@ -81,7 +81,6 @@ public abstract class Equipment
         }
 
         Models = numberOfModels;
-        _amount = new ulong[numberOfModels];
         _amount = values;
     }
     #endregion

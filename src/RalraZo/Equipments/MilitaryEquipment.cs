@@ -116,13 +116,13 @@ namespace RalraZo.Equipments
             // small ships.
             SmallShips.Amount[0] =
                 (uint)Globals.Rnd.Next(0,
-                    (int)(population.EmploymentRatio.Percentages[3] * population.Amount / 100));
+                    (int)(population.EmploymentRatio.Percentages[3] * population.Amount / Globals.SailorsPerSmallShip));
             MediumShips.Amount[0] =
                 (uint)Globals.Rnd.Next(0,
-                    (int)(population.EmploymentRatio.Percentages[3] * population.Amount / 500));
+                    (int)(population.EmploymentRatio.Percentages[3] * population.Amount / Globals.SailorsPerMediumShip));
             LargeShips.Amount[0] =
                 (uint)Globals.Rnd.Next(0,
-                    (int)(population.EmploymentRatio.Percentages[3] * population.Amount / 2000));
+                    (int)(population.EmploymentRatio.Percentages[3] * population.Amount / Globals.SailorsPerLargeShip));
         }
 
         /// <summary>
@@ -278,7 +278,7 @@ namespace RalraZo.Equipments
                 // The result is men per equipment slot, with each tank counted as four. For
                 // example, 1,000 men with 100 rifles and 50 tanks give 1000 / 300, about 3.33.
                 result[0] = (double)population.EmploymentRatio.Amount(population.Amount)[2] /
-                            (InfantryEquipment.GetTotal() + Tanks.GetTotal() * 4);
+                            (InfantryEquipment.GetTotal() + Tanks.GetTotal() * Globals.SoldiersPerTank);
             }
 
             if (population.EmploymentRatio.Amount(population.Amount)[3] > 0 &&
@@ -288,7 +288,7 @@ namespace RalraZo.Equipments
                 // large. For example, 5,000 men with 10 small ships and 2 medium ships give 5000 /
                 // 2000 = 2.5.
                 result[1] = (double)population.EmploymentRatio.Amount(population.Amount)[3] /
-                            (SmallShips.GetTotal() * 100 + MediumShips.GetTotal() * 500 + LargeShips.GetTotal() * 2000);
+                            (SmallShips.GetTotal() * Globals.SailorsPerSmallShip + MediumShips.GetTotal() * Globals.SailorsPerMediumShip + LargeShips.GetTotal() * Globals.SailorsPerLargeShip);
             }
 
             if (population.EmploymentRatio.Amount(population.Amount)[4] > 0 &&
@@ -413,19 +413,17 @@ namespace RalraZo.Equipments
             // this one.
             var toAdd = new MilitaryEquipment();
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.InfantryEquipmentModels; w++)
             {
                 // At most the amount held is removed, so the checked subtractions cannot
                 // underflow. For example, holding 5 and asked for 8 leaves 0 here and returns 3.
-                // Only model 0 is processed, which covers every stock because each type has one
-                // model.
                 var subtractEquipment = Math.Min(InfantryEquipment.Amount[w], toSubtract.InfantryEquipment.Amount[w]);
 
                 InfantryEquipment.Amount[w] = checked(InfantryEquipment.Amount[w] - subtractEquipment);
                 toAdd.InfantryEquipment.Amount[w] = checked(toSubtract.InfantryEquipment.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.TankModels; w++)
             {
                 var subtractEquipment = Math.Min(Tanks.Amount[w], toSubtract.Tanks.Amount[w]);
 
@@ -433,7 +431,7 @@ namespace RalraZo.Equipments
                 toAdd.Tanks.Amount[w] = checked(toSubtract.Tanks.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.SmallShipModels; w++)
             {
                 var subtractEquipment = Math.Min(SmallShips.Amount[w], toSubtract.SmallShips.Amount[w]);
 
@@ -441,7 +439,7 @@ namespace RalraZo.Equipments
                 toAdd.SmallShips.Amount[w] = checked(toSubtract.SmallShips.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.MediumShipModels; w++)
             {
                 var subtractEquipment = Math.Min(MediumShips.Amount[w], toSubtract.MediumShips.Amount[w]);
 
@@ -449,7 +447,7 @@ namespace RalraZo.Equipments
                 toAdd.MediumShips.Amount[w] = checked(toSubtract.MediumShips.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.LargeShipModels; w++)
             {
                 var subtractEquipment = Math.Min(LargeShips.Amount[w], toSubtract.LargeShips.Amount[w]);
 
@@ -457,7 +455,7 @@ namespace RalraZo.Equipments
                 toAdd.LargeShips.Amount[w] = checked(toSubtract.LargeShips.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.FighterModels; w++)
             {
                 var subtractEquipment = Math.Min(Fighters.Amount[w], toSubtract.Fighters.Amount[w]);
 
@@ -465,7 +463,7 @@ namespace RalraZo.Equipments
                 toAdd.Fighters.Amount[w] = checked(toSubtract.Fighters.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.BomberModels; w++)
             {
                 var subtractEquipment = Math.Min(Bombers.Amount[w], toSubtract.Bombers.Amount[w]);
 
@@ -503,7 +501,7 @@ namespace RalraZo.Equipments
             // The percentage is truncated to a whole percent, so 0.257 becomes 25.
             var p = (ulong)(percentage * 100);
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.InfantryEquipmentModels; w++)
             {
                 // The requested amount is multiplied before it is divided, so whole percents keep
                 // their precision. For example, a request of 1,000 at 0.25 with 400 held removes
@@ -516,7 +514,7 @@ namespace RalraZo.Equipments
                 toAdd.InfantryEquipment.Amount[w] = checked(toSubtract.InfantryEquipment.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.TankModels; w++)
             {
                 var subtractEquipment = Math.Min(Tanks.Amount[w], toSubtract.Tanks.Amount[w] * p / 100);
 
@@ -524,7 +522,7 @@ namespace RalraZo.Equipments
                 toAdd.Tanks.Amount[w] = checked(toSubtract.Tanks.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.SmallShipModels; w++)
             {
                 var subtractEquipment = Math.Min(SmallShips.Amount[w], toSubtract.SmallShips.Amount[w] * p / 100);
 
@@ -532,7 +530,7 @@ namespace RalraZo.Equipments
                 toAdd.SmallShips.Amount[w] = checked(toSubtract.SmallShips.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.MediumShipModels; w++)
             {
                 var subtractEquipment = Math.Min(MediumShips.Amount[w], toSubtract.MediumShips.Amount[w] * p / 100);
 
@@ -540,7 +538,7 @@ namespace RalraZo.Equipments
                 toAdd.MediumShips.Amount[w] = checked(toSubtract.MediumShips.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.LargeShipModels; w++)
             {
                 var subtractEquipment = Math.Min(LargeShips.Amount[w], toSubtract.LargeShips.Amount[w] * p / 100);
 
@@ -548,7 +546,7 @@ namespace RalraZo.Equipments
                 toAdd.LargeShips.Amount[w] = checked(toSubtract.LargeShips.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.FighterModels; w++)
             {
                 var subtractEquipment = Math.Min(Fighters.Amount[w], toSubtract.Fighters.Amount[w] * p / 100);
 
@@ -556,7 +554,7 @@ namespace RalraZo.Equipments
                 toAdd.Fighters.Amount[w] = checked(toSubtract.Fighters.Amount[w] - subtractEquipment);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.BomberModels; w++)
             {
                 var subtractEquipment = Math.Min(Bombers.Amount[w], toSubtract.Bombers.Amount[w] * p / 100);
 
@@ -575,38 +573,38 @@ namespace RalraZo.Equipments
         {
             // Each stock uses checked addition, so an overflow throws. Any stocks before it in
             // this method have already been added by then.
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.InfantryEquipmentModels; w++)
             {
                 InfantryEquipment.Amount[w] = checked(InfantryEquipment.Amount[w] +
                                                       militaryEquipmentToAdd.InfantryEquipment.Amount[w]);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.TankModels; w++)
             {
                 Tanks.Amount[w] = checked(Tanks.Amount[w] + militaryEquipmentToAdd.Tanks.Amount[w]);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.SmallShipModels; w++)
             {
                 SmallShips.Amount[w] = checked(SmallShips.Amount[w] + militaryEquipmentToAdd.SmallShips.Amount[w]);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.MediumShipModels; w++)
             {
                 MediumShips.Amount[w] = checked(MediumShips.Amount[w] + militaryEquipmentToAdd.MediumShips.Amount[w]);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.LargeShipModels; w++)
             {
                 LargeShips.Amount[w] = checked(LargeShips.Amount[w] + militaryEquipmentToAdd.LargeShips.Amount[w]);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.FighterModels; w++)
             {
                 Fighters.Amount[w] = checked(Fighters.Amount[w] + militaryEquipmentToAdd.Fighters.Amount[w]);
             }
 
-            for (var w = 0; w < 1; w++)
+            for (var w = 0; w < Globals.BomberModels; w++)
             {
                 Bombers.Amount[w] = checked(Bombers.Amount[w] + militaryEquipmentToAdd.Bombers.Amount[w]);
             }
@@ -684,11 +682,11 @@ namespace RalraZo.Equipments
             // That meets the threshold of 100.
             double groundPopulation = population.EmploymentRatio.Amount(population.Amount)[2];
 
-            var tanks = Math.Min(Tanks.GetTotal(), groundPopulation / 4) * 4;
+            var tanks = Math.Min(Tanks.GetTotal(), groundPopulation / Globals.SoldiersPerTank) * Globals.SoldiersPerTank;
             var groundNeeded = groundPopulation - tanks;
-            var rifles = Math.Min(InfantryEquipment.GetTotal(), groundNeeded / 1) * 1;
+            var rifles = Math.Min(InfantryEquipment.GetTotal(), groundNeeded);
 
-            if (tanks + rifles >= 100)
+            if (tanks + rifles >= Globals.MinimumMenForLandBattle)
             {
                 return true;
             }
@@ -708,15 +706,15 @@ namespace RalraZo.Equipments
             // medium ships give 2000 + 1000 + 0 = 3000.
             ulong navalPopulation = population.EmploymentRatio.Amount(population.Amount)[3];
 
-            var largeShips = Math.Min(LargeShips.GetTotal(), navalPopulation / 2000) * 2000;
+            var largeShips = Math.Min(LargeShips.GetTotal(), navalPopulation / Globals.SailorsPerLargeShip) * Globals.SailorsPerLargeShip;
             navalPopulation -=
                 largeShips;
-            var mediumShips = Math.Min(MediumShips.GetTotal(), navalPopulation / 500) * 500;
+            var mediumShips = Math.Min(MediumShips.GetTotal(), navalPopulation / Globals.SailorsPerMediumShip) * Globals.SailorsPerMediumShip;
             navalPopulation -=
                 mediumShips;
-            var smallShips = Math.Min(SmallShips.GetTotal(), navalPopulation / 100) * 100;
+            var smallShips = Math.Min(SmallShips.GetTotal(), navalPopulation / Globals.SailorsPerSmallShip) * Globals.SailorsPerSmallShip;
 
-            if (smallShips + mediumShips + largeShips >= 100)
+            if (smallShips + mediumShips + largeShips >= Globals.MinimumMenForSeaBattle)
             {
                 return true;
             }
@@ -731,16 +729,16 @@ namespace RalraZo.Equipments
         /// <returns>True if the population has enough airforce equipment to engage in combat; otherwise, false.</returns>
         private bool HasAirForceToBattle(Population population)
         {
-            // One man is assigned per unit of the first stock, then two per unit of the second. At
-            // least 10 equipped men are needed.
+            // One man is assigned per fighter, then two per bomber. At least 10 equipped men are
+            // needed.
             ulong airforcePopulation = population.EmploymentRatio.Amount(population.Amount)[4];
 
-            var bomber = Math.Min(Fighters.GetTotal(), airforcePopulation / 1);
+            var fighters = Math.Min(Fighters.GetTotal(), airforcePopulation);
             airforcePopulation -=
-                bomber;
-            var fighter = Math.Min(Bombers.GetTotal(), airforcePopulation / 2) * 2;
+                fighters;
+            var bombers = Math.Min(Bombers.GetTotal(), airforcePopulation / 2) * 2;
 
-            if (bomber + fighter >= 10)
+            if (fighters + bombers >= Globals.MinimumMenForAirBattle)
             {
                 return true;
             }
@@ -772,7 +770,7 @@ namespace RalraZo.Equipments
                         double tanks = Tanks.GetTotal();
                         double rifles = InfantryEquipment.GetTotal();
 
-                        return tanks * 10 + rifles * 1;
+                        return tanks * Globals.TanksScoreModifier + rifles * Globals.WeaponsScoreModifier;
                     }
 
                 case MilitaryEquipmentType.Navy:
@@ -782,8 +780,8 @@ namespace RalraZo.Equipments
                         double mediumShips = MediumShips.GetTotal();
                         double smallShips = SmallShips.GetTotal();
 
-                        return largeShips * 100 +
-                               mediumShips * 10 + smallShips * 1;
+                        return largeShips * Globals.LargeShipScoreModifier +
+                               mediumShips * Globals.MediumShipScoreModifier + smallShips * Globals.SmallShipScoreModifier;
                     }
 
                 case MilitaryEquipmentType.Airforce:
@@ -791,7 +789,7 @@ namespace RalraZo.Equipments
                         double fighters = Fighters.GetTotal();
                         double bombers = Bombers.GetTotal();
 
-                        return fighters * 1 + bombers * 1;
+                        return fighters * Globals.FighterScoreModifier + bombers * Globals.BomberScoreModifier;
                     }
 
                 default:
@@ -825,15 +823,15 @@ namespace RalraZo.Equipments
                         // with 2 tanks and 5 rifles give 2 tanks and 2 rifles, a score of 22.
                         var tanks =
                             Math.Min(amountOfMen,
-                                Tanks.GetTotal() * 4) /
-                            4;
+                                Tanks.GetTotal() * Globals.SoldiersPerTank) /
+                            Globals.SoldiersPerTank;
                         var rifles =
                             Math.Min(
-                                (amountOfMen - (tanks * 4)),
-                                InfantryEquipment.GetTotal()) / 1;
+                                (amountOfMen - (tanks * Globals.SoldiersPerTank)),
+                                InfantryEquipment.GetTotal());
 
-                        return tanks * 10d +
-                               rifles * 1d;
+                        return tanks * Globals.TanksScoreModifier +
+                               rifles * Globals.WeaponsScoreModifier;
                     }
 
                 case MilitaryEquipmentType.Navy:
@@ -843,22 +841,22 @@ namespace RalraZo.Equipments
                         // then min(200, 500) / 100 = 2. The score is 100 + 10 + 2 = 112.
                         var largeShips =
                             Math.Min(amountOfMen,
-                                LargeShips.GetTotal() * 2000) /
-                            2000;
+                                LargeShips.GetTotal() * Globals.SailorsPerLargeShip) /
+                            Globals.SailorsPerLargeShip;
                         var mediumShips =
                             Math.Min(
-                                amountOfMen - largeShips * 2000,
-                                MediumShips.GetTotal() * 500) /
-                            500;
+                                amountOfMen - largeShips * Globals.SailorsPerLargeShip,
+                                MediumShips.GetTotal() * Globals.SailorsPerMediumShip) /
+                            Globals.SailorsPerMediumShip;
                         var smallShips =
                             Math.Min(
-                                amountOfMen - largeShips * 2000 - mediumShips * 500,
-                                SmallShips.GetTotal() * 100) /
-                            100;
+                                amountOfMen - largeShips * Globals.SailorsPerLargeShip - mediumShips * Globals.SailorsPerMediumShip,
+                                SmallShips.GetTotal() * Globals.SailorsPerSmallShip) /
+                            Globals.SailorsPerSmallShip;
 
-                        return largeShips * 100d +
-                               mediumShips * 10d +
-                               smallShips * 1d;
+                        return largeShips * Globals.LargeShipScoreModifier +
+                               mediumShips * Globals.MediumShipScoreModifier +
+                               smallShips * Globals.SmallShipScoreModifier;
                     }
 
                 case MilitaryEquipmentType.Airforce:
@@ -867,16 +865,15 @@ namespace RalraZo.Equipments
                         // remainder.
                         var fighters =
                             Math.Min(amountOfMen,
-                                    Fighters.GetTotal()) /
-                            1;
+                                    Fighters.GetTotal());
                         var bombers =
                             Math.Min(
                                 (amountOfMen - fighters),
                                 Bombers.GetTotal() * 2) /
                             2;
 
-                        return fighters * 1d +
-                               bombers * 1d;
+                        return fighters * Globals.FighterScoreModifier +
+                               bombers * Globals.BomberScoreModifier;
                     }
 
                 default:

@@ -11,14 +11,14 @@ public class Bombers : Equipment
     /// <summary>
     /// Represents a constructor for the Bombers class.
     /// </summary>
-    public Bombers() : base(1)
+    public Bombers() : base(Globals.BomberModels)
     {
     }
 
     /// <summary>
     /// Represents a class of bombers.
     /// </summary>
-    public Bombers(IEnumerable<ulong> initialValues) : base(1, initialValues)
+    public Bombers(IEnumerable<ulong> initialValues) : base(Globals.BomberModels, initialValues)
     {
     }
 }

@@ -11,14 +11,14 @@ public class Fighters : Equipment
     /// <summary>
     /// Represents the Fighters class.
     /// </summary>
-    public Fighters() : base(1)
+    public Fighters() : base(Globals.FighterModels)
     {
     }
 
     /// <summary>
     /// Represents a fighters equipment type with initial values.
     /// </summary>
-    public Fighters(IEnumerable<ulong> initialValues) : base(1, initialValues)
+    public Fighters(IEnumerable<ulong> initialValues) : base(Globals.FighterModels, initialValues)
     {
     }
 }

@@ -10,7 +10,7 @@ public class InfantryEquipment : Equipment
     /// <summary>
     /// Represents a class for managing infantry equipment.
     /// </summary>
-    public InfantryEquipment() : base(1)
+    public InfantryEquipment() : base(Globals.InfantryEquipmentModels)
     {
 
     }
@@ -19,7 +19,7 @@ public class InfantryEquipment : Equipment
     /// Represents a class for managing infantry equipment.
     /// </summary>
     /// <param name="initialValues">The initial equipment.</param>
-    public InfantryEquipment(IEnumerable<ulong> initialValues) : base(1, initialValues)
+    public InfantryEquipment(IEnumerable<ulong> initialValues) : base(Globals.InfantryEquipmentModels, initialValues)
     {
 
     }

@@ -11,14 +11,14 @@ public class LargeShips : Equipment
     /// <summary>
     /// Represents an instance of LargeShips class with a single model.
     /// </summary>
-    public LargeShips() : base(1)
+    public LargeShips() : base(Globals.LargeShipModels)
     {
     }
 
     /// <summary>
     /// Represents a type of equipment that is a large ship.
     /// </summary>
-    public LargeShips(IEnumerable<ulong> initialValues) : base(1, initialValues)
+    public LargeShips(IEnumerable<ulong> initialValues) : base(Globals.LargeShipModels, initialValues)
     {
     }
 }

@@ -11,7 +11,7 @@ public class MediumShips : Equipment
     /// <summary>
     /// Represents a medium ship in the game.
     /// </summary>
-    public MediumShips() : base(1)
+    public MediumShips() : base(Globals.MediumShipModels)
     {
     }
 
@@ -19,7 +19,7 @@ public class MediumShips : Equipment
     /// Constructor for the MediumShips class.
     /// </summary>
     /// <param name="initialValues">The initial amounts of ships.</param>
-    public MediumShips(IEnumerable<ulong> initialValues) : base(1, initialValues)
+    public MediumShips(IEnumerable<ulong> initialValues) : base(Globals.MediumShipModels, initialValues)
     {
     }
 }

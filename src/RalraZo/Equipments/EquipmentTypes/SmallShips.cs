@@ -11,14 +11,14 @@ public class SmallShips : Equipment
     /// <summary>
     /// Represents a small ship that can be controlled within the game.
     /// </summary>
-    public SmallShips() : base(1)
+    public SmallShips() : base(Globals.SmallShipModels)
     {
     }
 
     /// <summary>
     /// Represents a collection of small ships.
     /// </summary>
-    public SmallShips(IEnumerable<ulong> initialValues) : base(1, initialValues)
+    public SmallShips(IEnumerable<ulong> initialValues) : base(Globals.SmallShipModels, initialValues)
     {
     }
 }

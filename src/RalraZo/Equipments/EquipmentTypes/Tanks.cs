@@ -11,7 +11,7 @@ public class Tanks : Equipment
     /// <summary>
     /// Represents a class for managing tank equipment.
     /// </summary>
-    public Tanks() : base(1)
+    public Tanks() : base(Globals.TankModels)
     {
     }
 
@@ -19,7 +19,7 @@ public class Tanks : Equipment
     /// Represents a class for managing tanks equipment.
     /// </summary>
     /// <param name="initialValues">The initial equipment.</param>
-    public Tanks(IEnumerable<ulong> initialValues) : base(1, initialValues)
+    public Tanks(IEnumerable<ulong> initialValues) : base(Globals.TankModels, initialValues)
     {
     }
 }
