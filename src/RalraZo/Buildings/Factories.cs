@@ -79,7 +79,7 @@ namespace RalraZo.Buildings
                     // which lowers the cost proportionally.
                     double employedPercentage = employed / (double)GetNeededWorkers();
                     // Just an approximation until real values are available.
-                    return Amount.Aggregate((a, c) => checked(a + c)) * 0.0001 * employedPercentage;
+                    return Amount.Aggregate((a, c) => checked(a + c)) * Globals.DailyFactoryCosts * employedPercentage;
                 }
             }
             return 0;
@@ -87,9 +87,9 @@ namespace RalraZo.Buildings
 
         private ulong GetNeededWorkers()
         {
-            // Each factory needs 100 workers; the checked sum throws OverflowException instead of
-            // wrapping around.
-            return Amount.Aggregate((a, c) => checked(a + c)) * 100;
+            // Each factory needs WorkersPerFactory workers; the checked sum throws OverflowException
+            // instead of wrapping around.
+            return Amount.Aggregate((a, c) => checked(a + c)) * Globals.WorkersPerFactory;
         }
 
         private static ulong GetEmployedWorkers(Population population)
@@ -147,14 +147,13 @@ namespace RalraZo.Buildings
                 {
                     // Models picks which model slot of each equipment list receives the output, so
                     // each Models entry must be a valid index into the matching Amount array.
-                    armedForces.InfantryEquipment.Amount[Models[0]] += Output(EquipmentType.InfantryEquipment, employed, needed, 0.1 * 100);
-                    armedForces.Tanks.Amount[Models[1]] += Output(EquipmentType.Tanks, employed, needed, 0.01 * 100);
-                    armedForces.Fighters.Amount[Models[2]] += Output(EquipmentType.Fighters, employed, needed, 0.002 * 100);
-                    armedForces.Bombers.Amount[Models[3]] += Output(EquipmentType.Bombers, employed, needed, 0.001 * 100);
-                    // Ship rates are not multiplied by 100, unlike the land and air rates above.
-                    armedForces.SmallShips.Amount[Models[4]] += Output(EquipmentType.SmallShips, employed, needed, 0.002);
-                    armedForces.MediumShips.Amount[Models[5]] += Output(EquipmentType.MediumShips, employed, needed, 0.001);
-                    armedForces.LargeShips.Amount[Models[6]] += Output(EquipmentType.LargeShips, employed, needed, 0.0005);
+                    armedForces.InfantryEquipment.Amount[Models[0]] += Output(EquipmentType.InfantryEquipment, employed, needed, Globals.DailyInfantryEquipmentProduction);
+                    armedForces.Tanks.Amount[Models[1]] += Output(EquipmentType.Tanks, employed, needed, Globals.DailyTanksProduction);
+                    armedForces.Fighters.Amount[Models[2]] += Output(EquipmentType.Fighters, employed, needed, Globals.DailyFightersProduction);
+                    armedForces.Bombers.Amount[Models[3]] += Output(EquipmentType.Bombers, employed, needed, Globals.DailyBombersProduction);
+                    armedForces.SmallShips.Amount[Models[4]] += Output(EquipmentType.SmallShips, employed, needed, Globals.DailySmallShipsProduction);
+                    armedForces.MediumShips.Amount[Models[5]] += Output(EquipmentType.MediumShips, employed, needed, Globals.DailyMediumShipsProduction);
+                    armedForces.LargeShips.Amount[Models[6]] += Output(EquipmentType.LargeShips, employed, needed, Globals.DailyLargeShipsProduction);
                 }
             }
         }
@@ -176,13 +175,13 @@ namespace RalraZo.Buildings
 
             // True only when at least one factory exists but its daily rate stays below one unit,
             // so output needs several days to complete an item.
-            makesProgress[(int)EquipmentType.InfantryEquipment] = Amount[0] * 10.0 < 1 && Amount[0] > 0;
-            makesProgress[(int)EquipmentType.Tanks] = Amount[1] * 1.0 < 1 && Amount[1] > 0;
-            makesProgress[(int)EquipmentType.Fighters] = Amount[2] * 0.2 < 1 && Amount[2] > 0;
-            makesProgress[(int)EquipmentType.Bombers] = Amount[3] * 0.1 < 1 && Amount[3] > 0;
-            makesProgress[(int)EquipmentType.SmallShips] = Amount[4] * 0.002 < 1 && Amount[4] > 0;
-            makesProgress[(int)EquipmentType.MediumShips] = Amount[5] * 0.001 < 1 && Amount[5] > 0;
-            makesProgress[(int)EquipmentType.LargeShips] = Amount[6] * 0.0005 < 1 && Amount[6] > 0;
+            makesProgress[(int)EquipmentType.InfantryEquipment] = Amount[0] * Globals.DailyInfantryEquipmentProduction < 1 && Amount[0] > 0;
+            makesProgress[(int)EquipmentType.Tanks] = Amount[1] * Globals.DailyTanksProduction < 1 && Amount[1] > 0;
+            makesProgress[(int)EquipmentType.Fighters] = Amount[2] * Globals.DailyFightersProduction < 1 && Amount[2] > 0;
+            makesProgress[(int)EquipmentType.Bombers] = Amount[3] * Globals.DailyBombersProduction < 1 && Amount[3] > 0;
+            makesProgress[(int)EquipmentType.SmallShips] = Amount[4] * Globals.DailySmallShipsProduction < 1 && Amount[4] > 0;
+            makesProgress[(int)EquipmentType.MediumShips] = Amount[5] * Globals.DailyMediumShipsProduction < 1 && Amount[5] > 0;
+            makesProgress[(int)EquipmentType.LargeShips] = Amount[6] * Globals.DailyLargeShipsProduction < 1 && Amount[6] > 0;
 
             return makesProgress;
         }
@@ -209,25 +208,25 @@ namespace RalraZo.Buildings
             {
                 case EquipmentType.InfantryEquipment:
                     Amount[0] += amount;
-                    return amount * 0.5;
+                    return amount * Globals.PurchaseCostInfantryEquipmentFactory;
                 case EquipmentType.Tanks:
                     Amount[1] += amount;
-                    return amount * 1.0;
+                    return amount * Globals.PurchaseCostTanksFactory;
                 case EquipmentType.Fighters:
                     Amount[2] += amount;
-                    return amount * 2.0;
+                    return amount * Globals.PurchaseCostFightersFactory;
                 case EquipmentType.Bombers:
                     Amount[3] += amount;
-                    return amount * 4.0;
+                    return amount * Globals.PurchaseCostBombersFactory;
                 case EquipmentType.SmallShips:
                     Amount[4] += amount;
-                    return amount * 8.0;
+                    return amount * Globals.PurchaseCostSmallShipsFactory;
                 case EquipmentType.MediumShips:
                     Amount[5] += amount;
-                    return amount * 16.0;
+                    return amount * Globals.PurchaseCostMediumShipsFactory;
                 case EquipmentType.LargeShips:
                     Amount[6] += amount;
-                    return amount * 32.0;
+                    return amount * Globals.PurchaseCostLargeShipsFactory;
                 default:
                     throw new ArgumentOutOfRangeException(nameof(type), type, null);
             }
@@ -259,19 +258,19 @@ namespace RalraZo.Buildings
             switch (type)
             {
                 case EquipmentType.InfantryEquipment:
-                    return (ulong)(money / 0.5);
+                    return (ulong)(money / Globals.PurchaseCostInfantryEquipmentFactory);
                 case EquipmentType.Tanks:
-                    return (ulong)(money / 1.0);
+                    return (ulong)(money / Globals.PurchaseCostTanksFactory);
                 case EquipmentType.Fighters:
-                    return (ulong)(money / 2.0);
+                    return (ulong)(money / Globals.PurchaseCostFightersFactory);
                 case EquipmentType.Bombers:
-                    return (ulong)(money / 4.0);
+                    return (ulong)(money / Globals.PurchaseCostBombersFactory);
                 case EquipmentType.SmallShips:
-                    return (ulong)(money / 8.0);
+                    return (ulong)(money / Globals.PurchaseCostSmallShipsFactory);
                 case EquipmentType.MediumShips:
-                    return (ulong)(money / 16.0);
+                    return (ulong)(money / Globals.PurchaseCostMediumShipsFactory);
                 case EquipmentType.LargeShips:
-                    return (ulong)(money / 32.0);
+                    return (ulong)(money / Globals.PurchaseCostLargeShipsFactory);
                 default:
                     throw new ArgumentOutOfRangeException(nameof(type), type, null);
             }
@@ -285,13 +284,13 @@ namespace RalraZo.Buildings
         public static ulong[] CanBuildAmount(double money)
         {
 	        ulong[] returnValue = new ulong[Enum.GetNames(typeof(EquipmentType)).Length];
-            returnValue[(int)EquipmentType.InfantryEquipment] = (ulong)(money / 0.5);
-            returnValue[(int)EquipmentType.Tanks] = (ulong)(money / 1.0);
-            returnValue[(int)EquipmentType.Fighters] = (ulong)(money / 2.0);
-            returnValue[(int)EquipmentType.Bombers] = (ulong)(money / 4.0);
-            returnValue[(int)EquipmentType.SmallShips] = (ulong)(money / 8.0);
-            returnValue[(int)EquipmentType.MediumShips] = (ulong)(money / 16.0);
-            returnValue[(int)EquipmentType.LargeShips] = (ulong)(money / 32.0);
+            returnValue[(int)EquipmentType.InfantryEquipment] = (ulong)(money / Globals.PurchaseCostInfantryEquipmentFactory);
+            returnValue[(int)EquipmentType.Tanks] = (ulong)(money / Globals.PurchaseCostTanksFactory);
+            returnValue[(int)EquipmentType.Fighters] = (ulong)(money / Globals.PurchaseCostFightersFactory);
+            returnValue[(int)EquipmentType.Bombers] = (ulong)(money / Globals.PurchaseCostBombersFactory);
+            returnValue[(int)EquipmentType.SmallShips] = (ulong)(money / Globals.PurchaseCostSmallShipsFactory);
+            returnValue[(int)EquipmentType.MediumShips] = (ulong)(money / Globals.PurchaseCostMediumShipsFactory);
+            returnValue[(int)EquipmentType.LargeShips] = (ulong)(money / Globals.PurchaseCostLargeShipsFactory);
             return returnValue;
         }
 

@@ -56,13 +56,13 @@ namespace RalraZo.Buildings
 			{
 				case SchoolType.Army:
 					Amount[0] += amount;
-					return amount * 0.5;
+					return amount * Globals.PurchaseCostArmySchoolInMillions;
 				case SchoolType.Navy:
 					Amount[1] += amount;
-					return amount * 1.0;
+					return amount * Globals.PurchaseCostNavySchoolInMillions;
 				case SchoolType.Airforce:
 					Amount[2] += amount;
-					return amount * 2.0;
+					return amount * Globals.PurchaseCostAirForceSchoolInMillions;
 				default:
 					throw new ArgumentOutOfRangeException(nameof(type), type, null);
 			}
@@ -87,9 +87,9 @@ namespace RalraZo.Buildings
 		public ulong[] CanBuildAmount(double money)
 		{
 			ulong[] returnValue = new ulong[Enum.GetNames(typeof(SchoolType)).Length];
-			returnValue[(int)SchoolType.Army] = (ulong)(money / 0.5);
-			returnValue[(int)SchoolType.Navy] = (ulong)(money / 1.0);
-			returnValue[(int)SchoolType.Airforce] = (ulong)(money / 2.0);
+			returnValue[(int)SchoolType.Army] = (ulong)(money / Globals.PurchaseCostArmySchoolInMillions);
+			returnValue[(int)SchoolType.Navy] = (ulong)(money / Globals.PurchaseCostNavySchoolInMillions);
+			returnValue[(int)SchoolType.Airforce] = (ulong)(money / Globals.PurchaseCostAirForceSchoolInMillions);
 			return returnValue;
 		}
 
@@ -98,11 +98,11 @@ namespace RalraZo.Buildings
 			switch (type)
 			{
 				case SchoolType.Army:
-					return (ulong)(money / 0.5);
+					return (ulong)(money / Globals.PurchaseCostArmySchoolInMillions);
 				case SchoolType.Navy:
-					return (ulong)(money / 1.0);
+					return (ulong)(money / Globals.PurchaseCostNavySchoolInMillions);
 				case SchoolType.Airforce:
-					return (ulong)(money / 2.0);
+					return (ulong)(money / Globals.PurchaseCostAirForceSchoolInMillions);
 				default:
 					throw new ArgumentOutOfRangeException(nameof(type), type, null);
 			}
