@@ -105,8 +105,8 @@ public  abstract class Battle
             // Integer division drops the remainder; with 7 men over 3 countries each takes 2 per
             // round and the 1 left over is handled by the remainder pass. An empty country list
             // divides by zero here.
-            ulong menToRemoveperCountry = menToRemove / (ulong)countries.Count();
-            menToRemove = RemoveMenEqually(countries, menToRemove, menToRemoveperCountry, lostMen);
+            ulong menToRemovePerCountry = menToRemove / (ulong)countries.Count();
+            menToRemove = RemoveMenEqually(countries, menToRemove, menToRemovePerCountry, lostMen);
         }
 
         return menToRemove;
@@ -116,7 +116,7 @@ public  abstract class Battle
     {
         foreach (ICountry country in countries)
         {
-            ulong amountNotRemoved = RemovePersonel(country.Population, menToRemove);
+            ulong amountNotRemoved = RemovePersonnel(country.Population, menToRemove);
             // The share credited is men actually removed over the side's total losses, guarded so
             // a zero-loss battle credits nothing.
             AddScoreToCountry(lostMen > 0 ? (double)(menToRemove - amountNotRemoved) / lostMen : 0, country.Id);
@@ -137,17 +137,17 @@ public  abstract class Battle
     }
 
 
-    private ulong RemoveMenEqually(IEnumerable<ICountry> countries, ulong menToRemove, ulong menToRemoveperCountry, ulong lostMen)
+    private ulong RemoveMenEqually(IEnumerable<ICountry> countries, ulong menToRemove, ulong menToRemovePerCountry, ulong lostMen)
     {
         foreach (ICountry country in countries)
         {
-            ulong amountNotRemoved = RemovePersonel(country.Population, menToRemoveperCountry);
+            ulong amountNotRemoved = RemovePersonnel(country.Population, menToRemovePerCountry);
             // Only men actually removed are subtracted from the remaining total, so a country
             // short of personnel leaves its unplaced share outstanding.
-            menToRemove -= menToRemoveperCountry - amountNotRemoved;
+            menToRemove -= menToRemovePerCountry - amountNotRemoved;
             // Divides by lostMen without a guard; this is only reached when menToRemove is above
             // zero, which requires lostMen above zero.
-            AddScoreToCountry((double)(menToRemoveperCountry - amountNotRemoved) / lostMen, country.Id);
+            AddScoreToCountry((double)(menToRemovePerCountry - amountNotRemoved) / lostMen, country.Id);
             if (country.Population.Amount == 0)
             {
                 LogEvent.LogAnEvent($"{country.Name} with {country.WarLevel} warLevel has 0 population after {Name} of type {Type}", LogLevel.Warning, this);
@@ -201,20 +201,20 @@ public  abstract class Battle
         LogEvent.LogAnEvent($"Losses are higher than the armed forces in {Name} of type {Type}: {equipmentToRemove.ToString()}" + $" dev: {DestroyedDevelopmentAttackers}a {DestroyedDevelopmentDefenders}d / civilians: {DeadAttackerCivilians}a {DeadDefenderCivilians}d", LogLevel.Error, this);
     }
 
-    private ulong RemovePersonel(Population population, ulong amountToRemove)
+    private ulong RemovePersonnel(Population population, ulong amountToRemove)
     {
-        ulong amountRemoved = RemovePersonel(true, amountToRemove, population);
+        ulong amountRemoved = RemovePersonnel(true, amountToRemove, population);
         // Male personnel are taken first; the rest may come from any sex only while the battle
         // type's employment slot still holds at least one person.
         if (amountToRemove > amountRemoved && population.EmploymentRatio.Amount(population.Amount)[GetIntFromBattleType()] >= 1)
         {
-            amountRemoved += RemovePersonel(false, amountToRemove - amountRemoved, population);
+            amountRemoved += RemovePersonnel(false, amountToRemove - amountRemoved, population);
         }
         // Returns how many could not be removed, so zero means the full amount was taken.
         return amountToRemove - amountRemoved;
     }
 
-    private ulong RemovePersonel(bool onlyMale, ulong amountToRemove, Population population)
+    private ulong RemovePersonnel(bool onlyMale, ulong amountToRemove, Population population)
     {
         Population populationToRemove = new(0, 0, true);
         // Removal is capped by the people in the employment slot for this battle type, and on the
@@ -284,15 +284,15 @@ public  abstract class Battle
         int score = 0;
         score += AmountMilitaryHumanLossesScore();
         score += EquipmentAmountLost();
-        score += DeadCiviliansAmount() * 2;
-        score += LostInfraAmount() * 2;
+        score += DeadCiviliansAmount() * Globals.CivilianLossScoreMultiplier;
+        score += LostInfraAmount() * Globals.InfrastructureLossScoreMultiplier;
         // Percentage comparisons against the countries' remaining forces are used only as a
         // tiebreak when the absolute comparisons cancel out or are all equal.
         if (score == 0)
         {
             score += PercentageMilitaryHumanLossesScore(countries);
             score += EquipmentPercentageLost(countries);
-            score += DeadCiviliansPercentageScore(countries)*2;
+            score += DeadCiviliansPercentageScore(countries) * Globals.CivilianLossScoreMultiplier;
         }
         // Collapses to +1 (attacker win), -1 (defender win) or 0 (draw); for example totals of 3
         // or 1 both give 1.
@@ -331,13 +331,13 @@ public  abstract class Battle
         return score;
     }
 
-    private double CalculateMilitaryLossesPercentage(ulong lostAmount, IEnumerable<int> countryNames, IEnumerable<ICountry> countries)
+    private double CalculateMilitaryLossesPercentage(ulong lostAmount, IEnumerable<int> countryIds, IEnumerable<ICountry> countries)
     {
         ulong sum = 0;
-        foreach (var countryName in countryNames)
+        foreach (var countryId in countryIds)
         {
             // Ids not found among the given countries are skipped and add nothing to the base.
-            ICountry? country = countries.FirstOrDefault(x => x.Id == countryName);
+            ICountry? country = countries.FirstOrDefault(x => x.Id == countryId);
             if (country != null)
             {
                 sum += country.Population.EmploymentRatio.Amount(country.Population.Amount)[GetIntFromBattleType()];
@@ -385,12 +385,12 @@ public  abstract class Battle
         return score;
     }
 
-    private double DeadCiviliansPercentage(double lostAmount, IEnumerable<int> countryNames, IEnumerable<ICountry> countries)
+    private double DeadCiviliansPercentage(double lostAmount, IEnumerable<int> countryIds, IEnumerable<ICountry> countries)
     {
         double sum = 0;
-        foreach (var countryName in countryNames)
+        foreach (var countryId in countryIds)
         {
-            ICountry? country = countries.FirstOrDefault(x => x.Id == countryName);
+            ICountry? country = countries.FirstOrDefault(x => x.Id == countryId);
             if (country != null)
             {
                 sum += country.Population.Amount;

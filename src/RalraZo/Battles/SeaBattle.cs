@@ -115,9 +115,9 @@ namespace RalraZo.Battles
             // One large ship counts as 100 and one medium as 10 against a small ship's 1. For
             // example, 1 large lost against 50 small lost gives 100 - 50 = 50 in the defender's
             // favour.
-            double scoreDiff = ((double)DefenseLosses.LargeShips.GetTotal() - AttackLosses.LargeShips.GetTotal()) * 100
-                               + ((double)DefenseLosses.MediumShips.GetTotal() - AttackLosses.MediumShips.GetTotal()) * 10
-                               + ((double)DefenseLosses.SmallShips.GetTotal() - AttackLosses.SmallShips.GetTotal()) * 1;
+            double scoreDiff = ((double)DefenseLosses.LargeShips.GetTotal() - AttackLosses.LargeShips.GetTotal()) * Globals.LargeShipScoreModifier
+                               + ((double)DefenseLosses.MediumShips.GetTotal() - AttackLosses.MediumShips.GetTotal()) * Globals.MediumShipScoreModifier
+                               + ((double)DefenseLosses.SmallShips.GetTotal() - AttackLosses.SmallShips.GetTotal()) * Globals.SmallShipScoreModifier;
 
             if (scoreDiff > 0)
                 contributionAmountGone++;
@@ -148,11 +148,11 @@ namespace RalraZo.Battles
             // Each term is a loss share from 0 to 1, weighted 100, 10 and 1 like the raw count, so
             // a fleet's size no longer favours its side.
             double scoreDiff = (CalculateLargeShipsLossesPercentage(DefenseLosses.LargeShips.GetTotal(), Defenders.Select(o => o.CountryId), countries) - 
-                                CalculateLargeShipsLossesPercentage(AttackLosses.LargeShips.GetTotal(), Attackers.Select(o => o.CountryId), countries)) * 100
+                                CalculateLargeShipsLossesPercentage(AttackLosses.LargeShips.GetTotal(), Attackers.Select(o => o.CountryId), countries)) * Globals.LargeShipScoreModifier
                                + (CalculateMediumShipsLossesPercentage(DefenseLosses.MediumShips.GetTotal(), Defenders.Select(o => o.CountryId), countries) -
-                                  CalculateMediumShipsLossesPercentage(AttackLosses.MediumShips.GetTotal(), Attackers.Select(o => o.CountryId), countries)) * 10
+                                  CalculateMediumShipsLossesPercentage(AttackLosses.MediumShips.GetTotal(), Attackers.Select(o => o.CountryId), countries)) * Globals.MediumShipScoreModifier
                                + (CalculateSmallShipsLossesPercentage(DefenseLosses.SmallShips.GetTotal(), Defenders.Select(o => o.CountryId), countries) -
-                                  CalculateSmallShipsLossesPercentage(AttackLosses.SmallShips.GetTotal(), Attackers.Select(o => o.CountryId), countries)) * 1;
+                                  CalculateSmallShipsLossesPercentage(AttackLosses.SmallShips.GetTotal(), Attackers.Select(o => o.CountryId), countries)) * Globals.SmallShipScoreModifier;
 
             if (scoreDiff > 0)
                 contributionAmountGone++;
@@ -166,14 +166,14 @@ namespace RalraZo.Battles
         /// Returns lost / (lost + remaining) for a side's large ships; ids missing from countries
         /// add nothing.
         /// </summary>
-        private double CalculateLargeShipsLossesPercentage(ulong lostAmount, IEnumerable<int> countryNames,
+        private double CalculateLargeShipsLossesPercentage(ulong lostAmount, IEnumerable<int> countryIds,
             IEnumerable<ICountry> countries)
         {
             ulong totalShips = 0;
-            foreach (int countryName in countryNames)
+            foreach (int countryId in countryIds)
             {
                 // Linear search per id; it finds only the first country with a matching Id.
-                var country = countries.FirstOrDefault(x => x.Id == countryName);
+                var country = countries.FirstOrDefault(x => x.Id == countryId);
                 if (country != null)
                     totalShips += country.ArmedForces.LargeShips.GetTotal();
             }
@@ -189,13 +189,13 @@ namespace RalraZo.Battles
         /// <summary>
         /// Same rule as the large-ship share, applied to medium ships.
         /// </summary>
-        private double CalculateMediumShipsLossesPercentage(ulong lostAmount, IEnumerable<int> countryNames,
+        private double CalculateMediumShipsLossesPercentage(ulong lostAmount, IEnumerable<int> countryIds,
             IEnumerable<ICountry> countries)
         {
             ulong totalShips = 0;
-            foreach (int countryName in countryNames)
+            foreach (int countryId in countryIds)
             {
-                var country = countries.FirstOrDefault(x => x.Id == countryName);
+                var country = countries.FirstOrDefault(x => x.Id == countryId);
                 if (country != null)
                     totalShips += country.ArmedForces.MediumShips.GetTotal();
             }
@@ -209,13 +209,13 @@ namespace RalraZo.Battles
         /// <summary>
         /// Same rule as the large-ship share, applied to small ships.
         /// </summary>
-        private double CalculateSmallShipsLossesPercentage(ulong lostAmount, IEnumerable<int> countryNames,
+        private double CalculateSmallShipsLossesPercentage(ulong lostAmount, IEnumerable<int> countryIds,
             IEnumerable<ICountry> countries)
         {
             ulong totalShips = 0;
-            foreach (int countryName in countryNames)
+            foreach (int countryId in countryIds)
             {
-                var country = countries.FirstOrDefault(x => x.Id == countryName);
+                var country = countries.FirstOrDefault(x => x.Id == countryId);
                 if (country != null)
                     totalShips += country.ArmedForces.SmallShips.GetTotal();
             }
@@ -259,16 +259,16 @@ namespace RalraZo.Battles
         private void ManFleet(ulong[] menAndEquipment)
         {
             // Calculate the maximum number of ships that can be crewed based on available marines
-            ulong possibleSmallShips = Math.Min((ulong)(menAndEquipment[0] * 0.6) / 100, menAndEquipment[1]);
+            ulong possibleSmallShips = Math.Min((ulong)(menAndEquipment[0] * 0.6) / Globals.SailorsPerSmallShip, menAndEquipment[1]);
             // Marines are split 60/30/10 across small, medium and large ships, at 100, 500 and
             // 2000 crew per ship. For example, 100,000 marines give at most 600 small, 60 medium
             // and 5 large ships, capped by the hulls on hand.
-            ulong possibleMediumShips = Math.Min((ulong)(menAndEquipment[0] * 0.3) / 500, menAndEquipment[2]);
-            ulong possibleLargeShips = Math.Min((ulong)(menAndEquipment[0] * 0.1) / 2000, menAndEquipment[3]);
+            ulong possibleMediumShips = Math.Min((ulong)(menAndEquipment[0] * 0.3) / Globals.SailorsPerMediumShip, menAndEquipment[2]);
+            ulong possibleLargeShips = Math.Min((ulong)(menAndEquipment[0] * 0.1) / Globals.SailorsPerLargeShip, menAndEquipment[3]);
             
             // Calculate the number of marines left after assigning marines to the maximum possible number of ships
-            ulong marinesLeft = menAndEquipment[0] - possibleSmallShips * 100 - possibleMediumShips * 500 -
-                                possibleLargeShips * 2000;
+            ulong marinesLeft = menAndEquipment[0] - possibleSmallShips * Globals.SailorsPerSmallShip - possibleMediumShips * Globals.SailorsPerMediumShip -
+                                possibleLargeShips * Globals.SailorsPerLargeShip;
             // Each first-pass count is capped by its own hull count, so these subtractions cannot
             // go below zero.
             ulong shipsLeftSmall = menAndEquipment[1] - possibleSmallShips;
@@ -276,18 +276,18 @@ namespace RalraZo.Battles
             ulong shipsLeftLarge = menAndEquipment[3] - possibleLargeShips;
 
             // Determine the maximum possible number of ships after assigning additional marines ad hoc
-            ulong realSmallShips = Math.Min(marinesLeft / 100, shipsLeftSmall);
-            ulong realSmallShipsToMarines = realSmallShips * 100;
-            ulong realMediumShips = Math.Min((marinesLeft - realSmallShipsToMarines) / 500, shipsLeftMedium);
-            ulong realMediumShipsToMarines = realMediumShips * 500;
-            ulong realLargeShips = Math.Min((marinesLeft - realSmallShipsToMarines - realMediumShipsToMarines) / 2000,
+            ulong realSmallShips = Math.Min(marinesLeft / Globals.SailorsPerSmallShip, shipsLeftSmall);
+            ulong realSmallShipsToMarines = realSmallShips * Globals.SailorsPerSmallShip;
+            ulong realMediumShips = Math.Min((marinesLeft - realSmallShipsToMarines) / Globals.SailorsPerMediumShip, shipsLeftMedium);
+            ulong realMediumShipsToMarines = realMediumShips * Globals.SailorsPerMediumShip;
+            ulong realLargeShips = Math.Min((marinesLeft - realSmallShipsToMarines - realMediumShipsToMarines) / Globals.SailorsPerLargeShip,
                 shipsLeftLarge);
-            ulong realLargeShipsToMarines = realLargeShips * 2000;
+            ulong realLargeShipsToMarines = realLargeShips * Globals.SailorsPerLargeShip;
 
             // Update the marines and ships based on the new allocations
             menAndEquipment[0] = realSmallShipsToMarines + realMediumShipsToMarines + realLargeShipsToMarines +
-                possibleSmallShips * 100 +
-                possibleMediumShips * 500 + possibleLargeShips * 2000;
+                possibleSmallShips * Globals.SailorsPerSmallShip +
+                possibleMediumShips * Globals.SailorsPerMediumShip + possibleLargeShips * Globals.SailorsPerLargeShip;
             menAndEquipment[1] = realSmallShips + possibleSmallShips;
             menAndEquipment[2] = realMediumShips + possibleMediumShips;
             menAndEquipment[3] = realLargeShips + possibleLargeShips;
@@ -312,10 +312,11 @@ namespace RalraZo.Battles
                 // leaves both sides unchanged stops the loop.
                 bool nonequilibrium = true;
 
-                // Costs (in armor) associated with each ship: small, medium, large
-                ulong[] costsInArmor = { 10, 50, 200 };
-                ulong[] armorPerShip = { 10, 50, 200 };
-                ulong[] marinesPerShip = { 100, 500, 2000 };
+                // Defense and attack strength of each ship, and the marines it carries: small,
+                // medium, large
+                ulong[] defensePerShip = { Globals.DefenseSmallShip, Globals.DefenseMediumShip, Globals.DefenseLargeShip };
+                ulong[] attackPerShip = { Globals.AttackSmallShip, Globals.AttackMediumShip, Globals.AttackLargeShip };
+                ulong[] marinesPerShip = { Globals.SailorsPerSmallShip, Globals.SailorsPerMediumShip, Globals.SailorsPerLargeShip };
                 
                 // Each attacker class in turn, smallest first, fights until it is gone or nothing
                 // more changes.
@@ -334,25 +335,25 @@ namespace RalraZo.Battles
                             // In which case not all of the enemy force is destroyed: defending ships * armor per ship, 
                             // In which case the attacking forces destroys all of the enemy force: attacking ships * attacking armor per ship
                             // And then divide by the enemy's armor per ship
-                            double attackerOstria = Math.Min((double)_defense[a + 1] * costsInArmor[a], (double)(_attack[i + 1] * armorPerShip[i])) / costsInArmor[a];
+                            double defenderShipsDestroyed = Math.Min((double)_defense[a + 1] * defensePerShip[a], (double)(_attack[i + 1] * attackPerShip[i])) / defensePerShip[a];
 
                             // Calculate the secondary (double) damage from defenders to attackers:
                             // In which case not all of the ATTACKING force is destroyed: attacking ships * attacking armor per ship, 
                             // In which case the ATTACKING force destroys all of the DEFENDING force: defending ships * defending armor per ship
                             // And then divide by the attacking armor per ship
-                            double defenderOstria = Math.Min((double)_attack[i + 1] * costsInArmor[i], (double)(_defense[a + 1] * armorPerShip[a])) / costsInArmor[i];
+                            double attackerShipsDestroyed = Math.Min((double)_attack[i + 1] * defensePerShip[i], (double)(_defense[a + 1] * attackPerShip[a])) / defensePerShip[i];
                             
                             // Apply casualties to both attacker and defender
-                            _defense[a + 1] -= (ulong)attackerOstria;
+                            _defense[a + 1] -= (ulong)defenderShipsDestroyed;
                             // Casting to ulong truncates, so fractional ships are never lost; a
                             // round that sinks less than one whole ship ends the fight.
-                            _attack[i + 1] -= (ulong)defenderOstria;
+                            _attack[i + 1] -= (ulong)attackerShipsDestroyed;
                             
                             // Update total casualties for this battle stage as units * marines per ship
-                            DefenseUnitsLosses = checked(DefenseUnitsLosses + (ulong)attackerOstria * marinesPerShip[a]);
-                            defenderShipsLost[a] += (ulong)attackerOstria;
-                            AttackUnitsLosses = checked(AttackUnitsLosses + (ulong)defenderOstria * marinesPerShip[i]);
-                            attackerShipsLost[i] += (ulong)defenderOstria;
+                            DefenseUnitsLosses = checked(DefenseUnitsLosses + (ulong)defenderShipsDestroyed * marinesPerShip[a]);
+                            defenderShipsLost[a] += (ulong)defenderShipsDestroyed;
+                            AttackUnitsLosses = checked(AttackUnitsLosses + (ulong)attackerShipsDestroyed * marinesPerShip[i]);
+                            attackerShipsLost[i] += (ulong)attackerShipsDestroyed;
                         }
                     }
                 }
