@@ -25,24 +25,24 @@ public class Investment
     {
         // Each entry is a fraction of income, and the four defaults add up to 40%.
         InvestmentAmounts = new double[Enum.GetNames(typeof(InvestmentType)).Length];
-        InvestmentAmounts[(int) InvestmentType.Education] = 0.1;
-        InvestmentAmounts[(int) InvestmentType.HealthCare] = 0.1;
-        InvestmentAmounts[(int) InvestmentType.Infrastructure] = 0.1;
-        InvestmentAmounts[(int) InvestmentType.Welfare] = 0.1;
+        InvestmentAmounts[(int) InvestmentType.Education] = Globals.InitialEducationInvestmentPercentage;
+        InvestmentAmounts[(int) InvestmentType.HealthCare] = Globals.InitialHealthcareInvestmentPercentage;
+        InvestmentAmounts[(int) InvestmentType.Infrastructure] = Globals.InitialInfrastructureInvestmentPercentage;
+        InvestmentAmounts[(int) InvestmentType.Welfare] = Globals.InitialWelfareInvestmentPercentage;
     }
 
     public void AdvanceDay(double income, ICountry country)
     {
-        for (var _ = 0; _ < InvestmentAmounts.Length; _++)
-            if (_ == (int) InvestmentType.Education)
+        for (var i = 0; i < InvestmentAmounts.Length; i++)
+            if (i == (int) InvestmentType.Education)
             {
                 // Half of the military school daily costs is added to the education spend.
-                var tmp = country.MilitarySchools.GetDailyCosts() / 2;
-                OneTimeInvestment((InvestmentType) _, country, InvestmentAmounts[_] * income + tmp);
+                var schoolShare = country.MilitarySchools.GetDailyCosts() / 2;
+                OneTimeInvestment((InvestmentType) i, country, InvestmentAmounts[i] * income + schoolShare);
             }
             else
             {
-                OneTimeInvestment((InvestmentType) _, country, InvestmentAmounts[_] * income);
+                OneTimeInvestment((InvestmentType) i, country, InvestmentAmounts[i] * income);
             }
     }
 
@@ -88,47 +88,47 @@ public class Investment
         // EducationInvestment store are put back afterwards.
         var storedWelfare = _storedWelfare;
         var storedEducation = _temporaryEducationInvestment;
-        var tmp = new double[InvestmentAmounts.Length];
-        tmp[0] = InfrastructureInvestment(InvestmentAmounts[(int) InvestmentType.Infrastructure] * income,
+        var costs = new double[InvestmentAmounts.Length];
+        costs[0] = InfrastructureInvestment(InvestmentAmounts[(int) InvestmentType.Infrastructure] * income,
             country.Territory.InfrastructureLevel, country.Territory.Area)[0];
-        tmp[1] = HealthcareInvestment(InvestmentAmounts[(int) InvestmentType.HealthCare] * income,
+        costs[1] = HealthcareInvestment(InvestmentAmounts[(int) InvestmentType.HealthCare] * income,
             country.Population, country.HealthcareLevel)[0];
-        tmp[2] = WelfareInvestment(InvestmentAmounts[(int) InvestmentType.Welfare] * income, country.Population)[0];
-        tmp[3] = EducationInvestment(InvestmentAmounts[(int) InvestmentType.Education] * income, country.Population)[0];
+        costs[2] = WelfareInvestment(InvestmentAmounts[(int) InvestmentType.Welfare] * income, country.Population)[0];
+        costs[3] = EducationInvestment(InvestmentAmounts[(int) InvestmentType.Education] * income, country.Population)[0];
         _storedWelfare = storedWelfare;
         _temporaryEducationInvestment = storedEducation;
-        return tmp;
+        return costs;
     }
 
     private double[] HealthcareInvestment(double amount, Population population,
         double healthcarelevel)
     {
-        var tmp = new double[2];
+        var result = new double[2];
         // Cost per percentage point is pop * 0.001/365; e.g. 1,000,000 people at level 90 cost
         // about 273.97 to reach 100.
         var neededHealthLevel = (100 - healthcarelevel) / 100 * population.Amount;
         const double price1Percentpop = 0.001 / 365;
         // Spending is capped at what brings the level to 100, so any excess is not charged.
         var realAmount = Math.Min(amount, neededHealthLevel * price1Percentpop);
-        var realarea1 = realAmount / price1Percentpop / population.Amount * 100;
-        tmp[0] = realAmount;
-        tmp[1] = realarea1;
-        return tmp;
+        var levelGained = realAmount / price1Percentpop / population.Amount * 100;
+        result[0] = realAmount;
+        result[1] = levelGained;
+        return result;
     }
 
     private double[] InfrastructureInvestment(double amount, double infrastructureLevel,
         double area)
     {
-        var tmp = new double[2];
+        var result = new double[2];
         // Costs 0.001 per area unit for a full 100 points; e.g. area 1000 at level 50 caps
         // spending at 0.5.
         var realAmount =
             Math.Min(area * ((100 - infrastructureLevel) / 100) * 0.001, amount);
         // Converts the spent amount back into level points gained.
-        var realarea1 = realAmount / 0.001 / area * 100;
-        tmp[0] = realAmount;
-        tmp[1] = realarea1;
-        return tmp;
+        var levelGained = realAmount / 0.001 / area * 100;
+        result[0] = realAmount;
+        result[1] = levelGained;
+        return result;
     }
 
     /// <summary>
@@ -137,9 +137,9 @@ public class Investment
     /// </summary>
     private double[] WelfareInvestment(double amount, Population population)
     {
-        var tmp = new double[3];
+        var result = new double[3];
         //use and reset stored welfare investment
-        var tmpAmount = amount + _storedWelfare;
+        var available = amount + _storedWelfare;
 
         // # poor = c.Amount * c.PopulationRatio.Poor
         // Costs = # poor * 0.0001 / 2
@@ -156,31 +156,31 @@ public class Investment
         // overall welfare costs to achive 100% rich in all social classes
         var overallwelfarecosts = poorCosts + middleCosts;
 
-        var realAmount = Math.Min(tmpAmount, overallwelfarecosts);
+        var realAmount = Math.Min(available, overallwelfarecosts);
 
         // The carried-over amount is taken off so that only new money is reported as spent.
-        tmp[0] = realAmount - _storedWelfare;
+        result[0] = realAmount - _storedWelfare;
         // calc costs Poor
-        tmp[1] = Math.Min((double) poorCosts / coefficientPoor, realAmount / coefficientPoor);
-        var amountleft = tmp[0] - tmp[1] * coefficientPoor + _storedWelfare;
+        result[1] = Math.Min((double) poorCosts / coefficientPoor, realAmount / coefficientPoor);
+        var amountleft = result[0] - result[1] * coefficientPoor + _storedWelfare;
         // calc costs Middle
-        tmp[2] = Math.Min(amountleft / coefficientMiddle, middleCosts / coefficientMiddle);
+        result[2] = Math.Min(amountleft / coefficientMiddle, middleCosts / coefficientMiddle);
 
         // store the rest
-        _storedWelfare = (tmp[1] - (ulong) tmp[1]) * coefficientPoor;
-        _storedWelfare += (tmp[2] - (ulong) tmp[2]) * coefficientMiddle;
-        tmp[1] = (ulong) tmp[1];
-        tmp[2] = (ulong) tmp[2];
+        _storedWelfare = (result[1] - (ulong) result[1]) * coefficientPoor;
+        _storedWelfare += (result[2] - (ulong) result[2]) * coefficientMiddle;
+        result[1] = (ulong) result[1];
+        result[2] = (ulong) result[2];
 
         // We save the excess amount while not all citizens are rich
-        if (poorAmount - tmp[1] > 0 ||
-            middleAmount - tmp[2] > 0)
+        if (poorAmount - result[1] > 0 ||
+            middleAmount - result[2] > 0)
         {
-            _storedWelfare += amount - tmp[0];
-            tmp[0] = amount;
+            _storedWelfare += amount - result[0];
+            result[0] = amount;
         }
 
-        return tmp;
+        return result;
     }
 
     /// <summary>
@@ -189,9 +189,9 @@ public class Investment
     /// </summary>
     private double[] EducationInvestment(double amount, Population population)
     {
-        var tmp = new double[6];
+        var result = new double[6];
         //use and reset stored education investment
-        var tmpAmount = amount + _temporaryEducationInvestment;
+        var available = amount + _temporaryEducationInvestment;
         _temporaryEducationInvestment = 0;
 
         // # noedu = c.Amount * c.PopulationRatio.EducationRatio.Amount(c.Amount)[0] 
@@ -200,60 +200,60 @@ public class Investment
         // Money is spent from the lowest level upward, so higher levels only get funded once the
         // lower ones are covered.
         var newEduLevel1 = Math.Min(costNoEducation,
-            (ulong) (tmpAmount / 0.0001));
-        tmp[1] = newEduLevel1;
-        tmpAmount -= newEduLevel1 * 0.0001;
+            (ulong) (available / 0.0001));
+        result[1] = newEduLevel1;
+        available -= newEduLevel1 * 0.0001;
 
-        if (tmpAmount > 0)
+        if (available > 0)
         {
             var costNoFirst = population.EducationRatio.Amount(population.Amount)[1];
             var newEduLevel2 = Math.Min(costNoFirst,
-                (ulong) (tmpAmount / 0.0002));
-            tmp[2] = newEduLevel2;
-            tmpAmount -= newEduLevel2 * 0.0002;
+                (ulong) (available / 0.0002));
+            result[2] = newEduLevel2;
+            available -= newEduLevel2 * 0.0002;
         }
 
-        if (tmpAmount > 0)
+        if (available > 0)
         {
             var costNoSecond = population.EducationRatio.Amount(population.Amount)[2];
             var newEduLevel3 = Math.Min(costNoSecond,
-                (ulong) (tmpAmount / 0.0004));
-            tmp[3] = newEduLevel3;
-            tmpAmount -= newEduLevel3 * 0.0004;
+                (ulong) (available / 0.0004));
+            result[3] = newEduLevel3;
+            available -= newEduLevel3 * 0.0004;
         }
 
-        if (tmpAmount > 0)
+        if (available > 0)
         {
             var costNoGraduate = population.EducationRatio.Amount(population.Amount)[3];
             var newEduLevel4 = Math.Min(costNoGraduate,
-                (ulong) (tmpAmount / 0.0008));
-            tmp[4] = newEduLevel4;
-            tmpAmount -= newEduLevel4 * 0.0008;
+                (ulong) (available / 0.0008));
+            result[4] = newEduLevel4;
+            available -= newEduLevel4 * 0.0008;
         }
 
-        if (tmpAmount > 0)
+        if (available > 0)
         {
             var costNoPostGraduate =
                 population.EducationRatio.Amount(population.Amount)[4];
             var newEduLevel5 = Math.Min(costNoPostGraduate,
-                (ulong) (tmpAmount / 0.0016));
-            tmp[5] = newEduLevel5;
-            tmpAmount -= newEduLevel5 * 0.0016;
+                (ulong) (available / 0.0016));
+            result[5] = newEduLevel5;
+            available -= newEduLevel5 * 0.0016;
         }
 
         // We save the excess amount while not all citizens are doctoral
-        if (population.EducationRatio.Amount(population.Amount)[0] - tmp[1] > 0 ||
-            population.EducationRatio.Amount(population.Amount)[1] - tmp[2] > 0 ||
-            population.EducationRatio.Amount(population.Amount)[2] - tmp[3] > 0 ||
-            population.EducationRatio.Amount(population.Amount)[3] - tmp[4] > 0 ||
-            population.EducationRatio.Amount(population.Amount)[4] - tmp[5] > 0)
+        if (population.EducationRatio.Amount(population.Amount)[0] - result[1] > 0 ||
+            population.EducationRatio.Amount(population.Amount)[1] - result[2] > 0 ||
+            population.EducationRatio.Amount(population.Amount)[2] - result[3] > 0 ||
+            population.EducationRatio.Amount(population.Amount)[3] - result[4] > 0 ||
+            population.EducationRatio.Amount(population.Amount)[4] - result[5] > 0)
         {
-            _temporaryEducationInvestment += tmpAmount;
-            tmpAmount = 0;
+            _temporaryEducationInvestment += available;
+            available = 0;
         }
 
-        tmp[0] = amount - tmpAmount;
-        return tmp;
+        result[0] = amount - available;
+        return result;
     }
 
     /// <summary>
@@ -275,34 +275,34 @@ public class Investment
         switch (type)
         {
             case InvestmentType.Infrastructure:
-                var tmp = InfrastructureInvestment(amount, country.Territory.InfrastructureLevel,
+                var infrastructure = InfrastructureInvestment(amount, country.Territory.InfrastructureLevel,
                     country.Territory.Area);
-                realAmount = tmp[0];
-                country.Territory.InfrastructureLevel += tmp[1];
+                realAmount = infrastructure[0];
+                country.Territory.InfrastructureLevel += infrastructure[1];
                 break;
             case InvestmentType.HealthCare:
-                var tmp2 = HealthcareInvestment(amount, country.Population,
+                var healthcare = HealthcareInvestment(amount, country.Population,
                     country.HealthcareLevel);
-                realAmount = tmp2[0];
-                country.HealthcareLevel += tmp2[1];
+                realAmount = healthcare[0];
+                country.HealthcareLevel += healthcare[1];
                 break;
             case InvestmentType.Welfare:
-                var tmp3 = WelfareInvestment(amount, country.Population);
-                realAmount = tmp3[0];
+                var welfare = WelfareInvestment(amount, country.Population);
+                realAmount = welfare[0];
                 // Promotion runs Poor to Middle first, using counts computed before any move.
-                country.Population.Move((ulong) tmp3[1], Population.Attribute.SocialClass, 0, 1);
-                country.Population.Move((ulong) tmp3[2], Population.Attribute.SocialClass, 1, 2);
+                country.Population.Move((ulong) welfare[1], Population.Attribute.SocialClass, 0, 1);
+                country.Population.Move((ulong) welfare[2], Population.Attribute.SocialClass, 1, 2);
                 break;
             case InvestmentType.Education:
-                var tmp4 = EducationInvestment(amount, country.Population);
-                realAmount = tmp4[0];
+                var education = EducationInvestment(amount, country.Population);
+                realAmount = education[0];
                 // Moves run from the lowest level up; the counts were taken before the moves, so
                 // someone promoted here is not counted again for the next level.
-                country.Population.Move((ulong) tmp4[1], Population.Attribute.Education, 0, 1);
-                country.Population.Move((ulong) tmp4[2], Population.Attribute.Education, 1, 2);
-                country.Population.Move((ulong) tmp4[3], Population.Attribute.Education, 2, 3);
-                country.Population.Move((ulong) tmp4[4], Population.Attribute.Education, 3, 4);
-                country.Population.Move((ulong) tmp4[5], Population.Attribute.Education, 4, 5);
+                country.Population.Move((ulong) education[1], Population.Attribute.Education, 0, 1);
+                country.Population.Move((ulong) education[2], Population.Attribute.Education, 1, 2);
+                country.Population.Move((ulong) education[3], Population.Attribute.Education, 2, 3);
+                country.Population.Move((ulong) education[4], Population.Attribute.Education, 3, 4);
+                country.Population.Move((ulong) education[5], Population.Attribute.Education, 4, 5);
                 break;
             default:
                 throw new ArgumentOutOfRangeException(nameof(type), type, null);

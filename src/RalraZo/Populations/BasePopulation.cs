@@ -79,9 +79,9 @@ public abstract class BasePopulation
 
         // The cast truncates and the fraction is kept for the next call. For example, 2.7 plus a
         // remainder of 0.4 gives 3.1: 3 people are added and 0.1 is kept.
-        var dec = (ulong)tempAmount;
-        Remainder = tempAmount - dec;
-        Add(dec);
+        var whole = (ulong)tempAmount;
+        Remainder = tempAmount - whole;
+        Add(whole);
     }
 
 
@@ -117,9 +117,9 @@ public abstract class BasePopulation
         // The stored fraction is used up first and may become negative. For example, with a
         // remainder of 0.4, removing 2.7 gives 2.3: 2 people are removed and the remainder becomes
         // -0.3, which still adds up to 2.7 in total.
-        var dec = amount - Remainder;
-        var ulongDec = (ulong)dec;
-        Remainder = -(dec - ulongDec);
-        Remove(ulongDec);
+        var toRemove = amount - Remainder;
+        var whole = (ulong)toRemove;
+        Remainder = -(toRemove - whole);
+        Remove(whole);
     }
 }

@@ -68,25 +68,25 @@ public static class PopulationUpdater {
 		// Poverty is the share in social class 0.
 		var dailyDeathRate = GetDailyDeathRate(population.SocialClassRatio.Percentages[0], medicineLevel, infrastructureLevel);
 
-		var deathPercentage = populationAmount * dailyDeathRate;
+		var deathAmount = populationAmount * dailyDeathRate;
 
 		// Deaths of old age count toward the daily quota. If they already meet it, no further
 		// deaths occur, and the returned rate is their share.
-		if (deathPercentage <= lastGroupAmount) return lastGroupAmount / populationAmount;
+		if (deathAmount <= lastGroupAmount) return lastGroupAmount / populationAmount;
 
-		deathPercentage -= lastGroupAmount;
+		deathAmount -= lastGroupAmount;
 
 		// The remaining deaths are spread over the age groups using weights from
 		// Maths.DistributeIncreasing.
-		var calcPopulation = new Population {
+		var deathsByAge = new Population {
 			AgeGroupRatio = {
 				Percentages = Maths.DistributeIncreasing(deathPopulation.AgeGroupRatio.Percentages.Length)
 			}
 		};
 
-		calcPopulation.Add(deathPercentage);
+		deathsByAge.Add(deathAmount);
 
-		population.Remove(calcPopulation);
+		population.Remove(deathsByAge);
 
 		return dailyDeathRate;
 	}
@@ -94,11 +94,11 @@ public static class PopulationUpdater {
 	private static decimal GetDailyDeathRate(decimal poverty, double medicineLevel, double infrastructureLevel) {
 		// With no poverty, medicine or infrastructure, this is 2% a year. Each level of 100
 		// removes one point, so high levels can make it negative; that case is only logged.
-		var log = ((decimal) 2 + poverty - (decimal) medicineLevel / 1e2m - (decimal) infrastructureLevel / 1e2m) / 1e2m / 365m;
+		var rate = ((decimal) 2 + poverty - (decimal) medicineLevel / 1e2m - (decimal) infrastructureLevel / 1e2m) / 1e2m / 365m;
 
-		if (log < 0) LogEvent.LogAnEvent($"Death rate should be positive, but is {log} for arguments {poverty}, {medicineLevel} and {infrastructureLevel}", LogLevel.Error);
+		if (rate < 0) LogEvent.LogAnEvent($"Death rate should be positive, but is {rate} for arguments {poverty}, {medicineLevel} and {infrastructureLevel}", LogLevel.Error);
 
-		return log;
+		return rate;
 	}
 
 	private static decimal CalculateBirths(Population population, ulong populationAmount, double medicineLevel, double infrastructureLevel) {
@@ -107,7 +107,7 @@ public static class PopulationUpdater {
 		// Births come from the fertile age share times the share at Sex index 1, the amount and
 		// the daily rate; the returned rate is taken over the whole population.
 		var birthRate = population.AgeGroupRatio.CanHaveChildPercentage() * population.SexRatio.Percentages[1] * dailyBirthRate;
-		var childcareAmount = birthRate * populationAmount;
+		var newbornAmount = birthRate * populationAmount;
 
 		var birthPopulation = new Population(0, 0);
 		// Newborns enter age group 0 and index 0 of employment and education.
@@ -115,7 +115,7 @@ public static class PopulationUpdater {
 		birthPopulation.EmploymentRatio.Percentages[0] = 1.0m;
 		birthPopulation.EducationRatio.Percentages[0] = 1.0m;
 
-		birthPopulation.Add(childcareAmount);
+		birthPopulation.Add(newbornAmount);
 
 		population.Add(birthPopulation);
 
@@ -125,11 +125,11 @@ public static class PopulationUpdater {
 	private static decimal GetDailyBirthRate(decimal poverty, double medicineLevel, double infrastructureLevel) {
 		// With no poverty, medicine or infrastructure, this is 6/50 = 12% a year. Each term raises
 		// it.
-		var log = ((decimal) 6 + poverty + (decimal) medicineLevel / 1e2m + (decimal) infrastructureLevel / 1e2m) / 50m / 365m;
+		var rate = (Globals.YearlyBaseBirthRate + poverty + (decimal) medicineLevel / 1e2m + (decimal) infrastructureLevel / 1e2m) / 50m / 365m;
 
-		if (log < 0) LogEvent.LogAnEvent($"Birth rate should be positive, but is {log} for arguments {poverty}, {medicineLevel} and {infrastructureLevel}", LogLevel.Error);
+		if (rate < 0) LogEvent.LogAnEvent($"Birth rate should be positive, but is {rate} for arguments {poverty}, {medicineLevel} and {infrastructureLevel}", LogLevel.Error);
 
-		return log;
+		return rate;
 	}
 
 	private static void PovertyIncrease(Population population, double warLevel) {

@@ -28,7 +28,7 @@ public static class Strings
         var tempResult = amount;
         var postFix = "M";
 
-        // Iterate through the powers until tempDouble is below 1000
+        // Iterate through the powers until tempResult is below 1000
         for (var i = 0; i < 6; i++)
             if (Math.Abs(tempResult) >= Thousand)
             {

@@ -30,22 +30,22 @@ public class Cultures : PopulationAttribute
         var newPercentages = new decimal[GetNames(typeof(Values)).Length];
         // Larger populations narrow the range the main culture can be picked from, so later enum
         // entries are only reachable for small populations.
-        var tmpMainValue = PickMainValue(population, newPercentages.Length);
-        var tmpMainPercentage = AssignPercentageOfMainValue(area);
-        newPercentages[tmpMainValue] = (decimal) tmpMainPercentage / 100;
+        var mainValue = PickMainValue(population, newPercentages.Length);
+        var mainPercentage = AssignPercentageOfMainValue(area);
+        newPercentages[mainValue] = (decimal) mainPercentage / 100;
         // The remainder is handed out in whole percent steps to random cultures, possibly the main
         // one again, until nothing is left, so the sum lands on exactly 1.
-        if (tmpMainPercentage < 100)
+        if (mainPercentage < 100)
         {
-            var restPercentNeeded = 100 - tmpMainPercentage;
+            var restPercentNeeded = 100 - mainPercentage;
             while (restPercentNeeded > 0)
             {
-                var tmpNotMainValue = Globals.Rnd.Next(0, newPercentages.Length);
+                var otherValue = Globals.Rnd.Next(0, newPercentages.Length);
                 // Next's upper bound is exclusive, so +1 lets one step take the whole remainder
                 // and the loop always terminates.
-                var tmpPercentage = Globals.Rnd.Next(1, restPercentNeeded + 1);
-                newPercentages[tmpNotMainValue] += tmpPercentage / (decimal) 100;
-                restPercentNeeded -= tmpPercentage;
+                var percentage = Globals.Rnd.Next(1, restPercentNeeded + 1);
+                newPercentages[otherValue] += percentage / (decimal) 100;
+                restPercentNeeded -= percentage;
             }
         }
 

@@ -32,45 +32,45 @@ public class Education : PopulationAttribute
     {
         if (empty) return;
         var newPercentages = new decimal[GetNames(typeof(Values)).Length];
-        var tmpOne = Globals.Rnd.Next(300, 900);
-        newPercentages[0] = tmpOne / (decimal) 1000;
-        var totalPop = tmpOne;
-        // Math.Min with 1000 - totalPop keeps the running total at or below 1000; e.g. tmpOne 700
-        // caps tmpTwo below 300.
-        var tmpTwo = Globals.Rnd.Next(100, Math.Min(tmpOne, 1000 - totalPop));
-        newPercentages[1] = tmpTwo / (decimal) 1000;
-        totalPop += tmpTwo;
+        var none = Globals.Rnd.Next(300, 900);
+        newPercentages[0] = none / (decimal) 1000;
+        var totalPop = none;
+        // Math.Min with 1000 - totalPop keeps the running total at or below 1000; e.g. a none of 700
+        // caps primary below 300.
+        var primary = Globals.Rnd.Next(100, Math.Min(none, 1000 - totalPop));
+        newPercentages[1] = primary / (decimal) 1000;
+        totalPop += primary;
 
         if (totalPop < 1000)
         {
             // The lower bound takes a tenth of the remaining thousandths, so each level gets
             // something while room is left.
-            var tmpThree = Globals.Rnd.Next((1000 - totalPop) / 10,
-                Math.Min(tmpTwo,
+            var secondary = Globals.Rnd.Next((1000 - totalPop) / 10,
+                Math.Min(primary,
                     1000 - totalPop));
-            newPercentages[2] = tmpThree / (decimal) 1000;
-            totalPop += tmpThree;
+            newPercentages[2] = secondary / (decimal) 1000;
+            totalPop += secondary;
             if (totalPop < 1000)
             {
-                var tmpFour = Globals.Rnd.Next((1000 - totalPop) / 10,
-                    Math.Min(tmpThree,
+                var graduate = Globals.Rnd.Next((1000 - totalPop) / 10,
+                    Math.Min(secondary,
                         1000 - totalPop));
-                newPercentages[3] = tmpFour / (decimal) 1000;
-                totalPop += tmpFour;
+                newPercentages[3] = graduate / (decimal) 1000;
+                totalPop += graduate;
                 if (totalPop < 1000)
                 {
-                    var tmpFive = Globals.Rnd.Next((1000 - totalPop) / 10,
-                        Math.Min(tmpFour,
+                    var postgraduate = Globals.Rnd.Next((1000 - totalPop) / 10,
+                        Math.Min(graduate,
                             1000 - totalPop));
-                    newPercentages[4] = tmpFive / (decimal) 1000;
-                    totalPop += tmpFive;
+                    newPercentages[4] = postgraduate / (decimal) 1000;
+                    totalPop += postgraduate;
                     if (totalPop < 1000)
                     {
-                        var tmpSix = Globals.Rnd.Next((1000 - totalPop) / 10,
-                            Math.Min(tmpFive,
+                        var doctoral = Globals.Rnd.Next((1000 - totalPop) / 10,
+                            Math.Min(postgraduate,
                                 1000 - totalPop));
-                        newPercentages[5] = tmpSix / (decimal) 1000;
-                        totalPop += tmpSix;
+                        newPercentages[5] = doctoral / (decimal) 1000;
+                        totalPop += doctoral;
                         if (totalPop < 1000)
                         {
                             // Any unassigned remainder goes to None so the shares sum to exactly

@@ -43,7 +43,6 @@ public abstract class PopulationAttribute
                 ArgumentException(
                     $"Population start percentages must be between 100% (1) or 0% (0). Got {startPercentages.Sum()}");
 
-        Percentages = new decimal[numberOfTypes];
         Percentages = startPerc;
     }
 
@@ -100,13 +99,13 @@ public abstract class PopulationAttribute
     {
         if (amount == 0) return new ulong[Percentages.Length];
 
-        var tmp = new List<ulong>();
+        var amounts = new List<ulong>();
 
         foreach (var p in Percentages)
         {
             try
             {
-                tmp.Add((ulong) (p * amount));
+                amounts.Add((ulong) (p * amount));
             }
             catch (Exception e)
             {
@@ -114,7 +113,7 @@ public abstract class PopulationAttribute
             }
         }
 
-        return tmp.ToArray();
+        return amounts.ToArray();
     }
 
     public void Reset(bool empty = false)

@@ -29,20 +29,20 @@ public class Religions : PopulationAttribute
 
         var newPercentages = new decimal[GetNames(typeof(Values)).Length];
         // Bigger populations restrict the main religion to earlier enum entries.
-        var tmpMainValue = PickMainValue(population, newPercentages.Length);
-        var tmpMainPercentage = AssignPercentageOfMainValue(area);
-        newPercentages[tmpMainValue] = (decimal) tmpMainPercentage / 100;
-        if (tmpMainPercentage < 100)
+        var mainValue = PickMainValue(population, newPercentages.Length);
+        var mainPercentage = AssignPercentageOfMainValue(area);
+        newPercentages[mainValue] = (decimal) mainPercentage / 100;
+        if (mainPercentage < 100)
         {
-            var restPercentNeeded = 100 - tmpMainPercentage;
+            var restPercentNeeded = 100 - mainPercentage;
             // Whole-percent chunks go to random religions until the remainder is zero, so the
             // shares total exactly 1.
             while (restPercentNeeded > 0)
             {
-                var tmpNotMainValue = Globals.Rnd.Next(0, newPercentages.Length);
-                var tmpPercentage = Globals.Rnd.Next(1, restPercentNeeded + 1);
-                newPercentages[tmpNotMainValue] += tmpPercentage / (decimal) 100;
-                restPercentNeeded -= tmpPercentage;
+                var otherValue = Globals.Rnd.Next(0, newPercentages.Length);
+                var percentage = Globals.Rnd.Next(1, restPercentNeeded + 1);
+                newPercentages[otherValue] += percentage / (decimal) 100;
+                restPercentNeeded -= percentage;
             }
         }
 

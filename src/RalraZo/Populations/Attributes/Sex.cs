@@ -22,8 +22,8 @@ public class Sex : PopulationAttribute
         var newPercentages = new decimal[GetNames(typeof(Values)).Length];
         if (!empty)
         {
-            var tmp = Globals.Rnd.Next(495, 510);
-            newPercentages[0] = tmp / (decimal) 1000;
+            var male = Globals.Rnd.Next(495, 510);
+            newPercentages[0] = male / (decimal) 1000;
             newPercentages[1] = 1 - newPercentages[0];
         }
 

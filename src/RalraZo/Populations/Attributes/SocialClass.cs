@@ -28,10 +28,10 @@ public class SocialClass : PopulationAttribute
         }
 
         var newPercentages = new decimal[GetNames(typeof(Values)).Length];
-        var tmpRich = (decimal) Globals.Rnd.Next(1, 10);
-        newPercentages[2] = tmpRich / 1000;
-        var tmpMiddle = (decimal) Globals.Rnd.Next(10, 100);
-        newPercentages[1] = tmpMiddle / 1000;
+        var rich = (decimal) Globals.Rnd.Next(1, 10);
+        newPercentages[2] = rich / 1000;
+        var middle = (decimal) Globals.Rnd.Next(10, 100);
+        newPercentages[1] = middle / 1000;
         newPercentages[0] = 1 - newPercentages[2] - newPercentages[1];
 
         Percentages = newPercentages;
