@@ -35,8 +35,8 @@ public class Education : PopulationAttribute
         var none = Globals.Rnd.Next(300, 900);
         newPercentages[0] = none / (decimal) 1000;
         var totalPop = none;
-        // Math.Min with 1000 - totalPop keeps the running total at or below 1000; e.g. a none of 700
-        // caps primary below 300.
+        // Math.Min with 1000 - totalPop keeps the running total at or below 1000; e.g. a None share of 700
+        // thousandths caps Primary below 300.
         var primary = Globals.Rnd.Next(100, Math.Min(none, 1000 - totalPop));
         newPercentages[1] = primary / (decimal) 1000;
         totalPop += primary;
